@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty placeholder component.
+/// </summary>
+public class Bullet_Manage : MonoBehaviour {
+
+}

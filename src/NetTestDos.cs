@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+/**测试发送请求 */
+public class NetTestDos
+{
+}

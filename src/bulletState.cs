@@ -1,0 +1,7 @@
+/// <summary>
+/// Nothing is 0 and the default.
+/// </summary>
+public enum bulletState {
+	Nothing,
+	Destroy
+}
