@@ -284,7 +284,7 @@ public class Challenge : MonoBehaviour
 				for (int aaa = 0; aaa < Main.Instance.m_EnemyList_Red.Count; aaa++)
 				{
 					// The boss stage clears the field by zeroing the life of every red tank.
-					Main.Instance.m_EnemyList_Red[aaa].tank_life = 0;
+					((Tank)Main.Instance.m_EnemyList_Red[aaa]).tank_life = 0;
 				}
 
 				//OtherForce
@@ -292,9 +292,9 @@ public class Challenge : MonoBehaviour
 				{
 					// Blue tanks with Tank_ID 0 or 1 are kept; all other blue tanks are cleared
 					// too.
-					if (Main.Instance.m_EnemyList_Blue[bbb].Tank_ID > 1)
+					if (((Tank)Main.Instance.m_EnemyList_Blue[bbb]).Tank_ID > 1)
 					{
-						Main.Instance.m_EnemyList_Blue[bbb].tank_life = 0;
+						((Tank)Main.Instance.m_EnemyList_Blue[bbb]).tank_life = 0;
 					}
 					
 				}

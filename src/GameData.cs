@@ -148,7 +148,7 @@ public class GameData {
         {
             // Rows with an empty name get -1 kills, so they sort below every row with zero or more
             // kills.
-            if (Result_Name[a] == "")
+            if (string.IsNullOrEmpty(Result_Name[a]))
             {
                 Result_Kill[a] = -1;
             }
@@ -215,8 +215,8 @@ public class GameData {
     }
 
     /// <summary>
-    /// Clears rows 0 to 10; index 11 keeps its values. The name becomes null, which is not equal to
-    /// "", so a later PX leaves these rows at 0 kills instead of -1.
+    /// Clears rows 0 to 10; index 11 keeps its values. The name becomes null, which a later PX treats
+    /// as empty (-1 kills).
     /// </summary>
     public void DELETE()
     {

@@ -1549,7 +1549,7 @@ void Find_ColTime(){
 					if(result1 == 0){
 						
 						MissionBoxManager.Instance.boxopen0 = false;
-						Instance.net_UserColTreasure[MissionBoxManager.Instance.mmc.max_mission - 1].getnum = Instance.net_UserColTreasure[MissionBoxManager.Instance.mmc.max_mission - 1].getnum + 1;
+						Instance.net_UserColTreasure[MissionBoxManager.Instance.mmc.max_mission - 1].getnum++;
 						
 						MissionBoxManager.Instance.GetBox_Gold(0,0);
 						NewPanel.Instance.SetMessage("已领取该关卡宝箱奖励");

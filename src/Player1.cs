@@ -561,7 +561,7 @@ public class Player1 : Tank
             {
                 if (b != null)
                 {
-                    if (b.BuildDestroy >= BuildDestroyState.destroy)
+                    if (b.BuildDestroy >= BuildState.FiveDestroy)
                     {
                         continue;
                     }

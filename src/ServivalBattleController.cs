@@ -40,12 +40,6 @@ public class ServivalBattleController : MonoBehaviour
     public UILabel awardFragment;//奖励碎片
     public succeeROfail progress = succeeROfail.FAIL;
 
-    public enum succeeROfail
-    {
-        SUCCEED,
-        FAIL
-    }
-
     public int enemyCount_phase;//每关召唤剩余的敌人数量
     public bool wave2_bool;//控制第二波敌人出现的bool
     public bool wave3_bool;//控制第三波敌人出现的bool

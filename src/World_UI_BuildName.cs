@@ -125,7 +125,7 @@ public class World_UI_BuildName : UnityEngine.MonoBehaviour
 			this.Master_Life3.color = new UnityEngine.Color(0f, 0f, 0f, this.Master_Life1.color.a);
 		}
 		// A BuildDestroy of 5 or more removes the overlay.
-		if (this.Master.BuildDestroy >= 5)
+		if ((int)this.Master.BuildDestroy >= 5)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

@@ -1,0 +1,34 @@
+// Each test starts on an empty engine with its own save folder; the engine and the game's singletons are static,
+// so tests run one at a time.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	protected readonly string saves = Path.Combine(Path.GetTempPath(), "tank-tests-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest()
+	{
+		EngineHost.Reset();
+		Directory.CreateDirectory(saves);
+		EngineHost.SetDataPaths(null, saves);
+	}
+
+	public void Dispose()
+	{
+		EngineHost.Reset();
+		Directory.Delete(saves, true);
+	}
+
+	/// <summary>The profile as the file holds it, read by a GameDataManager of its own.</summary>
+	protected static GameData Stored()
+	{
+		var reader = new GameDataManager();
+		reader.Load();
+		return reader.gameData;
+	}
+}
