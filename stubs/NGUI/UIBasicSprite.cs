@@ -12,8 +12,8 @@ public abstract class UIBasicSprite : UIWidget
 		Both,
 	}
 
-	Flip mFlip = Flip.Nothing;
-	float mFillAmount = 1f;
+	[SerializeField] Flip mFlip = Flip.Nothing;
+	[SerializeField] float mFillAmount = 1f;
 
 	public Flip flip
 	{

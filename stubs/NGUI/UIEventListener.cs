@@ -6,7 +6,8 @@ public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
 
-	public VoidDelegate onClick;
+	// Not copied by Instantiate, as Unity does not serialise delegates.
+	[System.NonSerialized] public VoidDelegate onClick;
 
 	/// <summary>
 	/// The listener of the object, added on first use.

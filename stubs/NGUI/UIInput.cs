@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-	string mValue = "";
+	[SerializeField] string mValue = "";
 
 	public string value
 	{

@@ -4,9 +4,9 @@ using UnityEngine;
 
 public class UILabel : UIWidget
 {
-	string mText = "";
-	int mFontSize = 16;
-	Color mEffectColor = Color.black;
+	[SerializeField] string mText = "";
+	[SerializeField] int mFontSize = 16;
+	[SerializeField] Color mEffectColor = Color.black;
 
 	public string text
 	{

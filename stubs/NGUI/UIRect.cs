@@ -8,6 +8,7 @@ public abstract class UIRect : MonoBehaviour
 	/// <summary>
 	/// One side of a widget's anchoring; absolute is the offset in pixels from the anchor's target.
 	/// </summary>
+	[System.Serializable]
 	public class AnchorPoint
 	{
 		public int absolute;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UISprite : UIBasicSprite
 {
-	string mSpriteName = "";
+	[SerializeField] string mSpriteName = "";
 
 	public string spriteName
 	{

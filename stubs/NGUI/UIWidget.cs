@@ -5,10 +5,10 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
-	Color mColor = Color.white;
-	int mDepth;
-	int mWidth = 100;
-	int mHeight = 100;
+	[SerializeField] Color mColor = Color.white;
+	[SerializeField] int mDepth;
+	[SerializeField] int mWidth = 100;
+	[SerializeField] int mHeight = 100;
 
 	public Color color
 	{

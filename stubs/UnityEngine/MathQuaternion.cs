@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Quaternion: rotations stored as (x, y, z, w), Euler angles in Unity's ZXY order
 // (rotation = Ry * Rx * Rz). Non-unit quaternions are normalised when used; (0,0,0,0) acts as identity.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -34,12 +33,10 @@ namespace UnityEngine
 			return new Quaternion((float)(ax * s), (float)(ay * s), (float)(az * s), (float)Math.Cos(h));
 		}
 
-		public static Quaternion Euler(float x, float y, float z)
+		public static Quaternion Euler(Vector3 euler)
 		{
-			return Axis(0, 1, 0, y) * Axis(1, 0, 0, x) * Axis(0, 0, 1, z);
+			return Axis(0, 1, 0, euler.y) * Axis(1, 0, 0, euler.x) * Axis(0, 0, 1, euler.z);
 		}
-
-		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
 		static float Wrap360(double a)
 		{
@@ -74,7 +71,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Wrap360(ex), Wrap360(ey), Wrap360(ez));
 			}
-			set { this = Euler(value); }
 		}
 
 		public static Quaternion Inverse(Quaternion rotation)
@@ -197,9 +193,5 @@ namespace UnityEngine
 			return other is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
 		}
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 }
