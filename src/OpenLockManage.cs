@@ -76,10 +76,6 @@ public class OpenLockManage : MonoBehaviour {
 	/// </summary>
 	public bool Tank_UnLock(int tank)
 	{
-		if (tank < 0 || tank >= Tank_Need_Mission.Length)
-		{
-			return false;
-		}
 		return OLM_Data().Data_Challenge_MinMission_Max > Tank_Need_Mission[tank];
 	}
 
@@ -87,10 +83,6 @@ public class OpenLockManage : MonoBehaviour {
 	{
 		if (Tank_Locked(tank))
 		{
-			if (tank < 0 || tank >= Tank_Need_Mission.Length)
-			{
-				return "暂未开放";
-			}
 			int m = Tank_Need_Mission[tank];
 			if (m == 0)
 			{
