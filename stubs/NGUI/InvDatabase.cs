@@ -24,10 +24,9 @@ public class InvDatabase : MonoBehaviour
 		for (int i = 0; i < dbs.Length; ++i)
 		{
 			List<InvBaseItem> its = dbs[i].items;
-			if (its == null) continue;
 			for (int j = 0; j < its.Count; ++j)
 			{
-				if (its[j] != null && its[j].id == id) return its[j];
+				if (its[j].id == id) return its[j];
 			}
 		}
 		return null;

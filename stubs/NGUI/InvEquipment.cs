@@ -4,21 +4,14 @@ using UnityEngine;
 
 public class InvEquipment : MonoBehaviour
 {
-	InvGameItem[] mItems = new InvGameItem[(int)InvBaseItem.Slot._LastDoNotUse - 1];
+	InvGameItem[] mItems = new InvGameItem[(int)InvBaseItem.Slot._LastDoNotUse];
 
 	/// <summary>
-	/// Wears the item in the slot its definition names; returns the item it replaced, or the item
-	/// itself when it cannot be worn.
+	/// Wears the item in the slot its definition names; returns the item it replaced.
 	/// </summary>
 	public InvGameItem Equip(InvGameItem item)
 	{
-		InvBaseItem bi = (item != null) ? item.baseItem : null;
-		if (bi == null)
-		{
-			Debug.LogWarning("Can't equip an item without a base item");
-			return item;
-		}
-		return Replace(bi.slot, item);
+		return Replace(item.baseItem.slot, item);
 	}
 
 	/// <summary>
@@ -28,12 +21,10 @@ public class InvEquipment : MonoBehaviour
 	public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
 	{
 		InvBaseItem bi = (item != null) ? item.baseItem : null;
-		int index = (int)slot - 1;
-		if (index < 0 || index >= mItems.Length) return item;
-		if (item != null && (bi == null || bi.slot != slot)) return item;
+		if (bi != null && bi.slot != slot) return item;
 
-		InvGameItem prev = mItems[index];
-		mItems[index] = item;
+		InvGameItem prev = mItems[(int)slot];
+		mItems[(int)slot] = item;
 
 		InvAttachmentPoint[] points = GetComponentsInChildren<InvAttachmentPoint>();
 		for (int i = 0; i < points.Length; ++i)
@@ -48,8 +39,6 @@ public class InvEquipment : MonoBehaviour
 	/// </summary>
 	public InvGameItem GetItem(InvBaseItem.Slot slot)
 	{
-		int index = (int)slot - 1;
-		if (index < 0 || index >= mItems.Length) return null;
-		return mItems[index];
+		return mItems[(int)slot];
 	}
 }

@@ -1,6 +1,5 @@
 // Stand-in for the NGUI UI kit: InvGameItem, one copy of an item definition with its own quality
 // and level.
-using UnityEngine;
 
 [System.Serializable]
 public class InvGameItem
@@ -27,24 +26,18 @@ public class InvGameItem
 	public Quality quality = Quality.Common;
 	public int itemLevel = 1;
 
-	int mBaseItemID;
 	InvBaseItem mBaseItem;
 
+	/// <summary>
+	/// The callers always give the definition, so the id is not needed to look it up.
+	/// </summary>
 	public InvGameItem(int id, InvBaseItem bi)
 	{
-		mBaseItemID = id;
 		mBaseItem = bi;
 	}
 
-	/// <summary>
-	/// The definition given at construction, else the one the databases hold under the id.
-	/// </summary>
 	public InvBaseItem baseItem
 	{
-		get
-		{
-			if (mBaseItem == null) mBaseItem = InvDatabase.FindByID(mBaseItemID);
-			return mBaseItem;
-		}
+		get { return mBaseItem; }
 	}
 }

@@ -8,7 +8,6 @@ public static class NGUITools
 	/// </summary>
 	public static int RandomRange(int min, int max)
 	{
-		if (min == max) return min;
 		return Random.Range(min, max + 1);
 	}
 }

@@ -1,5 +1,4 @@
-// Stand-in for the NGUI UI kit: TweenAlpha, tweening the alpha of the widget on its object, or of
-// its renderer's material colour when the object has no widget.
+// Stand-in for the NGUI UI kit: TweenAlpha, tweening the alpha of the widget on its object.
 using UnityEngine;
 
 public class TweenAlpha : UITweener
@@ -9,22 +8,6 @@ public class TweenAlpha : UITweener
 
 	protected override void OnUpdate(float factor)
 	{
-		float a = from * (1f - factor) + to * factor;
-
-		UIWidget widget = GetComponent<UIWidget>();
-		if (widget != null)
-		{
-			widget.alpha = a;
-			return;
-		}
-
-		Renderer r = GetComponent<Renderer>();
-		if (r != null)
-		{
-			Material m = r.material;
-			Color c = m.color;
-			c.a = a;
-			m.color = c;
-		}
+		GetComponent<UIWidget>().alpha = from * (1f - factor) + to * factor;
 	}
 }

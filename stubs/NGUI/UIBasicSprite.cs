@@ -9,7 +9,6 @@ public abstract class UIBasicSprite : UIWidget
 		Nothing,
 		Horizontally,
 		Vertically,
-		Both,
 	}
 
 	[SerializeField] Flip mFlip = Flip.Nothing;

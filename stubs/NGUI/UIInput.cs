@@ -8,6 +8,6 @@ public class UIInput : MonoBehaviour
 	public string value
 	{
 		get { return mValue; }
-		set { mValue = value ?? ""; }
+		set { mValue = value; }
 	}
 }

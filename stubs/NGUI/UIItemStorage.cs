@@ -4,25 +4,24 @@ using UnityEngine;
 
 public class UIItemStorage : MonoBehaviour
 {
-	List<InvGameItem> mItems = new List<InvGameItem>();
+	Dictionary<int, InvGameItem> mItems = new Dictionary<int, InvGameItem>();
 
 	/// <summary>
 	/// The item in the slot, or null.
 	/// </summary>
 	public InvGameItem GetItem(int slot)
 	{
-		return (slot >= 0 && slot < mItems.Count) ? mItems[slot] : null;
+		InvGameItem item;
+		mItems.TryGetValue(slot, out item);
+		return item;
 	}
 
 	/// <summary>
 	/// Puts the item (null empties the slot) into the slot and returns what was there.
-	/// A negative slot is refused and the item returned unchanged.
 	/// </summary>
 	public InvGameItem Replace(int slot, InvGameItem item)
 	{
-		if (slot < 0) return item;
-		while (mItems.Count <= slot) mItems.Add(null);
-		InvGameItem prev = mItems[slot];
+		InvGameItem prev = GetItem(slot);
 		mItems[slot] = item;
 		return prev;
 	}

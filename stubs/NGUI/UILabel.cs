@@ -11,7 +11,7 @@ public class UILabel : UIWidget
 	public string text
 	{
 		get { return mText; }
-		set { mText = value ?? ""; }
+		set { mText = value; }
 	}
 
 	public int fontSize

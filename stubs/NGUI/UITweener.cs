@@ -11,7 +11,6 @@ public abstract class UITweener : MonoBehaviour
 
 	float mFactor;
 	float mDirection = 1f;
-	bool mStarted;
 	float mWaited;
 
 	/// <summary>
@@ -33,26 +32,19 @@ public abstract class UITweener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts the tween back at its start (`from`, applied at once); the delay is waited again on
-	/// the next play.
+	/// Puts the tween back at the start of its last direction (`from` after PlayForward, `to` after
+	/// PlayReverse), applied at once; the delay is waited again on the next play.
 	/// </summary>
 	public void ResetToBeginning()
 	{
-		mStarted = false;
 		mWaited = 0f;
-		mFactor = 0f;
+		mFactor = mDirection > 0f ? 0f : 1f;
 		OnUpdate(mFactor);
 	}
 
 	void Update()
 	{
 		float delta = Time.deltaTime;
-
-		if (!mStarted)
-		{
-			mStarted = true;
-			mWaited = 0f;
-		}
 
 		if (mWaited < delay)
 		{
@@ -62,8 +54,7 @@ public abstract class UITweener : MonoBehaviour
 			delta = mWaited - delay;
 		}
 
-		if (duration > 0f) mFactor += mDirection * delta / duration;
-		else mFactor = mDirection > 0f ? 1f : 0f;
+		mFactor += mDirection * delta / duration;
 
 		bool finished = (mDirection > 0f && mFactor >= 1f) || (mDirection < 0f && mFactor <= 0f);
 		if (mFactor < 0f) mFactor = 0f;

@@ -39,18 +39,6 @@ public class UIWidget : UIRect
 		set { mDepth = value; }
 	}
 
-	public int width
-	{
-		get { return mWidth; }
-		set { mWidth = value < 0 ? 0 : value; }
-	}
-
-	public int height
-	{
-		get { return mHeight; }
-		set { mHeight = value < 0 ? 0 : value; }
-	}
-
 	/// <summary>
 	/// Width and height in the widget's local space.
 	/// </summary>
@@ -68,7 +56,7 @@ public class UIWidget : UIRect
 		Transform t = transform;
 		Vector3 p = t.localPosition;
 		t.localPosition = new Vector3(x + width * 0.5f, y + height * 0.5f, p.z);
-		this.width = (int)System.Math.Floor(width + 0.5f);
-		this.height = (int)System.Math.Floor(height + 0.5f);
+		mWidth = (int)System.Math.Floor(width + 0.5f);
+		mHeight = (int)System.Math.Floor(height + 0.5f);
 	}
 }

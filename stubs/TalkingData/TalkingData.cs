@@ -1,67 +1,61 @@
 // Stand-in for the TalkingData Game Analytics SDK (TalkingDataGA, TDGAAccount, TDGAMission) as the game calls it.
-// Nothing is sent anywhere: every call is written to the Unity log and appended to TalkingDataGA.Calls.
+// Nothing is sent anywhere: every call is written to the Unity log.
 // AccountType is the SDK's enum and already lives in src/AccountType.cs.
-using System.Collections.Generic;
-
 public class TalkingDataGA
 {
-    /// <summary>Every analytics call made so far, oldest first.</summary>
-    public static List<string> Calls = new List<string>();
+	internal static void Record(string call)
+	{
+		UnityEngine.Debug.Log("TalkingData: " + call);
+	}
 
-    internal static void Record(string call)
-    {
-        Calls.Add(call);
-        UnityEngine.Debug.Log("TalkingData: " + call);
-    }
+	public static void OnStart(string appId, string channelId)
+	{
+		Record("TalkingDataGA.OnStart(" + appId + ", " + channelId + ")");
+	}
 
-    public static void OnStart(string appId, string channelId)
-    {
-        Record("TalkingDataGA.OnStart(" + appId + ", " + channelId + ")");
-    }
-
-    public static void OnEnd()
-    {
-        Record("TalkingDataGA.OnEnd()");
-    }
+	public static void OnEnd()
+	{
+		Record("TalkingDataGA.OnEnd()");
+	}
 }
 
 public class TDGAAccount
 {
-    private string accountId;
+	string accountId;
 
-    public static TDGAAccount SetAccount(string accountId)
-    {
-        TalkingDataGA.Record("TDGAAccount.SetAccount(" + accountId + ")");
-        TDGAAccount account = new TDGAAccount();
-        account.accountId = accountId;
-        return account;
-    }
+	public static TDGAAccount SetAccount(string accountId)
+	{
+		TalkingDataGA.Record("TDGAAccount.SetAccount(" + accountId + ")");
+		TDGAAccount account = new TDGAAccount();
+		account.accountId = accountId;
+		return account;
+	}
 
-    public void SetAccountType(AccountType type)
-    {
-        TalkingDataGA.Record("TDGAAccount(" + accountId + ").SetAccountType(" + type + ")");
-    }
+	public void SetAccountType(AccountType type)
+	{
+		TalkingDataGA.Record("TDGAAccount(" + accountId + ").SetAccountType(" + type + ")");
+	}
 
-    public void SetLevel(int level)
-    {
-        TalkingDataGA.Record("TDGAAccount(" + accountId + ").SetLevel(" + level + ")");
-    }
+	public void SetLevel(int level)
+	{
+		TalkingDataGA.Record("TDGAAccount(" + accountId + ").SetLevel(" + level + ")");
+	}
 }
 
 public class TDGAMission
 {
-    public static void OnBegin(string missionId)
-    {
-        TalkingDataGA.Record("TDGAMission.OnBegin(" + missionId + ")");
-    }
+	public static void OnBegin(string missionId)
+	{
+		TalkingDataGA.Record("TDGAMission.OnBegin(" + missionId + ")");
+	}
 
-    public static void OnCompleted(string missionId)
-    {
-        TalkingDataGA.Record("TDGAMission.OnCompleted(" + missionId + ")");
-    }
+	public static void OnCompleted(string missionId)
+	{
+		TalkingDataGA.Record("TDGAMission.OnCompleted(" + missionId + ")");
+	}
 
-    public static void OnFailed(string missionId, string cause)
-    {
-        TalkingDataGA.Record("TDGAMission.OnFailed(" + missionId + ", " + cause + ")");
-    }
+	public static void OnFailed(string missionId, string cause)
+	{
+		TalkingDataGA.Record("TDGAMission.OnFailed(" + missionId + ", " + cause + ")");
+	}
 }

@@ -17,7 +17,6 @@ namespace UnityEngine
 			get { return this is Component c && c.go != null ? c.go.name : _name; }
 			set { if (this is Component c && c.go != null) c.go.name = value; else _name = value; }
 		}
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
 		public override int GetHashCode() { return id; }
@@ -35,13 +34,8 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { EngineHost.QueueDestroy(obj, t); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) { EngineHost.KeepOnLoad(target); }
 
-		public static Object Instantiate(Object original) { return EngineHost.Clone(original, null, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return EngineHost.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)EngineHost.Clone(original, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)EngineHost.Clone(original, position, rotation); }
 
 		public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
@@ -57,7 +51,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 		public static T FindObjectOfType<T>() where T : Object { var all = FindObjectsOfType<T>(); return all.Length > 0 ? all[0] : null; }
-		public static Object FindObjectOfType(Type type) { var all = FindObjectsOfType(type); return all.Length > 0 ? all[0] : null; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
@@ -70,12 +63,8 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { EngineHost.Write("Log", message); }
-		public static void Log(object message, Object context) { EngineHost.Write("Log", message); }
 		public static void LogWarning(object message) { EngineHost.Write("Warning", message); }
-		public static void LogWarning(object message, Object context) { EngineHost.Write("Warning", message); }
 		public static void LogError(object message) { EngineHost.Write("Error", message); }
-		public static void LogError(object message, Object context) { EngineHost.Write("Error", message); }
 		public static void LogException(Exception exception) { EngineHost.Write("Exception", exception); }
-		public static void LogException(Exception exception, Object context) { EngineHost.Write("Exception", exception); }
 	}
 }

@@ -12,14 +12,10 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static float unscaledTime { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
-		internal static float levelLoadTime;
 		public static int frameCount { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale { get { return scale; } set { scale = Math.Max(0f, value); } }
-		internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = levelLoadTime = 0; frameCount = 0; scale = 1f; }
+		internal static void Reset() { deltaTime = unscaledDeltaTime = time = 0; frameCount = 0; scale = 1f; }
 	}
 
 	public static class Application
@@ -27,11 +23,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
 		public static string dataPath { get; internal set; } = AppContext.BaseDirectory.TrimEnd('/', '\\');
 		public static string persistentDataPath { get; internal set; } = System.IO.Path.GetTempPath();
-		public static string loadedLevelName { get; internal set; } = "";
-		public static bool isPlaying { get { return true; } }
-		public static bool isLoadingLevel { get { return EngineHost.pendingLevel != null; } }
-		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 		public static void LoadLevel(string name) { EngineHost.pendingLevel = name; }
 		public static AsyncOperation LoadLevelAsync(string name) { return EngineHost.LoadAsync(name); }
 		public static void Quit() { EngineHost.QuitRequested = true; }
@@ -42,12 +33,10 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		public static Object Load(string path) { Object o; return assets.TryGetValue(path, out o) ? o : null; }
-		public static Object Load(string path, Type systemTypeInstance) { var o = Load(path); return systemTypeInstance.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { progressValue = 1f, done = true }; }
 	}
 
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal float progressValue;
 		internal bool done;
@@ -55,24 +44,18 @@ namespace UnityEngine
 		public bool isDone { get { return done; } }
 		public float progress { get { return progressValue; } }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public sealed class WaitForSeconds { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waitingFor;
 		internal float resumeAt;
 		internal int yieldedFrame;
 		internal bool done;
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName) { this.owner = owner; this.methodName = methodName; stack.Push(routine); }
-		internal bool Runs(IEnumerator routine) { foreach (var e in stack) if (e == routine) return true; return false; }
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player (the host part of the UnityEngine.dll stand-in): it runs the game's scripts the way
-// Unity calls them. One frame = Start of new scripts, trigger test, Update, coroutines, Invoke, LateUpdate, OnGUI,
-// end-of-frame destroys and scene loads. The example and the tests use it to build scenes, step frames and set input.
+// Unity calls them. One frame = Start of new scripts, FixedUpdate steps, trigger test, Update, coroutines, Invoke,
+// LateUpdate, OnGUI, end-of-frame destroys and scene loads. The example and the tests use it to build scenes, step
+// frames and set input.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,14 +35,13 @@ namespace UnityEngine
 		}
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		// Input: held keys stay held until released; "down" and "up" last one frame.
+		// Input: held keys stay held until released; "down" lasts one frame.
 		public static void PressKey(KeyCode k) { Input.heldKeys.Add(k); Input.downKeys.Add(k); }
-		public static void ReleaseKey(KeyCode k) { Input.heldKeys.Remove(k); Input.upKeys.Add(k); }
+		public static void ReleaseKey(KeyCode k) { Input.heldKeys.Remove(k); }
 		public static void SetMouse(Vector3 position) { Input.mouse = position; }
 		public static void MouseButton(int button, bool down)
 		{
 			if (down && !Input.mouseHeld[button]) Input.mouseDown[button] = true;
-			if (!down && Input.mouseHeld[button]) Input.mouseUp[button] = true;
 			Input.mouseHeld[button] = down;
 		}
 		public static void SetTouches(params Touch[] touches) { Input.touchList.Clear(); Input.touchList.AddRange(touches); }
@@ -67,10 +67,11 @@ namespace UnityEngine
 			pendingLevel = null;
 			QuitRequested = false;
 			Time.Reset();
+			fixedTime = 0;
+			Application.platform = RuntimePlatform.Android;
 			Input.Clear();
 			Screen.width = 1280;
 			Screen.height = 720;
-			Application.loadedLevelName = "";
 		}
 
 		/// <summary>Builds a registered scene now, as the first scene of the player.</summary>
@@ -109,15 +110,6 @@ namespace UnityEngine
 				if (t == null || t.gameObject.name != parts[i]) return false;
 			return !path.StartsWith("/") || t == null;
 		}
-		internal static Type FindType(string name)
-		{
-			foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				var t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
-				if (t != null) return t;
-			}
-			return null;
-		}
 		static IEnumerable<GameObject> Tree(GameObject go)
 		{
 			yield return go;
@@ -141,8 +133,8 @@ namespace UnityEngine
 					if (nowActive) Wake(mb);
 					else
 					{
-						if (mb.onEnableSent) { mb.onEnableSent = false; Call(mb, "OnDisable", null, false, false); }
-						StopRoutines(mb, r => true);
+						if (mb.onEnableSent) { mb.onEnableSent = false; Call(mb, "OnDisable", null, false); }
+						StopRoutines(mb);
 					}
 				}
 			}
@@ -151,13 +143,13 @@ namespace UnityEngine
 		{
 			if (!InScene(mb.go)) return;
 			if (mb.enabledValue) Wake(mb);
-			else if (mb.onEnableSent) { mb.onEnableSent = false; Call(mb, "OnDisable", null, false, false); }
+			else if (mb.onEnableSent) { mb.onEnableSent = false; Call(mb, "OnDisable", null, false); }
 		}
 		static void Wake(MonoBehaviour mb)
 		{
 			if (mb.destroyed) return;
-			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake", null, false, false); }
-			if (mb.enabledValue && !mb.onEnableSent && Live(mb.go) && !mb.destroyed) { mb.onEnableSent = true; Call(mb, "OnEnable", null, false, false); }
+			if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake", null, false); }
+			if (mb.enabledValue && !mb.onEnableSent && Live(mb.go) && !mb.destroyed) { mb.onEnableSent = true; Call(mb, "OnEnable", null, false); }
 		}
 		internal static void KeepOnLoad(Object target)
 		{
@@ -178,27 +170,25 @@ namespace UnityEngine
 		}
 		/// <summary>Calls the most-derived method of that name, as Unity's messages do; an exception is logged and
 		/// kept (EngineHost.Exceptions), and the frame goes on.</summary>
-		internal static object Call(MonoBehaviour mb, string name, object arg, bool hasArg, bool raw)
+		internal static void Call(MonoBehaviour mb, string name, object arg, bool hasArg)
 		{
 			var m = Method(mb.GetType(), name);
-			if (m == null) return null;
+			if (m == null) return;
 			var ps = m.GetParameters();
 			try
 			{
 				var result = m.Invoke(mb, ps.Length == 0 ? null : new[] { hasArg || arg != null ? arg : (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) });
-				if (result is IEnumerator e && !raw && (name == "Start" || name == "Awake" || name == "OnEnable")) StartRoutine(mb, e, name);
-				return result;
+				if (result is IEnumerator e && (name == "Start" || name == "Awake" || name == "OnEnable")) StartRoutine(mb, e);
 			}
 			catch (TargetInvocationException ex)
 			{
 				Exceptions.Add(ex.InnerException);
 				Write("Exception", ex.InnerException);
-				return null;
 			}
 		}
 		internal static void Send(GameObject go, string name, object arg, bool hasArg)
 		{
-			foreach (var mb in Scripts(go)) if (!mb.destroyed) Call(mb, name, arg, hasArg, false);
+			foreach (var mb in Scripts(go)) if (!mb.destroyed) Call(mb, name, arg, hasArg);
 		}
 		internal static void Write(string kind, object message)
 		{
@@ -209,16 +199,16 @@ namespace UnityEngine
 
 		// ---- coroutines and invokes ----
 		static readonly List<Coroutine> routines = new List<Coroutine>();
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			var co = new Coroutine(owner, routine, methodName);
+			var co = new Coroutine(owner, routine);
 			routines.Add(co);
 			Advance(co);
 			return co;
 		}
-		internal static void StopRoutines(MonoBehaviour owner, Func<Coroutine, bool> which)
+		internal static void StopRoutines(MonoBehaviour owner)
 		{
-			foreach (var co in routines.ToArray()) if (co.owner == (object)owner && which(co)) { co.done = true; routines.Remove(co); }
+			foreach (var co in routines.ToArray()) if (co.owner == (object)owner) { co.done = true; routines.Remove(co); }
 		}
 		static void Advance(Coroutine co)
 		{
@@ -248,7 +238,6 @@ namespace UnityEngine
 			switch (co.waitingFor)
 			{
 				case WaitForSeconds _: return Time.time >= co.resumeAt - 1e-5f;
-				case WaitForEndOfFrame _: return false;
 				case AsyncOperation op: return op.isDone;
 				case Coroutine other: return other.done;
 				case WWW www: return www.isDone;
@@ -261,8 +250,7 @@ namespace UnityEngine
 		{
 			invokes.Add(new Invocation { owner = mb, name = name, at = Time.time + time, repeat = repeat });
 		}
-		internal static void CancelInvokes(MonoBehaviour mb, string name) { invokes.RemoveAll(i => i.owner == (object)mb && (name == null || i.name == name)); }
-		internal static bool IsInvoking(MonoBehaviour mb, string name) { return invokes.Any(i => i.owner == (object)mb && i.name == name); }
+		internal static void CancelInvokes(MonoBehaviour mb) { invokes.RemoveAll(i => i.owner == (object)mb); }
 
 		// ---- destroy ----
 		static readonly List<Object> destroyQueue = new List<Object>();
@@ -298,17 +286,17 @@ namespace UnityEngine
 			if (c.destroyed) return;
 			if (c is MonoBehaviour mb && InScene(c.go))
 			{
-				if (mb.onEnableSent && live) Call(mb, "OnDisable", null, false, false);
-				if (mb.awoken) Call(mb, "OnDestroy", null, false, false);
-				StopRoutines(mb, r => true);
-				CancelInvokes(mb, null);
+				if (mb.onEnableSent && live) Call(mb, "OnDisable", null, false);
+				if (mb.awoken) Call(mb, "OnDestroy", null, false);
+				StopRoutines(mb);
+				CancelInvokes(mb);
 			}
 			c.destroyed = true;
 			c.go?.components.Remove(c);
 		}
 
 		// ---- Instantiate ----
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			if ((object)original == null || original.destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
 			var srcRoot = original as GameObject ?? ((Component)original).go;
@@ -317,16 +305,15 @@ namespace UnityEngine
 			foreach (var pair in map.ToArray())
 				if (pair.Key is Component src && !(src is Transform)) CopyFields(src, (Component)pair.Value, map);
 			root.name = srcRoot.name + "(Clone)";
-			root.transform.localScale = srcRoot.transform.localScale;
-			root.transform.position = position ?? srcRoot.transform.position;
-			root.transform.rotation = rotation ?? srcRoot.transform.rotation;
+			root.transform.position = position;
+			root.transform.rotation = rotation;
 			foreach (var g in Tree(root).ToArray())
 				if (Live(g)) foreach (var mb in Scripts(g)) Wake(mb);
 			return original is GameObject ? root : (Object)map[original];
 		}
 		static GameObject CloneTree(GameObject src, Dictionary<object, object> map)
 		{
-			var go = new GameObject(src.name, true) { tag = src.tag, layer = src.layer };
+			var go = new GameObject(src.name, true) { tag = src.tag };
 			go.activeSelfValue = src.activeSelfValue;
 			map[src] = go;
 			map[src.transform] = go.transform;
@@ -407,8 +394,6 @@ namespace UnityEngine
 		{
 			foreach (var go in SceneObjects())
 				if (go.transform.parent == null && !go.keepOnLoad && !go.destroyed) DestroyNow(go);
-			Application.loadedLevelName = name;
-			Time.levelLoadTime = Time.time;
 			LoadedScenes.Add(name);
 			Action build;
 			if (scenes.TryGetValue(name, out build)) build();
@@ -456,22 +441,21 @@ namespace UnityEngine
 		}
 
 		// ---- the frame ----
+		static float fixedTime;
 		static void Frame()
 		{
 			Time.unscaledDeltaTime = FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.unscaledTime += FrameTime;
-			Time.realtimeSinceStartup += FrameTime;
 			Time.frameCount++;
 
 			for (int pass = 0; pass < 10; pass++)
 			{
 				var pending = LiveScripts().Where(mb => !mb.started && mb.enabledValue && mb.awoken).ToList();
 				if (pending.Count == 0) break;
-				foreach (var mb in pending) if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; Call(mb, "Start", null, false, false); }
+				foreach (var mb in pending) if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; Call(mb, "Start", null, false); }
 			}
-			ForEachStarted("FixedUpdate");
+			for (; fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f; fixedTime += Time.fixedDeltaTime) ForEachStarted("FixedUpdate");
 			Triggers();
 			ForEachStarted("Update");
 			foreach (var co in routines.ToArray()) if (!co.done && co.owner && Ready(co)) Advance(co);
@@ -480,11 +464,10 @@ namespace UnityEngine
 				if (!inv.owner) { invokes.Remove(inv); continue; }
 				if (Time.time < inv.at - 1e-5f || !inv.owner.gameObject.activeInHierarchy) continue;
 				if (inv.repeat > 0) inv.at += inv.repeat; else invokes.Remove(inv);
-				Call(inv.owner, inv.name, null, false, false);
+				Call(inv.owner, inv.name, null, false);
 			}
 			ForEachStarted("LateUpdate");
 			ForEachStarted("OnGUI");
-			foreach (var co in routines.ToArray()) if (!co.done && co.owner && co.waitingFor is WaitForEndOfFrame) Advance(co);
 
 			foreach (var op in asyncLoads.ToArray())
 			{
@@ -513,7 +496,7 @@ namespace UnityEngine
 		static void ForEachStarted(string message)
 		{
 			foreach (var mb in LiveScripts())
-				if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, message, null, false, false);
+				if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, message, null, false);
 		}
 	}
 }

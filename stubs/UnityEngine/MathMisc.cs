@@ -1,10 +1,8 @@
-// Stand-in for UnityEngine's small maths types: Mathf, Random, Color, Rect, Bounds, AnimationCurve/Keyframe, Space.
+// Stand-in for UnityEngine's small maths types: Mathf, Random, Color, Rect, Bounds, AnimationCurve/Keyframe.
 using System;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
@@ -49,18 +47,11 @@ namespace UnityEngine
 		}
 	}
 
-	// One shared System.Random; `seed` re-seeds it so runs can be repeated.
+	// One shared System.Random.
 	public static class Random
 	{
 		static readonly object gate = new object();
-		static int currentSeed = Environment.TickCount;
-		static System.Random rng = new System.Random(currentSeed);
-
-		public static int seed
-		{
-			get { lock (gate) return currentSeed; }
-			set { lock (gate) { currentSeed = value; rng = new System.Random(value); } }
-		}
+		static readonly System.Random rng = new System.Random();
 
 		// Float range, both ends included.
 		public static float Range(float min, float max)
@@ -145,7 +136,6 @@ namespace UnityEngine
 		public float inTangent;
 		public float outTangent;
 
-		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
 		public Keyframe(float time, float value, float inTangent, float outTangent)
 		{
 			this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent;

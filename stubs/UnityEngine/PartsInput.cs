@@ -8,20 +8,17 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public Touch(int fingerId, Vector2 position, TouchPhase phase)
+		public Touch(Vector2 position, TouchPhase phase)
 		{
-			this.fingerId = fingerId;
 			this.position = position;
 			this.phase = phase;
 		}
-		public int fingerId { get; }
 		public Vector2 position { get; }
 		public TouchPhase phase { get; }
 	}
 
 	public enum KeyCode
 	{
-		None = 0,
 		Escape = 27,
 		Space = 32,
 		Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52,
@@ -32,10 +29,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor = 0,
 		WindowsPlayer = 2,
-		WindowsEditor = 7,
-		IPhonePlayer = 8,
 		Android = 11,
 	}
 
@@ -43,35 +37,30 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
 		internal static readonly HashSet<KeyCode> downKeys = new HashSet<KeyCode>();
-		internal static readonly HashSet<KeyCode> upKeys = new HashSet<KeyCode>();
 		internal static readonly List<Touch> touchList = new List<Touch>();
 		internal static Vector3 mouse;
-		internal static bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
+		internal static bool[] mouseHeld = new bool[3], mouseDown = new bool[3];
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		public static bool multiTouchEnabled { get; set; } = true;
 
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static int touchCount { get { return touchList.Count; } }
-		public static Touch GetTouch(int index) { return touchList[index]; }
 
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButton(int button) { return button >= 0 && button < 3 && mouseHeld[button]; }
 		public static bool GetMouseButtonDown(int button) { return button >= 0 && button < 3 && mouseDown[button]; }
-		public static bool GetMouseButtonUp(int button) { return button >= 0 && button < 3 && mouseUp[button]; }
 
 		public static bool GetKey(KeyCode key) { return heldKeys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return downKeys.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return upKeys.Contains(key); }
 
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
 
-		// End of a frame: presses and releases last one frame; held keys, buttons and touches stay.
+		// End of a frame: presses last one frame; held keys, buttons and touches stay.
 		internal static void EndFrame()
 		{
 			downKeys.Clear();
-			upKeys.Clear();
-			for (int i = 0; i < 3; i++) { mouseDown[i] = false; mouseUp[i] = false; }
+			for (int i = 0; i < 3; i++) mouseDown[i] = false;
 		}
 
 		// Back to nothing pressed, no touches, mouse at the origin, all axes 0.

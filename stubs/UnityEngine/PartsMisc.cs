@@ -1,8 +1,7 @@
-// Stand-in for UnityEngine.dll (Unity 4): ParticleSystem, AudioSource, Animator, Animation, NavMeshAgent and WWW.
+// Stand-in for UnityEngine.dll (Unity 4): ParticleSystem, AudioSource, Animator, NavMeshAgent and WWW.
 // No particles, sound or animation run: components hold what the game sets. The agent walks straight to its
 // destination; WWW really fetches its address over HTTP.
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -18,33 +17,26 @@ namespace UnityEngine
 		public float startSpeed { get; set; } = 5f;
 		public float startLifetime { get; set; } = 5f;
 		public float startRotation { get; set; }
-		internal bool playing;
 
-		public void Play() { playing = true; }
+		public void Play() { }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public float volume { get; set; } = 1f;
-		internal bool playing;
-		internal int playCount;
 
-		public void Play() { playing = true; playCount++; }
+		public void Play() { }
 	}
 
-	// Parameters are kept by name (a trigger as true); no state machine reads them.
+	// No state machine runs, so the parameters go nowhere.
 	public class Animator : Behaviour
 	{
-		internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-
 		public float speed { get; set; } = 1f;
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
+		public void SetTrigger(string name) { }
+		public void SetBool(string name, bool value) { }
+		public void SetFloat(string name, float value) { }
+		public void SetInteger(string name, int value) { }
 	}
-
-	public class Animation : Behaviour { }
 
 	// No navigation mesh: once given a destination the agent moves its object straight toward it at speed
 	// (units per second) each frame, and stops there. A MonoBehaviour here so that the frame loop updates it.
@@ -78,12 +70,12 @@ namespace UnityEngine
 	}
 
 	// A GET of url started at once on a worker task. When it ends, isDone is true and text holds the body; on any
-	// failure text is "" and error says why.
+	// failure text is "".
 	public sealed class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		volatile bool done;
-		string body = "", failure;
+		string body = "";
 
 		public WWW(string url)
 		{
@@ -95,16 +87,14 @@ namespace UnityEngine
 					{
 						string content = await response.Content.ReadAsStringAsync();
 						if (response.IsSuccessStatusCode) body = content ?? "";
-						else failure = (int)response.StatusCode + " " + response.ReasonPhrase;
 					}
 				}
-				catch (Exception e) { failure = e.Message; }
+				catch (Exception) { }
 				done = true;
 			});
 		}
 
 		public bool isDone { get { return done; } }
 		public string text { get { return done ? body : ""; } }
-		public string error { get { return done ? failure : null; } }
 	}
 }

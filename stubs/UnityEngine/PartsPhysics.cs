@@ -1,40 +1,20 @@
 // Stand-in for UnityEngine.dll (Unity 4): Rigidbody, RigidbodyConstraints, Collider, BoxCollider, Collision and
-// Physics.OverlapSphere. No simulation runs: bodies hold their settings and record the forces pushed on them;
+// Physics.OverlapSphere. No simulation runs: bodies hold their settings and no force moves them;
 // colliders give their world-space bounds, which the host part (EngineHost) uses for trigger and collision tests.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	[Flags]
-	public enum RigidbodyConstraints
-	{
-		None = 0,
-		FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126,
-	}
+	public enum RigidbodyConstraints { FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{
 		public float mass { get; set; } = 1f;
 		public bool useGravity { get; set; } = true;
 		public RigidbodyConstraints constraints { get; set; }
-		// Sum of the forces pushed on the body so far (nothing moves it).
-		internal Vector3 addedForce;
 
-		// Force falls off linearly from explosionForce at the centre to 0 at explosionRadius (a radius of 0 means
-		// no falloff); it points from the centre, moved down by upwardsModifier, to the body. Bodies outside the
-		// radius get nothing.
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
-		{
-			Vector3 pos = transform.position;
-			float dist = Vector3.Distance(pos, explosionPosition);
-			if (explosionRadius > 0f && dist > explosionRadius) return;
-			float strength = explosionRadius > 0f ? explosionForce * (1f - dist / explosionRadius) : explosionForce;
-			Vector3 from = explosionPosition - new Vector3(0f, upwardsModifier, 0f);
-			addedForce += (pos - from).normalized * strength;
-		}
+		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) { }
 	}
 
 	public class Collider : Behaviour
@@ -85,16 +65,14 @@ namespace UnityEngine
 		}
 	}
 
-	// What OnCollisionEnter receives: the collider hit, and the object (its Rigidbody's, when it has one) it belongs to.
+	// What OnCollisionEnter receives: the object hit (its Rigidbody's, when it has one).
 	public class Collision
 	{
 		internal Collision(Collider other)
 		{
-			collider = other;
 			Rigidbody body = other.attachedRigidbody;
 			transform = body != null ? body.transform : other.transform;
 		}
-		public Collider collider { get; }
 		public Transform transform { get; }
 		public GameObject gameObject { get { return transform.gameObject; } }
 	}

@@ -1,35 +1,15 @@
-// Stand-in for UnityEngine.dll (Unity 4): Renderer, MeshRenderer, Material, Shader, Texture, Texture2D, Camera
+// Stand-in for UnityEngine.dll (Unity 4): Renderer, MeshRenderer, Material, Texture, Texture2D, Camera
 // and Light. Nothing is drawn: these hold the values the game sets and reads back; Camera projects points.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width { get; internal set; }
-		public int height { get; internal set; }
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-	}
-
-	// A shader is only a name here; every name is found, as no shader files exist to look in.
-	public sealed class Shader : Object
-	{
-		static readonly Dictionary<string, Shader> known = new Dictionary<string, Shader>();
-		Shader(string name) { this.name = name; }
-		public static Shader Find(string name)
-		{
-			lock (known)
-			{
-				Shader s;
-				if (!known.TryGetValue(name, out s)) known[name] = s = new Shader(name);
-				return s;
-			}
-		}
+		public Texture2D(int width, int height) { }
 	}
 
 	// Named colours, textures and texture offsets/scales, as a shader's properties; "_Color" and "_MainTex" back the
@@ -42,22 +22,15 @@ namespace UnityEngine
 		readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
 		internal Renderer owner;
 
-		public Material(Shader shader)
-		{
-			this.shader = shader;
-			colors["_Color"] = new Color(1f, 1f, 1f, 1f);
-		}
-		public Material(Material source)
+		internal Material() { colors["_Color"] = new Color(1f, 1f, 1f, 1f); }
+		internal Material(Material source)
 		{
 			name = source.name;
-			shader = source.shader;
 			colors = new Dictionary<string, Color>(source.colors);
 			textures = new Dictionary<string, Texture>(source.textures);
 			offsets = new Dictionary<string, Vector2>(source.offsets);
 			scales = new Dictionary<string, Vector2>(source.scales);
 		}
-
-		public Shader shader { get; set; }
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
@@ -82,8 +55,6 @@ namespace UnityEngine
 		public bool castShadows { get; set; } = true;
 		public bool receiveShadows { get; set; } = true;
 
-		public Material sharedMaterial { get { return shared; } set { shared = value; } }
-
 		// The renderer's own copy: made from the shared material the first time it is read (a fresh material
 		// when none is set), then kept until another material is assigned.
 		public Material material
@@ -92,7 +63,7 @@ namespace UnityEngine
 			{
 				if (shared == null || shared.owner != this)
 				{
-					var copy = shared == null ? new Material((Shader)null) { name = "Default-Material (Instance)" }
+					var copy = shared == null ? new Material() { name = "Default-Material (Instance)" }
 						: new Material(shared) { name = shared.name + " (Instance)" };
 					copy.owner = this;
 					shared = copy;
@@ -108,7 +79,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView { get; set; } = 60f;
-		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public int cullingMask { get; set; } = -1;
 		// Viewport part of the screen, 0..1 each way.
@@ -125,14 +95,14 @@ namespace UnityEngine
 		}
 
 		// Pixel position of a world point (y up from the bottom of the screen); z is its distance in front of the
-		// camera along the view direction. Perspective uses fieldOfView (vertical), orthographic orthographicSize.
+		// camera along the view direction; fieldOfView is the vertical view angle.
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			Transform t = transform;
 			Vector3 local = Quaternion.Inverse(t.rotation) * (position - t.position);
 			float pw = rect.width * Screen.width, ph = rect.height * Screen.height;
 			float aspect = ph != 0f ? pw / ph : 1f;
-			float halfH = orthographic ? orthographicSize : local.z * (float)Math.Tan(fieldOfView * Math.PI / 360.0);
+			float halfH = local.z * (float)Math.Tan(fieldOfView * Math.PI / 360.0);
 			float nx = local.x / (halfH * aspect), ny = local.y / halfH;
 			return new Vector3(rect.x * Screen.width + (nx + 1f) * 0.5f * pw, rect.y * Screen.height + (ny + 1f) * 0.5f * ph, local.z);
 		}
