@@ -10,7 +10,7 @@ public static class Program
 		string saves = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "tank-game-save");
 		Directory.CreateDirectory(saves);
 		EngineHost.SetDataPaths(null, saves);
-		EngineHost.RegisterScene("Logo", () => LogoScene.Build());
+		GameScenes.RegisterAll();
 		EngineHost.StartScene("Logo");
 		var logo = Logo.Instance;
 		string shown = "";

@@ -68,7 +68,7 @@ public class StartTests : GameTest
 	public void J02_Loading_fills_the_bar_and_opens_the_scene_one_second_after_full()
 	{
 		var keep = new GameObject("Screen_QH") { tag = "Screen_QH" }.AddComponent<Screen_QH>();
-		EngineHost.RegisterScene("Load", () => Scenes.Loading());
+		EngineHost.RegisterScene("Load", () => LoadScene.Build());
 		EngineHost.RegisterScene("NewPanel", () => new GameObject("Menu"));
 		keep.Screen_QH_0("NewPanel");
 		EngineHost.Step(2);

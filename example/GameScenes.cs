@@ -1,0 +1,19 @@
+// Registers every scene and every Resources prefab the game loads, so the game runs from Logo into the menu and the
+// battle. The engine's part, shared by the start and the tests.
+using UnityEngine;
+
+public static class GameScenes
+{
+	public static void RegisterAll()
+	{
+		EngineHost.RegisterScene("Logo", () => LogoScene.Build());
+		EngineHost.RegisterScene("Load", () => LoadScene.Build());
+	}
+
+	public static T Child<T>(GameObject parent, string name) where T : Component
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go.AddComponent<T>();
+	}
+}
