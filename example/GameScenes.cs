@@ -8,6 +8,9 @@ public static class GameScenes
 	{
 		EngineHost.RegisterScene("Logo", () => LogoScene.Build());
 		EngineHost.RegisterScene("Load", () => LoadScene.Build());
+		EngineHost.RegisterScene("NewPanel", () => MenuScene.Build());
+		// The garage shows tanks 0..13, models 1..14 (GameDictionary).
+		TankModels.Register(1, 14);
 	}
 
 	public static T Child<T>(GameObject parent, string name) where T : Component
