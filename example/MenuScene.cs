@@ -1,7 +1,7 @@
 // The menu scene "NewPanel", as the Unity scene file would hold it: NewPanel and its screens (main menu, garage,
 // survival, sign-in, music, tutorial overlay, chapter map with its six mission maps, treasure boxes, difficulty
 // switch, log-in panel, pop-up), the name tables, unlock rules and data tables, and the objects the battle also uses
-// (MessageManager with NetManager tagged "Message", Net_wait, Data tagged "Data"). The engine's part, not the game's.
+// (MessageManager, NetManager, Net_wait, Data tagged "Data"). The engine's part, not the game's.
 // Art is blank: every inspector reference the scene leaves unset is a placeholder child named after its field (see
 // Wire); the wiring and values below are what the code needs beyond that.
 using System;
@@ -11,6 +11,8 @@ using UnityEngine;
 public static class MenuScene
 {
 	public static readonly string[] MapNames = { "诺曼底", "卡昂", "法莱斯", "巴黎", "阿登", "柏林" };
+	// Icons of the nine bag slots: items 1-4, then 5 and 11-14 (the sprite names the main menu and shop use).
+	static readonly string[] BagIcons = { "1", "2", "3", "5", "6", "11", "12", "13", "15" };
 	static readonly Vector3 Away = new Vector3(10000, 0, 0);
 	static readonly Vector3 Aside = new Vector3(-5000, 0, 700);
 
@@ -106,6 +108,7 @@ public static class MenuScene
 		panel.Tank_Bar_Buy_Transform.SetActive(false);
 		panel.SetPlayerName_Label.text = "请输入指挥官名称：";
 		panel.Panel1_Label.text = "点击屏幕开始游戏";
+		for (int i = 0; i < 9; i++) panel.Bag_Box_BMP[i].spriteName = BagIcons[i];
 
 		// Main menu, garage and survival screens start aside; the main menu mirrors the garage's item slots.
 		main.transform.localPosition = Aside;
@@ -159,9 +162,9 @@ public static class MenuScene
 		login.login_input3.value = "请再次输入密码";
 
 		// Objects the battle uses too; each is a root of its own so the switch to the battle keeps only them.
-		var message = new GameObject("MessageManager") { tag = "Message" };
-		message.AddComponent<MessageManager>();
-		message.AddComponent<NetManager>();
+		// MessageManager holds the session and comes back from the battle (Screen_QH); there is none the first time.
+		if (MessageManager.Instance == null) new GameObject("MessageManager").AddComponent<MessageManager>();
+		new GameObject("NetManager").AddComponent<NetManager>();
 		var wait = new GameObject("Net_wait").AddComponent<Net_wait>();
 		Wire(wait);
 		wait.Net_wait_gameobject.SetActive(false);

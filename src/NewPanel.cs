@@ -843,8 +843,8 @@ public class NewPanel : MonoBehaviour
             Panel2_Transform1.eulerAngles = new Vector3(Mathf.Max(0, Panel2_Transform1.eulerAngles.x - (Panel2_Transform1.eulerAngles.x + 20) * 2f * Time.deltaTime), 0, 0);
             Panel2_Transform2.eulerAngles = new Vector3(-Panel2_Transform1.eulerAngles.x, 0, 0);
 
-            // When the open animation finishes, the state moves to the tank screen (11), or to the
-            // mission list (14) when returning from a mission.
+            // When the open animation finishes, the state moves to the tank screen (11); when
+            // returning from a mission, state 11 then fills and opens the mission list (14).
             if (Panel2_Transform1.eulerAngles.x <= 0)
             {
                 NewPanel_ZT = 11;
@@ -853,10 +853,6 @@ public class NewPanel : MonoBehaviour
                 NewPanel_Transform[12].eulerAngles = new Vector3(0, 0, mission11_jd1);
                 NewPanel_Transform[13].eulerAngles = new Vector3(0, 0, mission11_jd2);
                 NewPanel_Transform[11].transform.localPosition = new Vector3(0, 0, 0);
-                if (Screen_QH.Instance.Mission_Pass)
-                {
-                    NewPanel_ZT = 14;
-                }
             }
         }
         else if (NewPanel_ZT == 11)
@@ -1887,6 +1883,7 @@ public class NewPanel : MonoBehaviour
 
                             NewPanel_Transform[17].transform.localPosition = new Vector3(0, 0, 0);
                             Mission_Back();
+                            NewPanel_ZT = 13;
                             NewPanel_Transform[18].eulerAngles = new Vector3(0, 0, 0);
                             NewPanel_Transform[19].eulerAngles = new Vector3(0, 0, 0);
                             NewPanel_Transform[17].transform.localPosition = new Vector3(0, 0, 0);
@@ -2024,8 +2021,8 @@ public class NewPanel : MonoBehaviour
             {
                 // A mission button reacts only when its card is nearly face-on (yaw within 10
                 // degrees), so presses during the flip are ignored.
-                if ((backButton == Panel15_Button1[i] && Mathf.Abs(NewPanel_Transform[8].eulerAngles.y) <= 10)
-                    || (backButton == Panel16_Button1[i] && Mathf.Abs(NewPanel_Transform[9].eulerAngles.y) <= 10))
+                if ((backButton == Panel15_Button1[i] && Mathf.Abs(Mathf.DeltaAngle(0, NewPanel_Transform[8].eulerAngles.y)) <= 10)
+                    || (backButton == Panel16_Button1[i] && Mathf.Abs(Mathf.DeltaAngle(0, NewPanel_Transform[9].eulerAngles.y)) <= 10))
                 {
                     NewUI_Music.Instance.Sound_Play(1);
                     NewPanel_ZT = 17;

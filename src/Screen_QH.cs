@@ -56,7 +56,7 @@ public class Screen_QH : MonoBehaviour {
 	/// Switches to the scene name through the loading scene. On the way into the battle the menu
 	/// objects the battle still uses (MessageManager, NetManager, Net_wait and the objects tagged
 	/// "Data" and "Message") are kept; Main destroys "Data" and "Message" when it returns, and the
-	/// rest are removed here, because the menu scene brings its own.
+	/// rest but MessageManager are removed here, because the menu scene brings its own.
 	/// </summary>
 	public void Screen_QH_0(string name)
 	{
@@ -65,7 +65,8 @@ public class Screen_QH : MonoBehaviour {
 		{
 			if (MessageManager.Instance != null)
 			{
-				QH_KeepObject(MessageManager.Instance.gameObject);
+				// The session (log-in, tanks, the kind of fight) stays for good: the menu reads it on the way back.
+				DontDestroyOnLoad(MessageManager.Instance.gameObject);
 			}
 			if (NetManager.netManger != null)
 			{

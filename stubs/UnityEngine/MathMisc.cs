@@ -36,12 +36,18 @@ namespace UnityEngine
 			return current + (target > current ? maxDelta : -maxDelta);
 		}
 
-		// Like MoveTowards, but for degrees: goes the short way round 360.
-		public static float MoveTowardsAngle(float current, float target, float maxDelta)
+		// The shortest turn in degrees from current to target, within -180..180.
+		public static float DeltaAngle(float current, float target)
 		{
 			float d = (target - current) % 360f;
 			if (d < 0f) d += 360f;
-			if (d > 180f) d -= 360f;
+			return d > 180f ? d - 360f : d;
+		}
+
+		// Like MoveTowards, but for degrees: goes the short way round 360.
+		public static float MoveTowardsAngle(float current, float target, float maxDelta)
+		{
+			float d = DeltaAngle(current, target);
 			if (-maxDelta < d && d < maxDelta) return target;
 			return MoveTowards(current, current + d, maxDelta);
 		}
