@@ -8,6 +8,8 @@ public static class GameScenes
 	{
 		EngineHost.RegisterScene("Logo", () => LogoScene.Build());
 		EngineHost.RegisterScene("Load", () => LoadScene.Build());
+		EngineHost.RegisterScene("Fight PVP 0", () => BattleScene.Build());
+		BattlePrefabs.RegisterAll();
 	}
 
 	public static T Child<T>(GameObject parent, string name) where T : Component

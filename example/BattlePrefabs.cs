@@ -1,0 +1,351 @@
+// The prefabs of the battle scene, as the project's assets would hold them: every Resources path the battle loads
+// (mission layouts, building damage stages, tank models) and the prefabs the scene's fields point at (shells,
+// enemy tank, effects, pickups, overlay templates). Art is a blank placeholder with the components and child shape
+// the code expects. The engine's part, shared by the start and the tests.
+using UnityEngine;
+
+public static class BattlePrefabs
+{
+	// Battle values no file holds (README "Battle values"): goals of each story layout, by mission 1..40.
+	// Kill target, time limit (s), crates, boss, own building to guard, enemy buildings to destroy.
+	public struct Goal { public int Kill; public float Time; public int Box, Boss, Home, Build; }
+
+	public static Goal MissionGoal(int minMission)
+	{
+		int n = (minMission - 1) % 5 + 1;
+		var g = new Goal { Kill = 5 + (minMission - 1) / 5, Time = 180 };
+		if (n == 5) { g.Kill = 0; g.Boss = 1; g.Time = 240; }
+		switch (minMission)
+		{
+			case 2: case 10: case 15: case 17: g.Kill = 5; g.Box = 3; break;
+			case 4: case 6: case 11: case 12: case 18: g.Kill = 0; g.Build = 2; break;
+			case 16: g.Kill = 6; g.Home = 1; break;
+		}
+		return g;
+	}
+
+	public static readonly string[] BuildNos = { "01", "02" };
+	static GameObject bulletDes, hit;
+
+	/// <summary>Registers every Resources path the battle loads.</summary>
+	public static void RegisterAll()
+	{
+		for (int m = 1; m <= 40; m++)
+		{
+			var g = MissionGoal(m);
+			EngineHost.RegisterResource("BuildS/PlaceNew" + ((m - 1) / 5 + 1) + "-" + ((m - 1) % 5 + 1), Layout("PlaceNew" + m, g, m));
+		}
+		EngineHost.RegisterResource("BuildS/PlaceNew1-0", Layout("PlaceNew1-0", new Goal { Time = 600 }, 0));
+		EngineHost.RegisterResource("BuildS/PlaceNewRobSurvival", Layout("PlaceNewRobSurvival", new Goal(), 10001));
+		EngineHost.RegisterResource("BuildS/PlaceNewRobGold", Layout("PlaceNewRobGold", new Goal { Time = 180, Build = 2 }, 10002));
+		EngineHost.RegisterResource("BuildS/PlaceNewRobEnergy", Layout("PlaceNewRobEnergy", new Goal { Time = 180, Build = 2 }, 10003));
+		foreach (var no in new[] { "01", "02", "27", "70" })
+		{
+			for (int s = 1; s <= 4; s++)
+				EngineHost.RegisterResource("Build/BuildingDsty" + no + "/Build" + no + "_0" + s, Model("Build" + no + "_0" + s));
+			EngineHost.RegisterResource("Build/BuildingDsty" + no + "/BuildBang_" + no, Model("BuildBang_" + no));
+		}
+		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(TankPath(n), TankModel(n, 0));
+		EngineHost.RegisterResource(TankPath(71), TankModel(71, 0));
+		EngineHost.RegisterResource(TankPath(100), TankModel(100, 1));
+		EngineHost.RegisterResource(TankPath(101), TankModel(101, 0));
+		EngineHost.RegisterResource(TankPath(105), TankModel(105, 0));
+	}
+
+	public static string TankPath(int n) { return n < 10 ? "Tank/Tank0" + n : "Tank/Tank" + n; }
+
+	// ---- Resources ----
+
+	/// <summary>A mission layout: Map_RW with the goals, "A_NewBornS" with sixteen spawn points (A1..A3, the
+	/// shared ones, spread over the field), the boss points, and the buildings of the goal.</summary>
+	static GameObject Layout(string name, Goal g, int mission)
+	{
+		var root = EngineHost.Prefab(name);
+		var rw = root.AddComponent<Map_RW>();
+		rw.Map_Mission_Big = mission > 0 && mission < 10000 ? (mission - 1) / 5 + 1 : 1;
+		rw.Map_Mission_Min = mission;
+		rw.Map_RW_Time = g.Time;
+		rw.Map_RW_Kill_Enemy = g.Kill;
+		rw.Map_RW_Kill_Boss = g.Boss;
+		rw.Map_RW_GetBox = g.Box;
+		rw.Map_RW_Home = g.Home;
+		rw.Map_RW_Kill_Build = g.Build;
+		if (mission > 0 && mission < 10000)
+		{
+			rw.Girl_talk_text1 = "指挥官，任务" + mission + "开始！";
+			rw.Girl_talk_text2 = g.Boss > 0 ? "击败敌军首领！" : g.Kill > 0 ? "消灭" + g.Kill + "个敌军！" : "完成任务目标！";
+		}
+		var spawns = Child(root, "A_NewBornS", 0, 0, 0);
+		Vector3[] shared = { new Vector3(6, 0, 5), new Vector3(17, 0, 26), new Vector3(6, 0, 26) };
+		for (int i = 1; i <= 8; i++)
+		{
+			SpawnPoint(spawns, "NewBornA" + i, i <= 3 ? shared[i - 1] : new Vector3(2 + i, 0, 3));
+			SpawnPoint(spawns, "NewBornB" + i, new Vector3(14 + i, 0, 28));
+		}
+		Child(spawns, "Boss_Open", 12, 0, 18);
+		Child(spawns, "Boss_Born", 12, 0, 26);
+		if (g.Home > 0)
+			Building(Child(spawns, "BuildA001_0", 10, 0, 8), "BuildA001", "01", 1);
+		for (int b = 0; b < g.Build; b++)
+			Building(Child(root, "BuildB00" + (b + 1) + "_0", 8 + 8 * b, 0, 22), "BuildB00" + (b + 1), mission == 10003 ? "70" : mission == 10002 ? "27" : "02", 2);
+		Building(Child(root, "House_0", 16, 0, 12), "House", "01", 0);
+		return root;
+	}
+
+	static void SpawnPoint(GameObject parent, string name, Vector3 at)
+	{
+		var p = Child(parent, name, at.x, at.y, at.z);
+		Child(p, "Mark", 0, 0, 0);
+		p.AddComponent<NewBorn>();
+		var box = p.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(2, 2, 2);
+	}
+
+	/// <summary>A building as the layouts hold it: a holder with the footprint collider, the building with its own
+	/// collider, child 0 the model.</summary>
+	static void Building(GameObject holder, string name, string no, int side)
+	{
+		holder.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+		var b = Child(holder, name, 0, 0, 0);
+		Model(b, "Model");
+		b.tag = "Build";
+		b.AddComponent<BoxCollider>();
+		var build = b.AddComponent<Build>();
+		build.BuildNo = no;
+		build.BuildKind = 1;
+		build.BuildZY = side;
+	}
+
+	static GameObject Model(string name)
+	{
+		var go = EngineHost.Prefab(name);
+		go.AddComponent<MeshRenderer>();
+		return go;
+	}
+
+	static GameObject Model(GameObject parent, string name)
+	{
+		var go = Child(parent, name, 0, 0, 0);
+		go.AddComponent<MeshRenderer>();
+		return go;
+	}
+
+	/// <summary>Tank model n: root, child 0 the turret, its child `hull` the hull (Tank.MX_Start).</summary>
+	static GameObject TankModel(int n, int hull)
+	{
+		var root = EngineHost.Prefab("Tank" + n);
+		var turret = Model(root, "Turret");
+		if (hull == 1) Child(turret, "Gun", 0, 0, 0);
+		var h = Model(turret, "Hull");
+		var box = h.AddComponent<BoxCollider>();
+		box.size = new Vector3(1, 0.6f, 1.4f);
+		box.center = new Vector3(0, 0.3f, 0);
+		return root;
+	}
+
+	// ---- prefabs the scene points at ----
+
+	public static GameObject Child(GameObject parent, string name, float x, float y, float z)
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	/// <summary>A short-lived effect (it removes itself after a second, as the project's effects do).</summary>
+	public static Transform Effect(string name)
+	{
+		var go = EngineHost.Prefab(name);
+		go.AddComponent<DIS_1S>();
+		return go.transform;
+	}
+
+	/// <summary>A shell: tagged "Bullet1", a small trigger box, a Rigidbody for the contact test, and a life of
+	/// three seconds.</summary>
+	public static T Shell<T>(string name) where T : Bullet
+	{
+		var go = EngineHost.Prefab(name);
+		go.tag = "Bullet1";
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(0.2f, 0.2f, 0.4f);
+		go.AddComponent<Rigidbody>().useGravity = false;
+		var shell = go.AddComponent<T>();
+		shell.Bullet_TX1 = Effect("Fire_Trail");
+		shell.Bullet_TX2 = Effect("Smoke_Trail");
+		go.AddComponent<DIS_3S>();
+		return shell;
+	}
+
+	/// <summary>A blast: Bullet5_5, a trigger box that hits everything near it for a second.</summary>
+	public static Bullet Blast(string name)
+	{
+		var go = EngineHost.Prefab(name);
+		go.tag = "Bullet1";
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(3, 2, 3);
+		go.AddComponent<Rigidbody>().useGravity = false;
+		go.AddComponent<DIS_1S>();
+		return go.AddComponent<Bullet5_5>();
+	}
+
+	/// <summary>The tank body both the player and the enemy carry: turret pivot and muzzle, mass point, wreck,
+	/// muzzle fire, track and smoke particles, the four shell kinds, ten sounds and the state flags.</summary>
+	public static void TankParts(GameObject go, Tank tank)
+	{
+		tank.Tank_0 = go;
+		tank.tank_PT = Child(go, "PT", 0, 2.4f, 0).transform;
+		tank.tank_PK = Child(tank.tank_PT.gameObject, "PK", 0, 0, -1.2f).transform;
+		tank.tank_PK.localEulerAngles = Vector3.zero;
+		tank.tank_PT_0 = Child(go, "PT_0", 0, 0, 0).transform;
+		tank.PT_back_Direction = Child(go, "PT_back", 0, 0, 1).transform;
+		tank.tank_Mass = Child(go, "Mass", 0, 0, 0).transform;
+		tank.tank_boom = Child(go, "Boom", 0, 0, 0).transform;
+		tank.tank_Guang = Child(go, "Guang", 0, -2, 0).transform;
+		tank.tank_fire1 = Effect("Fire1");
+		tank.tank_foot = Child(go, "Foot", 0, 0, 0).AddComponent<ParticleSystem>();
+		tank.tank_yan = Child(go, "Yan", 0, 0, 0).AddComponent<ParticleSystem>();
+		tank.tank_bullet0 = Shell<Bullet0>("Bullet0");
+		tank.tank_bullet1 = Shell<Bullet1>("Bullet1");
+		tank.tank_bullet2 = Shell<Bullet2>("Bullet2");
+		tank.tank_bullet3 = Shell<Bullet3>("Bullet3");
+		tank.tank_bullet4 = Shell<Bullet4>("Bullet4");
+		tank.tank_bullet5 = Shell<Bullet5>("Bullet5");
+		tank.tank_bullet6 = tank.tank_bullet0;
+		for (int i = 0; i < 10; i++) tank.Tank_Sound[i] = Child(go, "Sound" + i, 0, 0, 0).AddComponent<AudioSource>();
+		tank.Tank_BOX1 = go.AddComponent<BoxCollider>();
+		tank.Tank_BOX1.size = new Vector3(1, 1, 1.4f);
+		var body = go.AddComponent<Rigidbody>();
+		body.useGravity = false;
+	}
+
+	/// <summary>The enemy prefab AI clones (Enemy0 for its numbers, Enemy1 the tank); child "Enemy1/FOOT1" and the
+	/// extra hit box Enemy1_JC.</summary>
+	public static Enemy0 Enemy()
+	{
+		var go = EngineHost.Prefab("Enemy");
+		go.tag = "Enemy1";
+		var holder = Child(go, "Enemy1", 0, 0, 0);
+		Child(holder, "FOOT1", 0, 0, 0);
+		var jc = Child(go, "JC", 0, 0, 0);
+		jc.AddComponent<BoxCollider>().isTrigger = true;
+		var enemy = go.AddComponent<Enemy1>();
+		TankParts(go, enemy);
+		var jcs = jc.AddComponent<Enemy1_JC>();
+		jcs.Enemy1_JC_0 = enemy;
+		jcs.boxcollider = jc.GetComponent<BoxCollider>();
+		enemy.Enemy1_JC_1 = jcs;
+		enemy.Enemy_JC = jc.transform;
+		enemy.Enemy1_Box = Box0().transform;
+		var e0 = go.AddComponent<Enemy0>();
+		enemy.Enemy1_enemy0 = e0;
+		e0.Enemy0_Tank_Speed = 0.07f;
+		return e0;
+	}
+
+	static Material[] Materials(int n)
+	{
+		var m = new Material[n];
+		for (int i = 0; i < n; i++) m[i] = Model("Material" + i).GetComponent<MeshRenderer>().material;
+		return m;
+	}
+
+	/// <summary>A pickup crate: tag "Box1" (Box retags it by kind), a trigger, the picture quad.</summary>
+	public static Box Crate(string name)
+	{
+		var go = EngineHost.Prefab(name);
+		go.tag = "Box1";
+		go.AddComponent<BoxCollider>().isTrigger = true;
+		var box = go.AddComponent<Box>();
+		box.quad = Model(go, "Quad").transform;
+		box.box_material = Materials(17);
+		return box;
+	}
+
+	/// <summary>The crate spawner BOX0 (an enemy's drop, a supply plane's load) and its crates.</summary>
+	public static BOX0 Box0()
+	{
+		var box0 = EngineHost.Prefab("BOX0").AddComponent<BOX0>();
+		box0.BOX0_BOX0 = Crate("Box");
+		box0.BOX0_BOX1 = box0.BOX0_BOX2 = box0.BOX0_BOX3 = box0.BOX0_BOX4 = box0.BOX0_BOX5 = box0.BOX0_BOX6 = box0.BOX0_BOX7 = box0.BOX0_BOX0.transform;
+		box0.BOX0_BOXW1 = box0.BOX0_BOXW2 = box0.BOX0_BOXW3 = box0.BOX0_BOXW4 = box0.BOX0_BOXW5 = box0.BOX0_BOXW6 = box0.BOX0_BOX0.transform;
+		return box0;
+	}
+
+	/// <summary>The effect bank's prefabs that carry the project's scripts: pickups, skills, banners, boss
+	/// weapons, mission crates.</summary>
+	public static void Bank(TX_Manage tx)
+	{
+		var gold = EngineHost.Prefab("Box_Gold");
+		gold.tag = "Box_Gold";
+		gold.AddComponent<BoxCollider>().isTrigger = true;
+		tx.TX_Box_Gold = gold.AddComponent<Box_Gold>();
+		for (int i = 0; i < 5; i++) tx.TX_Box_Gold.Box_Gold_Mob[i] = Model(gold, "Mob" + (i + 1)).transform;
+
+		var im = Model("Item_Message");
+		tx.TX_Item_Message = im.AddComponent<Item_Message>();
+		tx.TX_Item_Message.IM_material = Materials(16);
+
+		tx.TX_Tank_Dun = EngineHost.Prefab("Tank_Dun").AddComponent<Tank_Dun>();
+
+		var mine = EngineHost.Prefab("Mine");
+		mine.AddComponent<BoxCollider>().isTrigger = true;
+		tx.TX_Mine = mine.AddComponent<Mine>();
+		tx.TX_Mine.Mine_mine = Model(mine, "Mine_mine").transform;
+		tx.TX_Mine.Mine_PS = Child(mine, "PS", 0, 0, 0).AddComponent<ParticleSystem>();
+
+		var bomber = EngineHost.Prefab("HongZha_New");
+		tx.TX_HongZha_New = bomber.AddComponent<HongZha_New>();
+		tx.TX_HongZha_New.HZN_Plane = Model(bomber, "Plane").transform;
+		for (int i = 0; i < 5; i++) tx.TX_HongZha_New.MB[i] = Child(bomber, "MB" + i, 0, 0, 2 + 2 * i).AddComponent<ParticleSystem>();
+
+		var plane = EngineHost.Prefab("HongZha_KT");
+		tx.TX_HongZha_KT = plane.AddComponent<HongZha>();
+		for (int i = 0; i < 3; i++) tx.TX_HongZha_KT.HongZha_Plane[i] = Model(plane, "Plane" + i).transform;
+		tx.TX_HongZha_KT.HZ_boom = Effect("HZ_boom");
+		tx.TX_HongZha_KT.HZ5_Bullet5_5 = tx.TX_Bullet5_5.transform;
+		var bomb = EngineHost.Prefab("HongZha_Bullet5");
+		tx.TX_HongZha_KT.HZ_bullet5 = bomb.AddComponent<HongZha_Bullet5>();
+		tx.TX_HongZha_KT.HZ_bullet5.HongZha_Bullet5_5 = (Bullet5_5)tx.TX_Bullet5_5;
+		tx.TX_HongZha_KT.KT_Box = Box0().transform;
+
+		var banner = EngineHost.Prefab("HZ2");
+		tx.TX_HZ2 = banner.AddComponent<HZ2>();
+		tx.TX_HZ2.HZ2_1 = Child(banner, "HZ2_1", 0.5f, 0.25f, 0).AddComponent<GUIText>();
+		tx.TX_HZ2.HZ2_2 = Child(banner, "HZ2_2", 0.5f, 0.25f, 0).AddComponent<GUIText>();
+
+		tx.RW_Box = MissionCrate("RW_Box", "Box_RW", false);
+		tx.RW_Man_Box = MissionCrate("RW_Man_Box", "Box_RW_Man", false);
+		tx.RW_Box_Flag = MissionCrate("RW_Box_Flag", "Box_RW", true);
+
+		tx.Boss_DW2 = EngineHost.Prefab("Boss_DW2").transform;
+		tx.Boss_DW2.gameObject.AddComponent<DeputyWeapon2>();
+		tx.Boss_DW4 = EngineHost.Prefab("Boss_DW4").transform;
+		var beam = Child(tx.Boss_DW4.gameObject, "Beam", 0, 0, 0).AddComponent<DeputyWeapon4>();
+		beam.DW4_Bullet = Effect("DW4_Bullet");
+		beam.Guang = Model(beam.gameObject, "Guang").transform;
+		beam.Hui = Effect("DW4_Hui");
+		tx.Boss_DW6 = EngineHost.Prefab("Boss_DW6").transform;
+		Child(tx.Boss_DW6.gameObject, "Shield", 0, 0, 0).AddComponent<DeputyWeapon6>();
+		tx.Boss_DW7 = EngineHost.Prefab("Boss_DW7").transform;
+	}
+
+	static Transform MissionCrate(string name, string tag, bool flag)
+	{
+		var go = EngineHost.Prefab(name);
+		go.tag = tag;
+		go.AddComponent<BoxCollider>().isTrigger = true;
+		if (tag == "Box_RW")
+		{
+			var t = go.AddComponent<Box_T>();
+			t.Box_T_box = Model(go, "Box").transform;
+			t.Box_T_J = Model(go, "J").transform;
+			t.Man_Transform = Model(go, "Man").transform;
+		}
+		if (flag) go.AddComponent<Box_RW_Flag>().flag = Model(go, "Flag").transform;
+		return go.transform;
+	}
+}
