@@ -11,6 +11,8 @@ public static class GameScenes
 		EngineHost.RegisterScene("NewPanel", () => MenuScene.Build());
 		// The garage shows tanks 0..13, models 1..14 (GameDictionary).
 		TankModels.Register(1, 14);
+		EngineHost.RegisterScene("Fight PVP 0", () => BattleScene.Build());
+		BattlePrefabs.RegisterAll();
 	}
 
 	public static T Child<T>(GameObject parent, string name) where T : Component
