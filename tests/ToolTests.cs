@@ -1,10 +1,152 @@
-// J42 tank stat sheet.
+// Libraries and small tools (J40-J44): each runs on the engine stand-in as its scene or its caller holds it.
 using System.Linq;
+using Ralmerex.Performance;
+using Ralmerex.Schedule;
 using UnityEngine;
 using Xunit;
 
 public class ToolTests : GameTest
 {
+	// A scene object that a PeSendMessage node calls.
+	class Receiver : MonoBehaviour
+	{
+		public int calls;
+		void Arrived() { calls++; }
+	}
+
+	static T Node<T>(Transform parent, string name) where T : PeNode
+	{
+		var go = new GameObject(name);
+		go.transform.parent = parent;
+		return go.AddComponent<T>();
+	}
+
+	static AnimationCurve Flat(float value) { return new AnimationCurve(new Keyframe(0, value, 0, 0)); }
+
+	[Fact]
+	public void J40_Root_plays_move_turn_approach_in_order_and_calls_once()
+	{
+		new GameObject("Scheduler").AddComponent<Scheduler>();
+		var tank = new GameObject("Tank");
+		var target = new GameObject("Target").transform;
+		target.position = new Vector3(40, 0, 2);
+		var receiver = new GameObject("Receiver").AddComponent<Receiver>();
+		var flag = new GameObject("Flag");
+		flag.SetActive(false);
+
+		var root = new GameObject("Performance").AddComponent<PeRoot>();
+		root._autoStart = true;
+		var show = Node<PeSequenceChildren>(root.transform, "Show");
+		var move = Node<PeObjectMove>(show.transform, "Move");
+		move._targetGameObject = tank;
+		move._duration = 1;
+		move._direction = Vector3.forward;
+		move._speedCurve = Flat(1);
+		move._baseSpeed = 2;
+		var turn = Node<PeObjectRotateTo>(show.transform, "Turn");
+		turn._srcObject = tank;
+		turn._lookAtTarget = target;
+		turn._duration = 0.5f;
+		var approach = Node<PeObjectApproachTarget>(show.transform, "Approach");
+		approach._srcObject = tank.transform;
+		approach._duration = 1;
+		approach._direction = Vector3.forward;
+		approach._speedCurve = Flat(2);
+		var call = Node<PeSendMessage>(show.transform, "Call");
+		call._targetGameObject = receiver.gameObject;
+		call._methodName = "Arrived";
+		Node<PeObjectActive>(root.transform, "Light")._targetGameObject = flag;
+
+		EngineHost.Step(2);
+		Assert.True(flag.activeSelf);
+		EngineHost.Run(1.1f);
+		Assert.Equal(0, receiver.calls);
+		Assert.InRange(tank.transform.position.z, 1.9f, 2.05f);
+		Assert.True(EngineHost.RunUntil(() => receiver.calls > 0, 3));
+		EngineHost.Run(2);
+
+		Assert.Equal(1, receiver.calls);
+		Assert.True(Vector3.Distance(new Vector3(2, 0, 2), tank.transform.position) < 0.1f, tank.transform.position.ToString());
+		Assert.True(Vector3.Angle(Vector3.right, tank.transform.forward) < 0.5f);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Turn_node_completes_when_it_faces_the_target_and_turns_no_more()
+	{
+		new GameObject("Scheduler").AddComponent<Scheduler>();
+		var turret = new GameObject("Turret");
+		var target = new GameObject("Target").transform;
+		target.position = new Vector3(-5, 3, 5);
+		var receiver = new GameObject("Receiver").AddComponent<Receiver>();
+		var root = new GameObject("Performance").AddComponent<PeRoot>();
+		root._autoStart = true;
+		var show = Node<PeSequenceChildren>(root.transform, "Show");
+		var turn = Node<PeObjectRotateTo>(show.transform, "Turn");
+		turn._srcObject = turret;
+		turn._lookAtTarget = target;
+		turn._duration = 0.5f;
+		turn._ignoreY = true;
+		var call = Node<PeSendMessage>(show.transform, "Call");
+		call._targetGameObject = receiver.gameObject;
+		call._methodName = "Arrived";
+
+		Assert.True(EngineHost.RunUntil(() => receiver.calls > 0, 2));
+		var facing = turret.transform.forward;
+		EngineHost.Run(1);
+
+		Assert.True(Vector3.Angle(new Vector3(-1, 0, 1), facing) < 0.5f);
+		Assert.Equal(facing, turret.transform.forward);
+		Assert.Equal(1, receiver.calls);
+	}
+
+	[Fact]
+	public void Performance_ignoring_time_scale_runs_through_a_pause_and_resumes_it()
+	{
+		new GameObject("Scheduler").AddComponent<Scheduler>();
+		var panel = new GameObject("Panel").AddComponent<RectTransform>();
+		var image = new GameObject("Image").AddComponent<UnityEngine.UI.Image>();
+		image.transform.parent = panel.gameObject.transform;
+		image.color = new Color(1, 1, 1, 0);
+
+		var root = new GameObject("Performance").AddComponent<PeRoot>();
+		root._autoStart = true;
+		root._ignoreTimeScale = true;
+		var show = Node<PeSequenceChildren>(root.transform, "Show");
+		Node<PeTimeScalePause>(show.transform, "Pause");
+		var fade = Node<PeUIFade>(show.transform, "Fade");
+		fade.target = panel;
+		fade._duration = 1;
+		Node<PeTimeScaleResume>(show.transform, "Resume");
+
+		EngineHost.Step(3);
+		Assert.Equal(0f, Time.timeScale);
+		EngineHost.Run(0.5f);
+		Assert.InRange(image.color.a, 0.4f, 0.7f);
+		EngineHost.Run(1);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.InRange(image.color.a, 0.95f, 1f);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Schedule_turns_over_its_duration_then_calls_once_and_needs_a_scheduler()
+	{
+		var t = new GameObject("Turret").transform;
+		int calls = 0;
+		Seqeunce.Create(RotateTo.Create(t, 1, Quaternion.Euler(new Vector3(0, 90, 0))), CallFunc.CreateOnce(() => calls++)).Run();
+		Assert.Contains(EngineHost.Log, l => l.StartsWith("Error: scheduler has not been added"));
+
+		new GameObject("Scheduler").AddComponent<Scheduler>();
+		Seqeunce.Create(RotateTo.Create(t, 1, Quaternion.Euler(new Vector3(0, 90, 0))), CallFunc.CreateOnce(() => calls++)).Run();
+		EngineHost.Run(0.5f);
+		Assert.InRange(t.eulerAngles.y, 40f, 50f);
+		Assert.Equal(0, calls);
+		EngineHost.Run(1);
+		Assert.Equal(90f, t.eulerAngles.y, 2);
+		Assert.Equal(1, calls);
+	}
+
 	[Fact]
 	public void J42_Stat_sheet_is_read_through_ODBC_into_one_record_per_tank()
 	{

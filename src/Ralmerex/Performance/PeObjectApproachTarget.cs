@@ -24,7 +24,6 @@ namespace Ralmerex.Performance
 	            Vector3 mov = _srcObject.transform.TransformDirection(_direction.normalized) * speed * Time.deltaTime;
 	            _srcObject.transform.position += mov;
 
-				_elapsedTime += Time.deltaTime;
 			}
 			else
 			{

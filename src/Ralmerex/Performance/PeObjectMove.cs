@@ -26,9 +26,7 @@ namespace Ralmerex.Performance
 				// With an empty curve the object moves at a constant _baseSpeed.
 				if(_speedCurve.length != 0)
 				{
-					// The result is _baseSpeed squared times the curve value: base 2 and curve 0.5
-					// give 2 * 0.5 * 2 = 2.
-					_exactBaseSpeed *= _speedCurve.Evaluate(_exactCurveTime) * _exactBaseSpeed;
+					_exactBaseSpeed *= _speedCurve.Evaluate(_exactCurveTime);
 				}
 				
 				// _direction is local to the target object, so it turns with it.

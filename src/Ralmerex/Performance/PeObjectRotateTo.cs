@@ -10,9 +10,9 @@ namespace Ralmerex.Performance
 		public bool _ignoreY;
 		public float _afterDelay;
 
-		protected override void PerformancUpdate ()
+		protected override void PerformanceStart ()
 		{
-			base.PerformancUpdate ();
+			base.PerformanceStart ();
 			Vector3 attackDir = _lookAtTarget.position - _srcObject.transform.position;
 			if(_ignoreY)
 			{
@@ -21,8 +21,7 @@ namespace Ralmerex.Performance
 			// Points the forward axis at the target; with _ignoreY the result stays level.
 			Quaternion attackRotation = Quaternion.FromToRotation(Vector3.forward, attackDir);
 
-			// Completion comes from the scheduled sequence after RotateTo finishes, not from this
-			// update.
+			// Completion comes from the scheduled sequence after RotateTo finishes.
 			Ralmerex.Schedule.Seqeunce.Create(
 				Ralmerex.Schedule.RotateTo.Create(_srcObject.transform, _duration, attackRotation), 
 				Ralmerex.Schedule.CallFunc.CreateOnce(()=>{PerformanceComplete();})).Run();
