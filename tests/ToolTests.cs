@@ -1,5 +1,6 @@
 // Libraries and small tools (J40-J44): each runs on the engine stand-in as its scene or its caller holds it.
 using System.Linq;
+using Ralmerex.Logger;
 using Ralmerex.Performance;
 using Ralmerex.Schedule;
 using UnityEngine;
@@ -145,6 +146,65 @@ public class ToolTests : GameTest
 		EngineHost.Run(1);
 		Assert.Equal(90f, t.eulerAngles.y, 2);
 		Assert.Equal(1, calls);
+	}
+
+	static string Received(System.Net.Sockets.UdpClient udp)
+	{
+		var from = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0);
+		return System.Text.Encoding.UTF8.GetString(udp.Receive(ref from));
+	}
+
+	static System.Net.Sockets.UdpClient Listener(out int port)
+	{
+		var udp = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+		udp.Client.ReceiveTimeout = 5000;
+		port = ((System.Net.IPEndPoint)udp.Client.LocalEndPoint).Port;
+		return udp;
+	}
+
+	[Fact]
+	public void J41_Log_shows_info_and_above_on_the_console_and_sends_every_line_to_the_remote_log()
+	{
+		int port;
+		using (var udp = Listener(out port))
+		{
+			var remote = new RemoteLog();
+			Assert.True(remote.Init("127.0.0.1", port));
+			Log.remoteLog = remote;
+			try
+			{
+				Log.d("net", "frame sent");
+				Log.w("net", "link lost");
+			}
+			finally { Log.remoteLog = null; }
+
+			var debug = Received(udp);
+			var warn = Received(udp);
+			Assert.StartsWith("{\"LEVEL\":\"DEBUG\",", debug);
+			Assert.Contains("\"MESSAGE\":\"frame sent\"", debug);
+			Assert.StartsWith("{\"LEVEL\":\"WARN\",", warn);
+			Assert.Contains("\"MODULE\":\"Unity\",\"CLASS\":\"Logger.cs\",\"TAG\":\"net\",\"MESSAGE\":\"link lost\"", warn);
+		}
+		Assert.Equal(new[] { "Warning: net:link lost" }, EngineHost.Log);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Remote_log_names_its_callers_file_and_line_and_refuses_a_bad_address()
+	{
+		Assert.False(new RemoteLog().Init("127.0.0.x", 9));
+		Assert.Contains(EngineHost.Log, l => l.StartsWith("Exception: System.FormatException"));
+
+		int port;
+		using (var udp = Listener(out port))
+		{
+			var remote = new RemoteLog();
+			remote.Init("127.0.0.1", port);
+			remote.Log(RemoteLog.LogLevel.ERROR, "Unity", "save", "disk full");
+			var line = Received(udp);
+			Assert.Contains("\"CLASS\":\"ToolTests.cs\"", line);
+			Assert.Matches("\"LINE\":\"[1-9][0-9]*\"}$", line);
+		}
 	}
 
 	[Fact]

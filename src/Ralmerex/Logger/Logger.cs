@@ -17,7 +17,7 @@ namespace Ralmerex.Logger
 		/// When this is null, every method below skips remote sending and only the console output,
 		/// if any, happens.
 		/// </summary>
-		private static RemoteLog remoteLog;
+		public static RemoteLog remoteLog;
 		
 		/// <summary>
 		/// v and d go only to the remote log. i, w, e, f and Exception also write to the Unity
@@ -306,9 +306,8 @@ namespace Ralmerex.Logger
 			
 			if (file != null)
 			{
-				// The kept name includes the leading backslash, for example C:\a\Foo.cs gives
-				// \Foo.cs.
-				Log(lv, file.Substring(file.LastIndexOf("\\")), line, module, tag, msg);
+				// Only the file name is kept, for example /a/Foo.cs gives Foo.cs.
+				Log(lv, System.IO.Path.GetFileName(file), line, module, tag, msg);
 			}
 			else
 			{
