@@ -28,16 +28,14 @@ public class EX_ShuJu : MonoBehaviour {
 	{
 		int life;
 		life=EX_SJ_Life_Basic;
-		// Upgrade level uses the per-level life step, same as level; base 100, step 10, lv 2, qh 1
-		// gives 130.
-		life=life+lv*EX_SJ_LV_Life+qh*EX_SJ_LV_Life;
+		life=life+lv*EX_SJ_LV_Life+qh*EX_SJ_QH_Life;
 		return life;
 		}
 	public int EX_SJ_GetAtt(int lv,int qh)
 	{
 		int att;
 		att=EX_SJ_Att_Basic;
-		att=att+lv*EX_SJ_LV_Att+qh*EX_SJ_LV_Att;
+		att=att+lv*EX_SJ_LV_Att+qh*EX_SJ_QH_Att;
 		return att;
 		}
 	public int EX_SJ_GetDef(int lv,int qh)

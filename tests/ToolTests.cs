@@ -226,6 +226,9 @@ public class ToolTests : GameTest
 		Assert.Equal(45, third.EX_SJ_LV_Life);
 		Assert.Equal(35, third.EX_SJ_QH_Life);
 		Assert.Same(load.transform, third.transform.parent);
+		// Level 2, upgraded 3 times: each level adds the LV step, each upgrade the QH step.
+		Assert.Equal(1100 + 2 * 45 + 3 * 35, third.EX_SJ_GetLife(2, 3));
+		Assert.Equal(116 + 2 * 7 + 3 * 6, third.EX_SJ_GetAtt(2, 3));
 		Assert.Empty(EngineHost.Exceptions);
 	}
 }
