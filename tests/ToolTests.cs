@@ -231,4 +231,50 @@ public class ToolTests : GameTest
 		Assert.Equal(116 + 2 * 7 + 3 * 6, third.EX_SJ_GetAtt(2, 3));
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	[Fact]
+	public void J43_Items_are_equipped_by_id_attached_to_their_points_and_moved_through_slots()
+	{
+		var db = new GameObject("Items").AddComponent<InvDatabase>();
+		var sword = new InvBaseItem { id = 1, slot = InvBaseItem.Slot.Weapon, minItemLevel = 5, maxItemLevel = 5, attachment = EngineHost.Prefab("Sword") };
+		var shield = new InvBaseItem { id = 2, slot = InvBaseItem.Slot.Shield, attachment = EngineHost.Prefab("Shield") };
+		db.items.Add(sword);
+		db.items.Add(shield);
+		var knight = new GameObject("Knight");
+		var hand = GameScenes.Child<InvAttachmentPoint>(knight, "Hand");
+		hand.slot = InvBaseItem.Slot.Weapon;
+		GameScenes.Child<InvAttachmentPoint>(knight, "Arm").slot = InvBaseItem.Slot.Shield;
+		knight.AddComponent<EquipItems>().itemIDs = new[] { 1, 99, 2 };
+		EngineHost.Step();
+
+		var eq = knight.GetComponent<InvEquipment>();
+		Assert.Same(sword, eq.GetItem(InvBaseItem.Slot.Weapon).baseItem);
+		Assert.Equal(5, eq.GetItem(InvBaseItem.Slot.Weapon).itemLevel);
+		Assert.Same(shield, eq.GetItem(InvBaseItem.Slot.Shield).baseItem);
+		Assert.Equal("Sword(Clone)", hand.transform.GetChild(0).name);
+		Assert.Equal(Vector3.zero, hand.transform.GetChild(0).localPosition);
+		Assert.Contains("Warning: Can't resolve the item ID of 99", EngineHost.Log);
+		Assert.Null(knight.GetComponent<EquipItems>());
+
+		var weaponSlot = GameScenes.Child<UIEquipmentSlot>(new GameObject("Equipment"), "Weapon");
+		weaponSlot.equipment = eq;
+		weaponSlot.slot = InvBaseItem.Slot.Weapon;
+		var bag = new GameObject("Bag").AddComponent<UIItemStorage>();
+		var bagSlot = GameScenes.Child<UIStorageSlot>(bag.gameObject, "Slot0");
+		bagSlot.storage = bag;
+		var worn = eq.GetItem(InvBaseItem.Slot.Weapon);
+		weaponSlot.gameObject.SendMessage("OnClick");
+		bagSlot.gameObject.SendMessage("OnClick");
+		EngineHost.Step();
+		Assert.Null(eq.GetItem(InvBaseItem.Slot.Weapon));
+		Assert.Equal(0, hand.transform.childCount);
+		Assert.Same(worn, bag.GetItem(0));
+
+		var button = new GameObject("Random").AddComponent<EquipRandomItem>();
+		button.equipment = eq;
+		var shieldBefore = eq.GetItem(InvBaseItem.Slot.Shield);
+		button.gameObject.SendMessage("OnClick");
+		Assert.True(eq.GetItem(InvBaseItem.Slot.Weapon) != null || eq.GetItem(InvBaseItem.Slot.Shield) != shieldBefore);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }
