@@ -12,6 +12,7 @@ public class Menu : MonoBehaviour {
 	public Transform  Menu_Fire_1;
 
 	bool Menu_Fire = true;
+	bool Menu_QH;
 
 	public int Menu_0;
 	public float menu_x;
@@ -53,9 +54,7 @@ public class Menu : MonoBehaviour {
 		if (Menu_0 >= 20) {
 			Menu_HeiPing.guiTexture.color = 
 				new Color (Menu_HeiPing.guiTexture.color.r, Menu_HeiPing.guiTexture.color.g, Menu_HeiPing.guiTexture.color.b, Menu_HeiPing.guiTexture.color.a + 0.01f);
-			// This starts a new coroutine every frame while Menu_0 is 20 or more, so QH runs many
-			// times; only the first scene load matters.
-			StartCoroutine (QH (3f, Menu_0));
+			if (!Menu_QH) { Menu_QH = true; StartCoroutine (QH (3f, Menu_0)); }
 		} 
 	
 		// The slide starts only once the overlay is at least half transparent.

@@ -277,4 +277,224 @@ public class ToolTests : GameTest
 		Assert.True(eq.GetItem(InvBaseItem.Slot.Weapon) != null || eq.GetItem(InvBaseItem.Slot.Shield) != shieldBefore);
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	static GUITexture Picture(string name, float x, float y)
+	{
+		var t = new GameObject(name).AddComponent<GUITexture>();
+		t.transform.position = new Vector3(x, y, 30);
+		return t;
+	}
+
+	[Fact]
+	public void J44_Old_intro_menu_fades_in_slides_and_loads_level1_once_when_started()
+	{
+		var data = new GameObject("GameDataManager") { tag = "GameDataManager" };
+		data.AddComponent<GameDataManager>();
+		var menu = new GameObject("Menu").AddComponent<Menu>();
+		menu.Menu_Plane = new GameObject("Plane").transform;
+		menu.Menu_Fire_0 = new GameObject("Fire0").transform;
+		menu.Menu_Fire_1 = new GameObject("Fire1").transform;
+		var black = Picture("HeiPing", 0.5f, 0.5f);
+		menu.Menu_HeiPing = black.transform;
+		var camera = new GameObject("Camera");
+		menu.Menu_Camera = camera.transform;
+
+		EngineHost.Step(60);
+		Assert.InRange(black.color.a, 0.35f, 0.45f);
+		Assert.True(menu.menu_x < Screen.width);
+		menu.Menu_0 = 20;
+		EngineHost.Run(2.9f);
+		Assert.Empty(EngineHost.LoadedScenes);
+		Assert.True(black.color.a > 0.9f);
+		EngineHost.Run(4);
+
+		Assert.Equal(new[] { "level1" }, EngineHost.LoadedScenes);
+		Assert.True(data != null);
+		Assert.True(menu == null && camera == null && black == null);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	/// <summary>Steps frames until the condition holds, waiting real time for replies from other threads.</summary>
+	static bool Await(System.Func<bool> condition)
+	{
+		var clock = System.Diagnostics.Stopwatch.StartNew();
+		while (!condition() && clock.Elapsed.TotalSeconds < 10) { EngineHost.Step(); System.Threading.Thread.Sleep(5); }
+		return condition();
+	}
+
+	[Fact]
+	public void GetTime_fetches_its_time_page_and_logs_each_field()
+	{
+		var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		var server = new System.Net.HttpListener();
+		server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		server.Start();
+		var served = System.Threading.Tasks.Task.Run(() =>
+		{
+			var ctx = server.GetContext();
+			var body = System.Text.Encoding.UTF8.GetBytes("nyear=2026;nmonth=12;nday=14");
+			ctx.Response.OutputStream.Write(body, 0, body.Length);
+			ctx.Response.Close();
+			return ctx.Request.Url.AbsolutePath;
+		});
+		try
+		{
+			var tool = new GameObject("GetTime").AddComponent<GetTime>();
+			tool.timeURL = "http://127.0.0.1:" + port + "/time.asp";
+			Assert.True(Await(() => EngineHost.Log.Contains("14")));
+		}
+		finally { server.Stop(); }
+
+		Assert.Equal("/time.asp", served.Result);
+		Assert.Contains("Finish getting web time and whole xml is :   nyear=2026;nmonth=12;nday=14", EngineHost.Log);
+		var fields = EngineHost.Log.SkipWhile(l => !l.StartsWith("Finish")).Skip(1);
+		Assert.Equal(new[] { "nyear", "2026", "nmonth", "12", "nday", "14" }, fields);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void JianCe_counts_down_ten_seconds_then_scores_frames_against_physics_steps()
+	{
+		new GameObject("JianCe").AddComponent<JianCe>();
+		EngineHost.Run(1);
+		Assert.Equal("检测中...", EngineHost.Labels[0]);
+		Assert.StartsWith("倒计时", EngineHost.Labels[1]);
+		EngineHost.Run(10);
+		// 30 frames a second at 0.111 each against 50 physics steps a second: 100 * 3.33 / 50 = 6.
+		Assert.Equal(new[] { "检测分数为：6分" }, EngineHost.Labels);
+	}
+
+	[Fact]
+	public void Glass_splash_button_lifts_its_panel_and_frees_the_shards()
+	{
+		var panels = new[] { "Glass1", "Glass2", "Glass3" }.Select(n => new GameObject(n).AddComponent<Glass_2>()).ToArray();
+		var shard = new GameObject("Shard");
+		shard.transform.parent = panels[2].transform;
+		var collider = shard.AddComponent<BoxCollider>();
+		var body = shard.AddComponent<Rigidbody>();
+		shard.AddComponent<Glass_1>();
+		var buttons = new GameObject("Buttons").AddComponent<Glass_3>();
+		buttons.g1 = panels[0];
+		buttons.g2 = panels[1];
+		buttons.g3 = panels[2];
+		EngineHost.Step();
+		Assert.False(collider.enabled || body.useGravity);
+
+		// The right-hand button, as the mouse presses it (screen y up).
+		EngineHost.SetMouse(new Vector3(0.75f * Screen.width, 0.325f * Screen.height, 0));
+		EngineHost.MouseButton(0, true);
+		EngineHost.Step();
+		EngineHost.MouseButton(0, false);
+		EngineHost.Run(1);
+
+		Assert.True(panels[2].glass2 && !panels[0].glass2 && !panels[1].glass2);
+		Assert.InRange(panels[2].transform.position.y, 24, 26);
+		Assert.InRange(panels[2].transform.position.z, -21, -19);
+		Assert.Equal(Vector3.zero, panels[0].transform.position);
+		Assert.True(collider.enabled && body.useGravity);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void DllTest_prints_the_library_sum_and_makes_its_object()
+	{
+		new GameObject("DllTest").AddComponent<DllTest>();
+		EngineHost.Step();
+		Assert.Equal(new[] { "123", "5" }, EngineHost.Log);
+		Assert.NotNull(GameObject.Find("New Game Object"));
+	}
+
+	[Fact]
+	public void Mouse_tools_turn_and_fly_the_debug_camera_and_spawn_a_copy_per_click()
+	{
+		var cam = new GameObject("DebugCamera").AddComponent<Mouse_Move>();
+		cam.MM_speed = 90;
+		cam.MM_speed1 = 3;
+		var clicker = new GameObject("Clicker").AddComponent<testMouseClick>();
+		clicker.g = EngineHost.Prefab("Marker").transform;
+		clicker.g.position = new Vector3(5, 5, 5);
+		EngineHost.SetAxis("Mouse X", 1);
+		EngineHost.Run(1);
+		EngineHost.SetAxis("Mouse X", 0);
+		EngineHost.PressKey(KeyCode.W);
+		EngineHost.Run(1);
+		EngineHost.ReleaseKey(KeyCode.W);
+		Assert.True(Vector3.Distance(new Vector3(3, 0, 0), cam.transform.position) < 0.01f);
+		EngineHost.SetAxis("Mouse Y", 0.5f);
+		EngineHost.Run(1);
+		Assert.True(Vector3.Distance(new Vector3(315, 90, 0), cam.transform.eulerAngles) < 0.1f, cam.transform.eulerAngles.ToString());
+
+		EngineHost.MouseButton(0, true);
+		EngineHost.Step(3);
+		var copy = GameObject.Find("Marker(Clone)");
+		Assert.Equal(Vector3.zero, copy.transform.position);
+		Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "Marker(Clone)");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void RunTest_sends_its_agent_to_the_target()
+	{
+		var runner = new GameObject("Runner");
+		var agent = runner.AddComponent<NavMeshAgent>();
+		var test = runner.AddComponent<RunTest>();
+		test.TargetObject = new GameObject("Target").transform;
+		test.TargetObject.position = new Vector3(7, 0, 0);
+		EngineHost.Run(1);
+		Assert.Equal(new Vector3(7, 0, 0), agent.destination);
+		Assert.InRange(runner.transform.position.x, 3, 4);
+		EngineHost.Run(2);
+		Assert.Equal(new Vector3(7, 0, 0), runner.transform.position);
+	}
+
+	[Fact]
+	public void Joysticks_follow_their_fingers_light_up_and_go_home_on_release()
+	{
+		// The battle's Main holds the pause flag and the screen ratio the joysticks read.
+		var main = new GameObject("Main").AddComponent<Main>();
+		main.enabled = false;
+		main.Main_Pause = false;
+		main.Main_BL = (float)Screen.height / Screen.width;
+		var right = Picture("YG1", 0.83f, 0.25f).gameObject.AddComponent<Touch1>();
+		right.YG_1 = new GameObject("YG1_Base").transform;
+		var rightLight = Picture("YG1_Light", 0.83f, 0.25f);
+		right.YG1_Light = rightLight.transform;
+		var left = Picture("YG2", 0.17f, 0.25f).gameObject.AddComponent<Touch2>();
+		left.YG_2 = new GameObject("YG2_Base").transform;
+		left.YG2_Light = Picture("YG2_Light", 0.17f, 0.25f).transform;
+		var glow = new GameObject("Tank_Guang1").transform;
+		var marker = new GameObject("YG5").AddComponent<YG5>();
+		marker.YG5_YG2 = right;
+		marker.Tank_Guang1 = glow;
+		EngineHost.Step();
+		Assert.Equal(Vector3.zero, glow.localScale);
+
+		Vector2 rightFinger = new Vector2(0.88f * Screen.width, 0.25f * Screen.height), leftFinger = new Vector2(0.14f * Screen.width, 0.29f * Screen.height);
+		EngineHost.SetTouches(new Touch(rightFinger, TouchPhase.Began), new Touch(leftFinger, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(rightFinger, TouchPhase.Stationary), new Touch(leftFinger, TouchPhase.Stationary));
+		EngineHost.Step(5);
+		Assert.True(Vector3.Distance(new Vector3(0.88f, 0.25f, 30), right.transform.position) < 1e-4f);
+		Assert.True(Vector3.Distance(new Vector3(0.14f, 0.29f, 30), left.transform.position) < 1e-4f);
+		Assert.True(right.YG1_Light_0 && left.YG2_Light_0);
+		Assert.InRange(rightLight.color.a, 0.38f, 0.62f);
+		Assert.Equal(new Vector3(12, 12, 12), glow.localScale);
+		Assert.Equal(5f, marker.transform.localPosition.x, 3);
+		Assert.Equal(new[] { "j1:0False", "j2:1False" }, EngineHost.Labels);
+		Assert.Empty(EngineHost.Exceptions);
+
+		// The release frame goes on to read touches[4] (no owner) and logs an IndexOutOfRange after the knobs are home
+		// (Touch1.cs:99, Touch2.cs:93), as the code has it.
+		EngineHost.SetTouches(new Touch(rightFinger, TouchPhase.Ended), new Touch(leftFinger, TouchPhase.Ended));
+		EngineHost.Step();
+		EngineHost.SetTouches();
+		EngineHost.Step(10);
+		Assert.Equal(new Vector3(0.83f, 0.25f, 30), right.transform.position);
+		Assert.Equal(new Vector3(0.17f, 0.25f, 30), left.transform.position);
+		Assert.True(rightLight.color.a <= 0);
+		Assert.Equal(Vector3.zero, glow.localScale);
+	}
 }

@@ -20,6 +20,8 @@ namespace UnityEngine
 		public static readonly List<string> Log = new List<string>();
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 		public static readonly List<string> LoadedScenes = new List<string>();
+		/// <summary>The texts of the GUI labels drawn in the last frame's OnGUI.</summary>
+		public static readonly List<string> Labels = new List<string>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -64,6 +66,7 @@ namespace UnityEngine
 			Exceptions.Clear();
 			OpenedUrls.Clear();
 			LoadedScenes.Clear();
+			Labels.Clear();
 			pendingLevel = null;
 			QuitRequested = false;
 			Time.Reset();
@@ -467,6 +470,7 @@ namespace UnityEngine
 				Call(inv.owner, inv.name, null, false);
 			}
 			ForEachStarted("LateUpdate");
+			Labels.Clear();
 			ForEachStarted("OnGUI");
 
 			foreach (var op in asyncLoads.ToArray())

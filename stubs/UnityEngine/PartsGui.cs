@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.dll (Unity 4): the legacy screen GUI (GUIText, GUITexture, GUI, GUIUtility),
 // TextMesh, RectTransform, and the UnityEngine.UI Image / UnityEngine.EventSystems types the game names.
-// Nothing is drawn: elements hold their values and GUI answers button clicks.
+// Nothing is drawn: elements hold their values, GUI labels are kept for the host (EngineHost.Labels) and GUI
+// answers button clicks.
 
 namespace UnityEngine
 {
@@ -39,7 +40,7 @@ namespace UnityEngine
 	// Immediate-mode GUI called from OnGUI. Rects are in pixels from the top-left corner (y down).
 	public static class GUI
 	{
-		public static void Label(Rect position, string text) { }
+		public static void Label(Rect position, string text) { EngineHost.Labels.Add(text); }
 
 		// True in the frame the left mouse button goes down inside the rect.
 		public static bool Button(Rect position, string text)
