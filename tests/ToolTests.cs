@@ -15,13 +15,6 @@ public class ToolTests : GameTest
 		void Arrived() { calls++; }
 	}
 
-	static T Node<T>(Transform parent, string name) where T : PeNode
-	{
-		var go = new GameObject(name);
-		go.transform.parent = parent;
-		return go.AddComponent<T>();
-	}
-
 	static AnimationCurve Flat(float value) { return new AnimationCurve(new Keyframe(0, value, 0, 0)); }
 
 	[Fact]
@@ -37,26 +30,26 @@ public class ToolTests : GameTest
 
 		var root = new GameObject("Performance").AddComponent<PeRoot>();
 		root._autoStart = true;
-		var show = Node<PeSequenceChildren>(root.transform, "Show");
-		var move = Node<PeObjectMove>(show.transform, "Move");
+		var show = GameScenes.Child<PeSequenceChildren>(root.gameObject, "Show");
+		var move = GameScenes.Child<PeObjectMove>(show.gameObject, "Move");
 		move._targetGameObject = tank;
 		move._duration = 1;
 		move._direction = Vector3.forward;
 		move._speedCurve = Flat(1);
 		move._baseSpeed = 2;
-		var turn = Node<PeObjectRotateTo>(show.transform, "Turn");
+		var turn = GameScenes.Child<PeObjectRotateTo>(show.gameObject, "Turn");
 		turn._srcObject = tank;
 		turn._lookAtTarget = target;
 		turn._duration = 0.5f;
-		var approach = Node<PeObjectApproachTarget>(show.transform, "Approach");
+		var approach = GameScenes.Child<PeObjectApproachTarget>(show.gameObject, "Approach");
 		approach._srcObject = tank.transform;
 		approach._duration = 1;
 		approach._direction = Vector3.forward;
 		approach._speedCurve = Flat(2);
-		var call = Node<PeSendMessage>(show.transform, "Call");
+		var call = GameScenes.Child<PeSendMessage>(show.gameObject, "Call");
 		call._targetGameObject = receiver.gameObject;
 		call._methodName = "Arrived";
-		Node<PeObjectActive>(root.transform, "Light")._targetGameObject = flag;
+		GameScenes.Child<PeObjectActive>(root.gameObject, "Light")._targetGameObject = flag;
 
 		EngineHost.Step(2);
 		Assert.True(flag.activeSelf);
@@ -82,13 +75,13 @@ public class ToolTests : GameTest
 		var receiver = new GameObject("Receiver").AddComponent<Receiver>();
 		var root = new GameObject("Performance").AddComponent<PeRoot>();
 		root._autoStart = true;
-		var show = Node<PeSequenceChildren>(root.transform, "Show");
-		var turn = Node<PeObjectRotateTo>(show.transform, "Turn");
+		var show = GameScenes.Child<PeSequenceChildren>(root.gameObject, "Show");
+		var turn = GameScenes.Child<PeObjectRotateTo>(show.gameObject, "Turn");
 		turn._srcObject = turret;
 		turn._lookAtTarget = target;
 		turn._duration = 0.5f;
 		turn._ignoreY = true;
-		var call = Node<PeSendMessage>(show.transform, "Call");
+		var call = GameScenes.Child<PeSendMessage>(show.gameObject, "Call");
 		call._targetGameObject = receiver.gameObject;
 		call._methodName = "Arrived";
 
@@ -113,12 +106,12 @@ public class ToolTests : GameTest
 		var root = new GameObject("Performance").AddComponent<PeRoot>();
 		root._autoStart = true;
 		root._ignoreTimeScale = true;
-		var show = Node<PeSequenceChildren>(root.transform, "Show");
-		Node<PeTimeScalePause>(show.transform, "Pause");
-		var fade = Node<PeUIFade>(show.transform, "Fade");
+		var show = GameScenes.Child<PeSequenceChildren>(root.gameObject, "Show");
+		GameScenes.Child<PeTimeScalePause>(show.gameObject, "Pause");
+		var fade = GameScenes.Child<PeUIFade>(show.gameObject, "Fade");
 		fade.target = panel;
 		fade._duration = 1;
-		Node<PeTimeScaleResume>(show.transform, "Resume");
+		GameScenes.Child<PeTimeScaleResume>(show.gameObject, "Resume");
 
 		EngineHost.Step(3);
 		Assert.Equal(0f, Time.timeScale);
