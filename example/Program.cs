@@ -46,7 +46,8 @@ public static class Program
 		{
 			Console.WriteLine("guest log-in at " + server);
 			Net_Login.Instance.Title_Button3.SendMessage("OnClick");
-			bool done = EngineHost.RunUntil(() => MessageManager.Instance.Login0, 30f);
+			// Replies come on the network's threads: each frame also waits a little real time.
+			bool done = EngineHost.RunUntil(() => { System.Threading.Thread.Sleep(10); return MessageManager.Instance.Login0; }, 30f);
 			var data = GameDataManager.Instance.gameData;
 			Console.WriteLine(done ? "logged in: " + data.PlayerName + ", money " + data.User_Money + ", gold " + data.User_Gold
 				+ ", stamina " + data.Mission_Life : "no profile from the server");
