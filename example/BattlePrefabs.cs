@@ -213,7 +213,9 @@ public static class BattlePrefabs
 		tank.tank_bullet2 = Shell<Bullet2>("Bullet2");
 		tank.tank_bullet3 = Shell<Bullet3>("Bullet3");
 		tank.tank_bullet4 = Shell<Bullet4>("Bullet4");
-		tank.tank_bullet5 = Shell<Bullet5>("Bullet5");
+		var missile = Shell<Bullet5>("Bullet5");
+		missile.Bullet5_Bullet5_5 = (Bullet5_5)Blast("Bullet5_5");
+		tank.tank_bullet5 = missile;
 		tank.tank_bullet6 = tank.tank_bullet0;
 		for (int i = 0; i < 10; i++) tank.Tank_Sound[i] = Child(go, "Sound" + i, 0, 0, 0).AddComponent<AudioSource>();
 		tank.Tank_BOX1 = go.AddComponent<BoxCollider>();
@@ -283,7 +285,11 @@ public static class BattlePrefabs
 		gold.tag = "Box_Gold";
 		gold.AddComponent<BoxCollider>().isTrigger = true;
 		tx.TX_Box_Gold = gold.AddComponent<Box_Gold>();
-		for (int i = 0; i < 5; i++) tx.TX_Box_Gold.Box_Gold_Mob[i] = Model(gold, "Mob" + (i + 1)).transform;
+		for (int i = 0; i < 5; i++)
+		{
+			tx.TX_Box_Gold.Box_Gold_Mob[i] = Child(gold, "Mob" + (i + 1), 0, 0, 0).transform;
+			Model(tx.TX_Box_Gold.Box_Gold_Mob[i].gameObject, "Model");
+		}
 
 		var im = Model("Item_Message");
 		tx.TX_Item_Message = im.AddComponent<Item_Message>();

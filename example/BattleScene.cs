@@ -258,6 +258,81 @@ public static class BattleScene
 	/// <summary>Objects only the tutorial, survival or rob scenes hold.</summary>
 	static void Mode(int mission)
 	{
+		if (mission == 0)
+		{
+			var learn = Obj("Learn", null).AddComponent<Learn>();
+			for (int i = 0; i < 4; i++) learn.Learn_Text[i] = Text(learn.gameObject, "Learn_Text" + i);
+			Fill(learn);
+			learn.Learn_Button = learn.Learn_Button_BMP.gameObject.AddComponent<MY_Button>();
+			learn.Learn_Boss_Begin = Obj("Learn_Boss_Begin", null).AddComponent<Boss_Begin>();
+			learn.Learn_Boss_Begin.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		}
+		else if (mission == 10001)
+		{
+			Label(Obj("Warn", null), "Label").gameObject.tag = "Warn";
+			var waves = Obj("CreateEnemyController2", null).AddComponent<CreateEnemyController2>();
+			Fill(waves);
+			waves.nextWaveEnemyLabel.gameObject.AddComponent<TweenScale>();
+			waves._ExitGame = ExitGame.Instance.transform;
+			var guider = Obj("Servival_Guider", null);
+			Sprite(guider, "BJ1").gameObject.AddComponent<TweenAlpha>();
+			var g = guider.AddComponent<Servival_Guider>();
+			Fill(g);
+			UIEventListener.Get(g.next_Button).onClick = go => g.nextStep();
+			waves.girl_Guide = guider.transform;
+			var exit = ExitGame.Instance;
+			Fill(exit);
+			Label(exit.backNewPanel_bn, "Num0");
+			foreach (var go in new[] { exit.equipItem, exit.coinPanel, exit.settlementLabel })
+			{
+				go.AddComponent<UISprite>();
+				go.AddComponent<TweenAlpha>();
+				go.AddComponent<TweenPosition>();
+			}
+			exit.settlementLabel.AddComponent<TweenScale>();
+			var buy = Obj("ServivalBuyItem", null).AddComponent<ServivalBuyItem>();
+			Fill(buy);
+			var change = Obj("ChangeItem", null).AddComponent<ChangeItem>();
+			Fill(change);
+			change.BuyItemPanel = buy.gameObject;
+			for (int i = 0; i < 10; i++)
+			{
+				if (i < 4) change.rightItem.Add(Slot(change.gameObject, "RightItem", i));
+				change.leftItem.Add(Slot(change.gameObject, "LeftItem", i));
+				change.itemLabel.Add(change.leftItem[i].transform.GetChild(2).GetComponent<UILabel>());
+			}
+		}
+		else if (mission == 10002 || mission == 10003)
+			Obj("CreateResourceEnemyRule", null).AddComponent<CreateResourceEnemyRule>();
+	}
+
+	/// <summary>An item slot of the survival item panel: picture, frame, count.</summary>
+	static GameObject Slot(GameObject parent, string tag, int i)
+	{
+		var go = Sprite(parent, tag + i).gameObject;
+		go.tag = tag;
+		go.AddComponent<BoxCollider>();
+		Sprite(go, "Icon");
+		Sprite(go, "Frame");
+		Label(go, "Num").text = "0";
+		return go;
+	}
+
+	/// <summary>Gives every unset widget field of a HUD script a blank child of that name, as the scene's HUD
+	/// holds one widget per field.</summary>
+	static void Fill(MonoBehaviour script)
+	{
+		foreach (var f in script.GetType().GetFields())
+		{
+			if (f.IsStatic || f.GetValue(script) as Object) continue;
+			var t = f.FieldType;
+			Component c = t == typeof(GameObject) || t == typeof(Transform) ? Obj(f.Name, null).transform
+				: t == typeof(UILabel) || t == typeof(UISprite) || t == typeof(GUIText) || t == typeof(GUITexture) ? new GameObject(f.Name).AddComponent(t)
+				: null;
+			if (c == null) continue;
+			c.transform.parent = script.transform;
+			f.SetValue(script, t == typeof(GameObject) ? (object)c.gameObject : c);
+		}
 	}
 
 	// ---- the menu's carried objects, when the battle starts on its own ----

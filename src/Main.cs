@@ -224,6 +224,14 @@ public class Main : MonoBehaviour
 
 				
 				Map_New.Instance.Map_Set(Challenge.Instance.Challenge_MinMission);
+				// The layout's goals: kill target, crates, and the clock that also rates the time star.
+				Map_RW rw = Challenge.Instance.Challenge_Map_RW;
+				if (rw != null)
+				{
+					Challenge.Instance.Challenge_Kill = rw.Map_RW_Kill_Enemy;
+					Challenge.Instance.Challenge_Box_RW_Max = rw.Map_RW_GetBox;
+					WarTime.Instance.WarTime_time1 = Challenge.Instance.time_Max = rw.Map_RW_Time;
+				}
 				
 				if (Challenge.Instance.Challenge_MinMission != 0)
 				{

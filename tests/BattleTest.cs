@@ -5,12 +5,14 @@ using Xunit;
 
 public abstract class BattleTest : GameTest
 {
-	/// <summary>Starts the battle of mission minMission (0 tutorial, 1..40 story, 10001..10003 modes) and runs it
+	/// <summary>Starts the game at Logo, leaves the save as the menu's mission start does, then starts the battle of mission minMission (0 tutorial, 1..40 story, 10001..10003 modes) and runs it
 	/// until Main has started; returns Main.</summary>
 	protected static Main StartBattle(int minMission)
 	{
 		GameScenes.RegisterAll();
-		var keep = new GameObject("GameDataManager") { tag = "GameDataManager" }.AddComponent<GameDataManager>();
+		EngineHost.StartScene("Logo");
+		EngineHost.Step();
+		var keep = GameDataManager.Instance;
 		keep.Load();
 		keep.gameData.Data_Challenge_MinMission = minMission;
 		keep.gameData.Data_Challenge_Mission = minMission > 0 && minMission <= 40 ? (minMission - 1) / 5 + 1 : 1;
@@ -22,7 +24,7 @@ public abstract class BattleTest : GameTest
 		keep.gameData.Helper_Life = 250;
 		keep.gameData.Helper_Att = 30;
 		keep.Save();
-		new GameObject("Screen_QH") { tag = "Screen_QH" }.AddComponent<Screen_QH>().Screen_QH_0("Fight PVP 0");
+		Screen_QH.Instance.Screen_QH_0("Fight PVP 0");
 		Assert.True(EngineHost.RunUntil(() => Main.Instance && Main.Instance.Main_Camera, 10f));
 		return Main.Instance;
 	}
