@@ -691,7 +691,7 @@ public class AI : MonoBehaviour
     public string AI_Name0() //大写字母
     {
         int i = Random.Range(0, 26);
-        string name = "ABCDEFGHIGKLMNOPQRSTUVWXYZ";
+        string name = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
         name = name.Substring(i, 1);
         return name;
     }

@@ -128,8 +128,7 @@ public class Build_new : MonoBehaviour
                 Debug.Log(222);
                 Bullet building_bull = (Bullet)other.gameObject.GetComponent("Bullet");
 			if (BuildKind != 0) {
-				// This compares the shooter's parity directly with BuildZY, not with BuildZY % 2.
-				if (BuildZY == 0 || (building_bull.bullet_belongto_tank % 2) != BuildZY) {
+				if (BuildZY == 0 || (building_bull.bullet_belongto_tank % 2) != (BuildZY % 2)) {
 
 					if (building_bull.bullet_kind == 0) {
 						BuildLifeChange (-10);

@@ -376,10 +376,7 @@ public class Enemy1 : Tank {
 				AI_Move_MB = Main.Instance.Main_Player_Tank0.transform;
 			}
 		} else if (Challenge.Instance.BuildA_Transform[0] != null) {
-			if (Tank_Boss) {
-				AI_Move_MB = Main.Instance.Main_Player_Tank0.transform;
-			}
-			AI_Move_MB = Challenge.Instance.BuildA_Transform[0].transform;
+			AI_Move_MB = Tank_Boss ? Main.Instance.Main_Player_Tank0.transform : Challenge.Instance.BuildA_Transform[0].transform;
 		}
 
 		// Some Tank_ID values override the general roll with their own odds. Ids not listed keep

@@ -138,8 +138,7 @@ public class NewBornManage : MonoBehaviour {
 
 	public Vector3 Get_NewBornS_Place()
 	{
-		// Only slots 0-2 are used; it retries itself with no limit, so if all three stay taken the
-		// recursion overflows the stack.
+		// Only slots 0-2 are used; when all three are taken it returns the slot it drew.
 		int nb = Mathf.Min(15,Random.Range(0,3));
 		
 		if(NewBorn_Place[nb].NewBorn_0)
@@ -148,7 +147,14 @@ public class NewBornManage : MonoBehaviour {
 		}
 		else
 		{
-			return Get_NewBornS_Place();
+			for(int i=1;i<3;i++)
+			{
+				if(NewBorn_Place[(nb+i)%3].NewBorn_0)
+				{
+					return NewBorn_Place[(nb+i)%3].transform.position;
+				}
+			}
+			return NewBorn_Place[nb].transform.position;
 		}
 	}
 }

@@ -140,7 +140,7 @@ public class Touch0 : MonoBehaviour {
 							// Farther out, JS places it on the rim in the touch's direction.
 							if(Vector2.Distance(new Vector2(pos1_1.x, pos1_1.y), new Vector2(Input.touches[touch_1].position.x/Screen.width-m_1.x, (Input.touches[touch_1].position.y/Screen.height-m_1.y)*BL)) <= 0.1f)
 							{
-								rx1 = ZS1(0.01f-ZS1(Input.touches[touch_1].position.x/Screen.width-m_1.y)*ZS1(Input.touches[touch_1].position.y/Screen.height-m_1.y));
+								rx1 = ZS1(0.01f-ZS1(Input.touches[touch_1].position.y/Screen.height-m_1.y)*ZS1(Input.touches[touch_1].position.y/Screen.height-m_1.y));
 								if(rx1 != 0)
 								{
 									rx1 = ZS1(Mathf.Sqrt(rx1));
@@ -217,7 +217,7 @@ public class Touch0 : MonoBehaviour {
 							}
 							else if(Vector2.Distance(new Vector2(pos2_1.x, pos2_1.y), new Vector2(Input.touches[touch_2].position.x/Screen.width-m_2.x, (Input.touches[touch_2].position.y/Screen.height-m_2.y)*BL)) <= 0.1f)
 							{
-								rx1 = ZS1(0.01f-ZS1(Input.touches[touch_2].position.x/Screen.width-m_2.y)*ZS1(Input.touches[touch_2].position.y/Screen.height-m_2.y));
+								rx1 = ZS1(0.01f-ZS1(Input.touches[touch_2].position.y/Screen.height-m_2.y)*ZS1(Input.touches[touch_2].position.y/Screen.height-m_2.y));
 								if(rx1 != 0)
 								{
 									rx1 = ZS1(Mathf.Sqrt(rx1));

@@ -1,15 +1,121 @@
-// J23-J29 and J09's end: the battle scene.
+// J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class BattleTests : BattleTest
 {
+	static readonly Vector2 LeftPad = new Vector2(0.17f * 1280, 0.25f * 720), RightPad = new Vector2(0.83f * 1280, 0.25f * 720);
+
+	static Enemy1[] Enemies() { return Main.Instance.m_EnemyList_Red.Cast<Enemy1>().Where(e => e).ToArray(); }
+
+	/// <summary>Runs until enemies are on the field, then keeps them from moving or firing.</summary>
+	static Enemy1[] HoldEnemies(int count)
+	{
+		Assert.True(EngineHost.RunUntil(() => Enemies().Length >= count, 40f));
+		var enemies = Enemies();
+		foreach (var e in enemies) { e.tank_movespeed_0 = 0; e.Cannot_Fire = true; }
+		return enemies;
+	}
+
 	[Fact]
-	public void J23_Story_mission_starts_and_runs_clean()
+	public void J23_Mission_layout_goals_spawn_points_and_goal_texts()
+	{
+		StartBattle(7);
+		EngineHost.Run(1f);
+		var rw = Challenge.Instance.Challenge_Map_RW;
+		Assert.Equal("PlaceNew7(Clone)", rw.name);
+		Assert.Equal(new Vector3(18.50449f, -0.16f, 3.955857f), rw.transform.position);
+		Assert.Equal(6, Challenge.Instance.Challenge_Kill);
+		Assert.Equal(180f, Challenge.Instance.time_Max);
+		Assert.InRange(WarTime.Instance.WarTime_time1, 170f, 180f);
+		Assert.True(NewBornManage.Instance.NewBorn_OK);
+		Assert.Equal("NewBornB8", NewBornManage.Instance.NewBorn_Place[15].name);
+		Assert.Equal("摧毁6个敌军:0/6 ", Challenge.Instance.Challenge_Text[1].text);
+		Assert.Equal("X2", Challenge.Instance.Challenge_Text[3].text);
+		Assert.Equal("02:5", WarTime.Instance.guitext.text.Substring(0, 4));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void J24_Pads_drive_and_turn_the_tank_fire_and_show_the_reload()
 	{
 		var main = StartBattle(1);
-		EngineHost.Run(5f);
-		foreach (var e in EngineHost.Exceptions) System.Console.WriteLine(e);
-		Assert.Empty(EngineHost.Exceptions);
+		EngineHost.Run(2f);
+		var player = main.Main_Player_Tank0;
+		var from = player.transform.position;
+		EngineHost.SetTouches(new Touch(LeftPad, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(new Vector2(LeftPad.x, LeftPad.y + 60), TouchPhase.Moved));
+		EngineHost.Run(2f);
+		Assert.True(Vector3.Distance(from, player.transform.position) > 0.5f);
+		EngineHost.SetTouches(new Touch(new Vector2(LeftPad.x, LeftPad.y + 60), TouchPhase.Ended));
+		EngineHost.Step();
+		EngineHost.SetTouches();
+		EngineHost.Run(1f);
+
+		int shells = Object.FindObjectsOfType<Bullet0>().Length;
+		EngineHost.SetTouches(new Touch(RightPad, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(RightPad, TouchPhase.Ended));
+		EngineHost.Step();
+		EngineHost.SetTouches();
+		Assert.True(Object.FindObjectsOfType<Bullet0>().Length > shells);
+		var reload = Object.FindObjectOfType<ReLoading>();
+		Assert.True(reload.Reloading_100 < 1f);
+		Assert.Equal("装填弹药中", reload.ReLoading_Text.text);
+		EngineHost.Run(1.5f);
+		Assert.Equal("装填完成", reload.ReLoading_Text.text);
+	}
+
+	[Fact]
+	public void J25_A_shell_damages_the_enemy_it_hits()
+	{
+		var main = StartBattle(1);
+		var enemy = HoldEnemies(1)[0];
+		var player = main.Main_Player_Tank0;
+		player.transform.position = enemy.transform.position + new Vector3(0, 0, 4);
+		EngineHost.Run(2f);
+		int life = enemy.tank_life;
+		player.tank_bullet0.Master_Set(player);
+		Object.Instantiate(player.tank_bullet0, enemy.transform.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
+		EngineHost.Run(0.5f);
+		Assert.True(enemy.tank_life < life);
+	}
+
+	[Fact]
+	public void J26_Enemies_spawn_and_a_kill_drops_loot_and_writes_the_feed()
+	{
+		var main = StartBattle(1);
+		var enemies = HoldEnemies(3);
+		var spawns = NewBornManage.Instance.NewBorn_Place.Take(3).Select(p => p.transform.position).ToArray();
+		Assert.Contains(spawns, p => Vector2.Distance(new Vector2(p.x, p.z), new Vector2(enemies[0].transform.position.x, enemies[0].transform.position.z)) < 8f);
+		enemies[0].tank_Killer = 1;
+		enemies[0].tank_life = 0;
+		EngineHost.Step(2);
+		Assert.Contains(Object.FindObjectsOfType<Box_Gold>(), b => true);
+		Assert.Contains("击毁了" + enemies[0].Tank_Name, Kill_Message.Instance.KM_GUIText[0].text);
+		Assert.Equal("摧毁5个敌军:1/5 ", Challenge.Instance.Challenge_Text[1].text);
+	}
+
+	[Fact]
+	public void J29_Meeting_the_goal_wins_rates_stars_saves_and_returns_to_the_menu()
+	{
+		var main = StartBattle(1);
+		var enemies = HoldEnemies(5);
+		foreach (var e in enemies) { e.tank_Killer = 1; e.tank_life = 0; }
+		EngineHost.Step(2);
+		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
+		Assert.Equal(3, Challenge.Instance.star);
+		var saved = Stored();
+		Assert.Equal(3, saved.Mission_Result_Star[0]);
+		Assert.Equal(2, saved.Data_Challenge_MinMission_Max);
+		Assert.Equal(GameDictionary.Instance.GD_GD_C0[0].Maps_Money, saved.User_Money);
+		Assert.True(Screen_QH.Instance.Mission_Pass);
+		Assert.True(EngineHost.RunUntil(() => War_UI.Instance.Result_ZT == 11, 20f));
+		War_UI.Instance.BackBackButton.SendMessage("OnClick");
+		EngineHost.Step(2);
+		Assert.Equal("NewPanel", Screen_QH.Instance.loadName);
+		Assert.Contains("Load", EngineHost.LoadedScenes.Skip(2));
 	}
 }
