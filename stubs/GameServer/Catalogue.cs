@@ -1,7 +1,7 @@
 // Stands in for the game's server: the server's catalogue (shop, unlock prices, sign-in rewards, chapter treasure
 // boxes, timed events) as plain data.
 
-public class Reward
+class Reward
 {
 	public int Type;   // 0 gold, 1 stamina, 2 revive coin, 3 money, 4 medal, 5 bag item
 	public int Item;   // prop id for type 5
@@ -10,7 +10,7 @@ public class Reward
 	public Reward(int type, int item, int num) { Type = type; Item = item; Num = num; }
 }
 
-public class ShopItem
+class ShopItem
 {
 	public int Id, Kind, SmallKind, Num, CostGold, CostMoney;   // kind 1 money, 2 stamina, 3 revive coin, 4 bag item
 	public string Name, Text;
@@ -21,7 +21,7 @@ public class ShopItem
 	}
 }
 
-public class GameEvent
+class GameEvent
 {
 	public int Id, Type, Num, Duration;
 	public string Name, Des, Start, End;   // "HH:MM", day of UTC+8
@@ -33,7 +33,7 @@ public class GameEvent
 	}
 }
 
-public static class Catalogue
+static class Catalogue
 {
 	public static readonly ShopItem[] Shop =
 	{
