@@ -263,9 +263,14 @@ public static class BattleScene
 			var learn = Obj("Learn", null).AddComponent<Learn>();
 			for (int i = 0; i < 4; i++) learn.Learn_Text[i] = Text(learn.gameObject, "Learn_Text" + i);
 			Fill(learn);
+			learn.Learn_Button_BMP.transform.position = new Vector3(0.8f, 0.15f, 1);
+			learn.Learn_Button_BMP.transform.localScale = new Vector3(0.15f, 0.1f, 1);
 			learn.Learn_Button = learn.Learn_Button_BMP.gameObject.AddComponent<MY_Button>();
 			learn.Learn_Boss_Begin = Obj("Learn_Boss_Begin", null).AddComponent<Boss_Begin>();
-			learn.Learn_Boss_Begin.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+			// The goal marker is a column of light: its trigger reaches up to the hull, 2.4 above the tank.
+			var goal = learn.Learn_Boss_Begin.gameObject.AddComponent<BoxCollider>();
+			goal.isTrigger = true;
+			goal.size = new Vector3(1.5f, 8, 1.5f);
 		}
 		else if (mission == 10001)
 		{

@@ -1713,7 +1713,7 @@ public class Challenge : MonoBehaviour
 		// scale is used for most parts, so later SetActive calls do not show them again.
 		Touch0.Instance.transform.localScale = new Vector3(0, 0, 0);
 		Main.Instance.Main_Player_Tank0.GetComponent<Tank>().enabled = false;
-		Mini_Map.Instance.transform.localScale = new Vector3(0, 0, 0);
+		if (Mini_Map.Instance) Mini_Map.Instance.transform.localScale = new Vector3(0, 0, 0);
 		WarTime.Instance.gameObject.SetActive(false);
 		Item.Instance.transform.localScale = new Vector3(0, 0, 0);
 		Challenge_Text[5].transform.localScale = new Vector3(0, 0, 0);
@@ -1728,9 +1728,8 @@ public class Challenge : MonoBehaviour
 		{
 			Challenge_MinMission = 10;
 		}//特殊任务不读档
-		// The save slot is the mission number minus one, so mission 0 would index -1 if the rating
-		// ran for it.
-		if (star > Main.Instance.Main_Gamedata.gameData.Mission_Result_Star[Challenge_MinMission - 1] && result == "win")
+		// The save slot is the mission number minus one; the tutorial (mission 0) has none.
+		if (result == "win" && Challenge_MinMission > 0 && star > Main.Instance.Main_Gamedata.gameData.Mission_Result_Star[Challenge_MinMission - 1])
 		{
 			Main.Instance.Main_Gamedata.gameData.Mission_Result_Star[Challenge_MinMission - 1] = star;
 			Main.Instance.Main_Gamedata.Save();
@@ -1792,7 +1791,7 @@ public class Challenge : MonoBehaviour
 		{
 			Challenge_MinMission = 10;
 		}//特殊任务不读档
-		if (star > Main.Instance.Main_Gamedata.gameData.Mission_Result_Star[Challenge_MinMission - 1] && result == "win")
+		if (result == "win" && Challenge_MinMission > 0 && star > Main.Instance.Main_Gamedata.gameData.Mission_Result_Star[Challenge_MinMission - 1])
 		{
 			Main.Instance.Main_Gamedata.gameData.Mission_Result_Star[Challenge_MinMission - 1] = star;
 			Main.Instance.Main_Gamedata.Save();

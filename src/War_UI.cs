@@ -155,15 +155,14 @@ public class War_UI : MonoBehaviour
             battleInfo_Rob.SetActive(false);
         }
 
-        // Once the Unity object is destroyed this comparison reads true as null, so calling this
-        // twice is harmless for ExitGame; PauseGame below has no such check.
-        if (ExitGame.Instance.gameObject != null)
+        // The tutorial has already destroyed both (Learn.Start).
+        if (ExitGame.Instance != null)
         {
             //碰到的时候，会  对话框打开，然后这里弹框框  报错the behaviour you destroy is ExitGame
             Destroy(ExitGame.Instance.gameObject);
         }
 
-        Destroy(PauseGame.Instance.gameObject);
+        if (PauseGame.Instance != null) Destroy(PauseGame.Instance.gameObject);
         //销毁 图标 “退出按钮”，玩家胜利时，无论点击什么只能进入结算
 
         foreach (Tank t1 in Main.Instance.m_EnemyList_Red)
@@ -282,7 +281,7 @@ public class War_UI : MonoBehaviour
                 Result_Gold_Num[i].color = new Color(1, 1, 1, result_color);
             }
             // A loss pays a third of the win money, in integer division: 100 gives 33.
-            PVP_Money = GameDictionary.Instance.GD_GD_C0[Challenge.Instance.Challenge_MinMission - 1].Maps_Money / 3;
+            if (Challenge.Instance.Challenge_MinMission > 0) PVP_Money = GameDictionary.Instance.GD_GD_C0[Challenge.Instance.Challenge_MinMission - 1].Maps_Money / 3;
             Main.Instance.Main_Gamedata.gameData.User_Money += PVP_Money;
             Main.Instance.Main_Gamedata.gameData.Mission_Life -= 5;
 

@@ -1,0 +1,154 @@
+// J33 tutorial (mission 0), J34 survival (10001), J35 resource rob (10002 gold, 10003 oil): each played from the
+// menu against the server stand-in, then the rules of those modes.
+using System;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class ModeTests : BattleTest
+{
+	static readonly Vector2 LeftPad = new Vector2(0.17f * 1280, 0.25f * 720), RightPad = new Vector2(0.83f * 1280, 0.25f * 720);
+
+	/// <summary>Runs frames until the condition holds; the server's replies come on other threads, so each frame
+	/// also waits a little real time.</summary>
+	static bool Net(Func<bool> condition, float seconds)
+	{
+		return EngineHost.RunUntil(() => { Thread.Sleep(5); return condition(); }, seconds);
+	}
+
+	/// <summary>A new player: the game from Logo into the menu, a guest log-in on the server, a commander name;
+	/// returns with the day's sign-in panel up.</summary>
+	static void NewPlayer(GameServer server)
+	{
+		NetConfig.URL_NOW = server.Url;
+		GameScenes.RegisterAll();
+		EngineHost.StartScene("Logo");
+		Assert.True(EngineHost.RunUntil(() => NewPanel.Instance && EngineHost.LoadedScenes.Contains("NewPanel"), 30f));
+		EngineHost.Run(1f);
+		Net_Login.Instance.Title_Button3.SendMessage("OnClick");
+		Assert.True(Net(() => MessageManager.Instance.Login0, 20f));
+		var panel = NewPanel.Instance;
+		panel.SetPlayerName_Label.text = "新指挥官";
+		panel.SetPlayerName_Button.SendMessage("OnClick");
+		Assert.True(Net(() => panel.newui_sign.gameObject.activeSelf, 20f));
+	}
+
+	/// <summary>A tap on the tutorial's "我明白了" once it has come up.</summary>
+	static void Next(Learn learn)
+	{
+		Assert.True(EngineHost.RunUntil(() => learn.Learn_Button_Text.text == "我明白了" && learn.Learn_Button_BMP.color.a > 0.5f, 10f));
+		var p = learn.Learn_Button_BMP.transform.position;
+		var at = new Vector2(p.x * Screen.width, p.y * Screen.height);
+		EngineHost.SetTouches(new Touch(at, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(at, TouchPhase.Ended));
+		EngineHost.Step();
+		EngineHost.SetTouches();
+		EngineHost.Step(2);
+	}
+
+	/// <summary>Holds the left pad toward a point (on screen, right is world +z and up is -x) until done.</summary>
+	static bool Drive(Func<Vector3> to, Func<bool> done, float seconds)
+	{
+		var tank = Main.Instance.Main_Player_Tank0.transform;
+		EngineHost.SetTouches(new Touch(LeftPad, TouchPhase.Began));
+		EngineHost.Step();
+		bool ok = EngineHost.RunUntil(() =>
+		{
+			if (done()) return true;
+			EngineHost.SetTouches(new Touch(Toward(LeftPad, tank.position, to()), TouchPhase.Moved));
+			return false;
+		}, seconds);
+		EngineHost.SetTouches(new Touch(LeftPad, TouchPhase.Ended));
+		EngineHost.Step();
+		EngineHost.SetTouches();
+		return ok;
+	}
+
+	/// <summary>Where the stick points a tank from its place: on screen, right is world +z and up is -x.</summary>
+	static Vector2 Toward(Vector2 pad, Vector3 from, Vector3 to)
+	{
+		var d = to - from;
+		float k = 60f / Mathf.Max(0.01f, Mathf.Sqrt(d.x * d.x + d.z * d.z));
+		return new Vector2(pad.x + d.z * k, pad.y - d.x * k);
+	}
+
+	/// <summary>Destroys a tank as the player's shell does (J25 checks the shells themselves).</summary>
+	static void Kill(Tank t)
+	{
+		t.tank_Killer = 1;
+		t.tank_life = 0;
+		EngineHost.Step(2);
+	}
+
+	[Fact]
+	public void J33_Tutorial_walks_its_steps_and_ends_in_the_first_mission_passed()
+	{
+		using (var server = GameServer.Start())
+		{
+			NewPlayer(server);
+			NewPanel.Instance.newui_sign.Sign_Back.SendMessage("OnClick");
+			Assert.True(EngineHost.RunUntil(() => Learn.Instance && Main.Instance && Main.Instance.Main_Camera, 20f));
+			var learn = Learn.Instance;
+			var tank = Main.Instance.Main_Player_Tank0;
+			Assert.True(tank.Cannot_Fire);
+			Assert.False(Touch0.Instance.YG_A.gameObject.activeSelf);
+
+			Next(learn);
+			Assert.Equal("教程一：坦克的移动", learn.Learn_Text[0].text);
+			Next(learn);
+			Assert.True(Touch0.Instance.YG_A.gameObject.activeSelf);
+			var marker = learn.Learn_Boss_Begin;
+			for (int n = 2; n >= 0; n--)
+				Assert.True(Drive(() => marker.transform.position, () => learn.RW_Move_Num < n, 60f));
+			EngineHost.Step();
+			Assert.False(marker);
+			Assert.Equal("教程一通过！", learn.Learn_Text[0].text);
+
+			Next(learn);
+			Next(learn);
+			var dummies = UnityEngine.Object.FindObjectsOfType<Enemy1>();
+			Assert.Equal(3, dummies.Length);
+			Assert.All(dummies, d => Assert.Equal("教学用敌军", d.Tank_Name));
+			Assert.False(tank.Cannot_Fire);
+			foreach (var d in dummies.Take(2)) Kill(d);
+			Assert.Equal(1, learn.RW_Fire_Num);
+			Assert.Equal(5, learn.Learn_ZT);
+			Kill(dummies[2]);
+			Assert.Equal(6, learn.Learn_ZT);
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<Enemy1>());
+
+			Next(learn);
+			Assert.Equal("初级教程通过！", learn.Learn_Text[0].text);
+			Next(learn);
+			Assert.True(Net(() => EngineHost.LoadedScenes.Count(s => s == "Fight PVP 0") == 2 && Main.Instance && Main.Instance.Main_Camera, 30f));
+			Assert.Equal(1, Challenge.Instance.Challenge_MinMission);
+			Assert.False(Learn.Instance);
+			var saved = Stored();
+			Assert.True(saved.Player_Learn_Pass);
+			Assert.Equal(1, saved.Data_Challenge_MinMission);
+			Assert.Equal(99, server.FindAccount(saved.Player_ID).Stamina);
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void Losing_the_tutorial_ends_it_without_a_mission_slot_and_returns_to_the_menu()
+	{
+		var main = StartBattle(0);
+		int money = Stored().User_Money;
+		var player = main.Main_Player_Tank0;
+		// The tank is destroyed three times: two spare tanks, then the revive prompt runs out.
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (player.player_LIFE && player.tank_life > 0) { player.tank_Killer = 2; player.tank_life = 0; }
+			return War_UI.Instance.Result_ZT != 0;
+		}, 60f));
+		Assert.Equal("lost", War_UI.Instance.Result_result.spriteName);
+		Assert.Equal("  ■ 任务失败，无法评星", War_UI.Instance.Result_Star_Label[0].text);
+		Assert.Equal(money, Stored().User_Money);
+		Assert.True(EngineHost.RunUntil(() => Screen_QH.Instance.loadName == "NewPanel", 35f));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}
