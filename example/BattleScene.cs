@@ -278,6 +278,12 @@ public static class BattleScene
 			var waves = Obj("CreateEnemyController2", null).AddComponent<CreateEnemyController2>();
 			Fill(waves);
 			waves.nextWaveEnemyLabel.gameObject.AddComponent<TweenScale>();
+			foreach (var go in new[] { waves.warn.gameObject, waves.enemyTankRemainCountLabel.gameObject })
+			{
+				go.AddComponent<TweenPosition>();
+				go.AddComponent<TweenScale>();
+				go.AddComponent<TweenAlpha>();
+			}
 			waves._ExitGame = ExitGame.Instance.transform;
 			var guider = Obj("Servival_Guider", null);
 			Sprite(guider, "BJ1").gameObject.AddComponent<TweenAlpha>();
@@ -288,6 +294,9 @@ public static class BattleScene
 			var exit = ExitGame.Instance;
 			Fill(exit);
 			Label(exit.backNewPanel_bn, "Num0");
+			// The settlement's two buttons go by their names' steps (ExitGame.openItemEquipPanel, exitServival).
+			exit.nextWaveEnemy.name = "equip";
+			exit.backNewPanel_bn.name = "leave";
 			foreach (var go in new[] { exit.equipItem, exit.coinPanel, exit.settlementLabel })
 			{
 				go.AddComponent<UISprite>();
@@ -295,6 +304,9 @@ public static class BattleScene
 				go.AddComponent<TweenPosition>();
 			}
 			exit.settlementLabel.AddComponent<TweenScale>();
+			exit.warn.AddComponent<UILabel>();
+			exit.warn.AddComponent<TweenPosition>();
+			exit.warn.AddComponent<TweenAlpha>();
 			var buy = Obj("ServivalBuyItem", null).AddComponent<ServivalBuyItem>();
 			Fill(buy);
 			var change = Obj("ChangeItem", null).AddComponent<ChangeItem>();
@@ -312,12 +324,23 @@ public static class BattleScene
 	}
 
 	/// <summary>An item slot of the survival item panel: picture, frame, count.</summary>
+	static readonly int[] ItemCodes = { 1, 2, 3, 5, 6, 11, 12, 13, 14, 15 };
 	static GameObject Slot(GameObject parent, string tag, int i)
 	{
 		var go = Sprite(parent, tag + i).gameObject;
 		go.tag = tag;
 		go.AddComponent<BoxCollider>();
-		Sprite(go, "Icon");
+		// The icon names the item (its slot code); it fades and grows in when the slot fills.
+		var icon = Sprite(go, "Icon");
+		icon.spriteName = tag == "LeftItem" ? "" + ItemCodes[i] : "";
+		if (tag == "RightItem") icon.alpha = 0;
+		var fade = icon.gameObject.AddComponent<TweenAlpha>();
+		fade.from = 0;
+		fade.duration = 0.3f;
+		fade.enabled = false;
+		var grow = icon.gameObject.AddComponent<TweenScale>();
+		grow.duration = 0.3f;
+		grow.enabled = false;
 		Sprite(go, "Frame");
 		Label(go, "Num").text = "0";
 		return go;

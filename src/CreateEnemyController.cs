@@ -14,15 +14,15 @@ public class CreateEnemyController : ServivalBattleController
     {
         l1.gameObject.SetActive(false);
         l2.gameObject.SetActive(false);
-        // Subscribes to a static event and is never removed, so a destroyed controller can still
-        // be called.
         Enemy1.aienemyNumChanged += enemyNumChanged;//敌方数量变化时的函数的对应
         StartCoroutine(IEcreateEnemy());
         //提醒敌方坦克刷新
         warn.transform.GetComponent<TweenAlpha>().ResetToBeginning();
         warn.transform.GetComponent<TweenAlpha>().PlayForward();
-        warn.text = "第" + waves + "波敌人即将陆战场";
+        warn.text = "第" + waves + "波敌人即将登陆战场";
     }
+
+    void OnDestroy() { Enemy1.aienemyNumChanged -= enemyNumChanged; }
 
     // Update is called once per frame
     void Update()
@@ -70,7 +70,7 @@ public class CreateEnemyController : ServivalBattleController
         time = 6f;
         warn.transform.GetComponent<TweenAlpha>().ResetToBeginning();
         warn.transform.GetComponent<TweenAlpha>().PlayForward();
-        warn.text = "第" + waves + "波敌人即将陆战场";
+        warn.text = "第" + waves + "波敌人即将登陆战场";
         // The warning shows the number before this increment.
         waves++;
         StartCoroutine(IEcreateEnemy());

@@ -23,7 +23,6 @@ public class CreateEnemyController2 : ServivalBattleController
         battleInfo.gameObject.SetActive(true);
         _ExitGame.gameObject.SetActive(true);
 
-        // A static event subscription, never removed in the code shown.
         Enemy1.aienemyNumChanged += enemyNumChanged;
         Servival_Guider._instance.openGuider(IntroGuide.OpenJoystick);
 
@@ -33,6 +32,8 @@ public class CreateEnemyController2 : ServivalBattleController
         IntervalScale = nextWaveEnemyLabel.GetComponent<TweenScale>();
         
     }
+
+    void OnDestroy() { Enemy1.aienemyNumChanged -= enemyNumChanged; }
 
     // Update is called once per frame
     void Update()

@@ -151,4 +151,115 @@ public class ModeTests : BattleTest
 		Assert.True(EngineHost.RunUntil(() => Screen_QH.Instance.loadName == "NewPanel", 35f));
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	/// <summary>Destroys every enemy on the field as the player's shells do; true when there were any.</summary>
+	static bool KillField()
+	{
+		var field = Main.Instance.m_EnemyList_Red.Cast<Tank>().Where(e => e && e.tank_life > 0).ToArray();
+		foreach (var e in field) { e.tank_Killer = 1; e.tank_life = 0; }
+		EngineHost.Step(2);
+		return field.Length > 0;
+	}
+
+	/// <summary>Survival from the menu: stage 1 chosen and confirmed on the server (20/2, 11/1).</summary>
+	static CreateEnemyController2 StartSurvival(GameServer server)
+	{
+		NewPlayer(server);
+		NewUI_MainMenu.Instance.MainMenu_MainButton[1].SendMessage("OnClick");
+		EngineHost.Step();
+		NewUI_Survive.Instance.Suivive_Button[0].SendMessage("OnClick");
+		EngineHost.Step();
+		NewUI_Survive.Instance.Suivive_BreakOut_PVPButton.SendMessage("OnClick");
+		Assert.True(Net(() => CreateEnemyController2._instance && Main.Instance && Main.Instance.Main_Camera, 30f));
+		return CreateEnemyController2._instance;
+	}
+
+	[Fact]
+	public void J34_Survival_briefing_waves_settlement_on_the_server_and_items_for_the_next_stage()
+	{
+		using (var server = GameServer.Start())
+		{
+			var waves = StartSurvival(server);
+			var guide = Servival_Guider._instance;
+			EngineHost.Step();
+			Assert.True(guide.thisGameObject.activeSelf);
+			Assert.Equal("该阶段生成三波敌人，在指定的时间内击破全部的敌人即可过关！", guide.girlTalkLabel.text);
+			Assert.Equal(0, AI.Instance.AI_RED);
+			guide.next_Button.SendMessage("OnClick");
+			EngineHost.Step(2);
+			Assert.False(guide.thisGameObject.activeSelf);
+			Assert.Equal("第1波敌人登陆战场", waves.warn.text);
+			Assert.Equal(4, AI.Instance.AI_RED);
+			Assert.InRange(WarTime.Instance.WarTime_time1, 179f, 180f);
+			// Each wave comes on its timer; the stage is cleared when the last one is destroyed.
+			Assert.True(EngineHost.RunUntil(() => { KillField(); return waves.progress == succeeROfail.SUCCEED; }, 60f));
+			Assert.Equal("击破完成", waves.warn.text);
+			Assert.Equal(4 + 5 + 6, waves.killsCount);
+			EngineHost.Run(3f);
+			Assert.Equal("该阶段通过,接下来为你结算战斗奖励！", guide.girlTalkLabel.text);
+			int money = Stored().User_Money;
+			guide.next_Button.SendMessage("OnClick");
+			Assert.True(Net(() => Stored().User_Money > money, 10f));
+			var account = server.FindAccount(Stored().Player_ID);
+			Assert.Equal(300 + 310 + 320, Stored().User_Money - money);
+			Assert.Equal(account.Money, Stored().User_Money);
+			Assert.Equal(1, Stored().Survive_MaxMission);
+			Assert.Equal("win", ExitGame.Instance.victoryROdefeat.spriteName);
+
+			// Between stages: the item panel, a purchase of an empty item, the item into a slot, then on.
+			var exit = ExitGame.Instance;
+			var change = ChangeItem._instance;
+			exit.nextWaveEnemy.SendMessage("OnClick");
+			EngineHost.Step();
+			Assert.True(exit.equipItem.activeSelf);
+			var bomb = change.leftItem[4];
+			Main.Instance.Main_Gamedata.gameData.User_Money = 5000;
+			bomb.SendMessage("OnClick");
+			EngineHost.Step();
+			var buy = change.BuyItemPanel.GetComponent<ServivalBuyItem>();
+			Assert.True(buy.gameObject.activeSelf);
+			Assert.Equal("花费2200钞票", buy.buyExpense.text);
+			buy.buyBn.SendMessage("OnClick");
+			Assert.Equal(5000 - 2200, Main.Instance.Main_Gamedata.gameData.User_Money);
+			Assert.Equal("1", change.itemLabel[4].text);
+			buy.closeButton.SendMessage("OnClick");
+			bomb.SendMessage("OnClick");
+			EngineHost.Run(0.5f);
+			Assert.Equal("0", change.itemLabel[4].text);
+			Assert.Equal("6", change.rightItem[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
+			exit.nextWaveEnemy.SendMessage("OnClick");
+			EngineHost.Step();
+			exit.nextWaveEnemy.SendMessage("OnClick");
+			EngineHost.Run(1f);
+			Assert.Equal(6, Item.Instance.Item_Box[0]);
+			Assert.True(guide.thisGameObject.activeSelf);
+			guide.next_Button.SendMessage("OnClick");
+			EngineHost.Step(2);
+			Assert.Equal(2, waves.phaseNum);
+			Assert.Equal(5, AI.Instance.AI_RED);
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void A_second_survival_run_refills_the_field_from_its_own_waves_only()
+	{
+		StartBattle(10001);
+		var first = CreateEnemyController2._instance;
+		Servival_Guider._instance.next_Button.SendMessage("OnClick");
+		// The second wave overfills the field: the rest waits in the first controller's queue.
+		Assert.True(EngineHost.RunUntil(() => first.enemyCount_phase > 0, 20f));
+		Screen_QH.Instance.Screen_QH_0("Fight PVP 0");
+		Assert.True(EngineHost.RunUntil(() => CreateEnemyController2._instance != first && Main.Instance && Main.Instance.Main_Camera, 10f));
+		EngineHost.Step();
+		Servival_Guider._instance.next_Button.SendMessage("OnClick");
+		EngineHost.Step(2);
+		Assert.Equal(4, AI.Instance.AI_RED);
+		var one = Main.Instance.m_EnemyList_Red.Cast<Tank>().First(e => e);
+		one.tank_Killer = 1;
+		one.tank_life = 0;
+		EngineHost.Step(2);
+		Assert.Equal(3, AI.Instance.AI_RED);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }
