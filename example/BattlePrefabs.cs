@@ -89,7 +89,27 @@ public static class BattlePrefabs
 		for (int b = 0; b < g.Build; b++)
 			Building(Child(root, "BuildB00" + (b + 1) + "_0", 8 + 8 * b, 0, 22), "BuildB00" + (b + 1), mission == 10003 ? "70" : mission == 10002 ? "27" : "02", 2);
 		Building(Child(root, "House_0", 16, 0, 12), "House", "01", 0);
+		if (mission == 10002 || mission == 10003) Route(spawns);
 		return root;
+	}
+
+	/// <summary>The resource trucks' road: waypoints from their spawn point B3 across the field to the exit
+	/// ("end"), each a tall trigger with Navigation pointing at the next.</summary>
+	static void Route(GameObject spawns)
+	{
+		Vector3[] at = { new Vector3(17, 0, 28), new Vector3(17, 0, 16), new Vector3(6, 0, 16), new Vector3(6, 0, -2) };
+		Navigation next = null;
+		for (int i = at.Length - 1; i >= 0; i--)
+		{
+			var p = Child(spawns, i == at.Length - 1 ? "Nav_end" : "Nav" + (i + 1), at[i].x, at[i].y, at[i].z);
+			var box = p.AddComponent<BoxCollider>();
+			box.isTrigger = true;
+			box.size = new Vector3(2, 8, 2);
+			var nav = p.AddComponent<Navigation>();
+			nav.number = i + 1;
+			nav.destination = next ? next.transform : null;
+			next = nav;
+		}
 	}
 
 	static void SpawnPoint(GameObject parent, string name, Vector3 at)
@@ -137,7 +157,8 @@ public static class BattlePrefabs
 		var root = EngineHost.Prefab("Tank" + n);
 		var turret = Model(root, "Turret");
 		if (hull == 1) Child(turret, "Gun", 0, 0, 0);
-		var h = Model(turret, "Hull");
+		// Hulls are named S_<model>; the resource truck's (model 71) is "S_31", the name Navigation looks for.
+		var h = Model(turret, n == 71 ? "S_31" : "S_" + n);
 		var box = h.AddComponent<BoxCollider>();
 		box.size = new Vector3(1, 0.6f, 1.4f);
 		box.center = new Vector3(0, 0.3f, 0);
@@ -242,6 +263,8 @@ public static class BattlePrefabs
 		enemy.Enemy1_JC_1 = jcs;
 		enemy.Enemy_JC = jc.transform;
 		enemy.Enemy1_Box = Box0().transform;
+		// Enemies drive from the start: the resource truck (kind 71) never gets the wander cycle that sets it.
+		enemy.YG_1 = true;
 		var e0 = go.AddComponent<Enemy0>();
 		enemy.Enemy1_enemy0 = e0;
 		e0.Enemy0_Tank_Speed = 0.07f;
@@ -283,7 +306,10 @@ public static class BattlePrefabs
 	{
 		var gold = EngineHost.Prefab("Box_Gold");
 		gold.tag = "Box_Gold";
-		gold.AddComponent<BoxCollider>().isTrigger = true;
+		// Its trigger reaches up to the hull, which sits 2.4 above a tank's root.
+		var reach = gold.AddComponent<BoxCollider>();
+		reach.isTrigger = true;
+		reach.size = new Vector3(1, 6, 1);
 		tx.TX_Box_Gold = gold.AddComponent<Box_Gold>();
 		for (int i = 0; i < 5; i++)
 		{

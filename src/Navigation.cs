@@ -40,7 +40,7 @@ public class Navigation : MonoBehaviour {
         }
         // In mission 10003, non-player tanks not chasing the player and with an even Tank_ID are
         // also routed here.
-        if (Challenge.Instance.Challenge_MinMission == 10003 && other.transform.name.Contains("S") && !other.CompareTag("Player_1") && other.transform.parent.GetComponent<Enemy1>().AI_Move_MB != Main.Instance.Main_Player_Tank0 && other.transform.parent.GetComponent<Enemy1>().Tank_ID % 2 != 1)
+        if (Challenge.Instance.Challenge_MinMission == 10003 && other.transform.name.Contains("S") && !other.CompareTag("Player_1") && other.transform.parent.GetComponent<Enemy1>().AI_Move_MB != Main.Instance.Main_Player_Tank0.transform && other.transform.parent.GetComponent<Enemy1>().Tank_ID % 2 != 1)
         {
             other.transform.parent.GetComponent<Enemy1>().KZ10(destination);
             other.transform.parent.GetComponent<Enemy1>().AI_Move_MB = destination;

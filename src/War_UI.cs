@@ -245,7 +245,7 @@ public class War_UI : MonoBehaviour
                 
             }
             else if (MessageManager.Instance.PVP_kind == "ColTime") {//是否进入收集资源活动关卡
-                if (MessageManager.Instance.Acticity_Kind == "金条") {
+                if (MessageManager.Instance.Acticity_Kind == "黄金") {
                     MessageManager.Instance.ADD_ColTime_Gold(0, 0, Instance.Drop_Gold);
                     MessageManager.Instance.ColTime_WarEnd();
                 }
@@ -298,7 +298,7 @@ public class War_UI : MonoBehaviour
             else if (MessageManager.Instance.PVP_kind == "Survive") {//是抢夺石油关卡
             }
             else if (MessageManager.Instance.PVP_kind == "ColTime") {//是否进入收集资源活动关卡
-                if (MessageManager.Instance.Acticity_Kind == "金条") {
+                if (MessageManager.Instance.Acticity_Kind == "黄金") {
                     MessageManager.Instance.ADD_ColTime_Gold(0, 0, Instance.Drop_Gold);
                     MessageManager.Instance.ColTime_WarEnd();
                 }

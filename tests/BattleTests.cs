@@ -14,7 +14,7 @@ public class BattleTests : BattleTest
 	{
 		Assert.True(EngineHost.RunUntil(() => Enemies().Length >= count, 40f));
 		var enemies = Enemies();
-		foreach (var e in enemies) { e.tank_movespeed_0 = 0; e.Cannot_Fire = true; }
+		foreach (var e in enemies) { e.tank_movespeed_0 = 0; e.YG_1 = false; e.Cannot_Fire = true; }
 		return enemies;
 	}
 

@@ -262,4 +262,82 @@ public class ModeTests : BattleTest
 		Assert.Equal(3, AI.Instance.AI_RED);
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	/// <summary>The day's resource war from the main menu's activity panel (20/2, 15/1), the server's clock
+	/// set to local (UTC+8) hour h.</summary>
+	static void StartRob(GameServer server, int hour)
+	{
+		var now = DateTime.UtcNow;
+		server.Clock = new DateTime(now.Year, now.Month, now.Day, hour - 8, 0, 0, DateTimeKind.Utc) - now;
+		NewPlayer(server);
+		Assert.True(Net(() => MessageManager.Instance.Acticity_Kind == (hour < 15 ? "石油" : "黄金"), 5f));
+		NewUI_MainMenu.Instance.MainMenu_HuoDongButton.SendMessage("OnClick");
+		EngineHost.Step();
+		NewUI_MainMenu.Instance.MainMenu_Acticity_QR.SendMessage("OnClick");
+		Assert.True(Net(() => CreateResourceEnemyRule._instance && Main.Instance && Main.Instance.Main_Camera, 30f));
+	}
+
+	static Enemy1[] Trucks() { return UnityEngine.Object.FindObjectsOfType<Enemy1>().Where(e => e.Tank_MX == 71 && e.tank_life > 0).ToArray(); }
+
+	[Fact]
+	public void J35_Gold_rob_trucks_on_their_road_drop_gold_the_panel_counts_and_the_event_pays_it()
+	{
+		using (var server = GameServer.Start())
+		{
+			StartRob(server, 20);
+			Assert.Equal(10002, Challenge.Instance.Challenge_MinMission);
+			Assert.True(War_UI.Instance.resSp[4].activeSelf);
+			Assert.True(EngineHost.RunUntil(() => Trucks().Length > 0, 15f));
+			var truck = Trucks()[0];
+			var from = truck.transform.position;
+			EngineHost.Run(3f);
+			Assert.Equal("Nav2", truck.AI_Move_MB.name);
+			Assert.True(Vector3.Distance(from, truck.transform.position) > 1f);
+
+			Kill(truck);
+			Assert.True(EngineHost.RunUntil(() => !truck, 5f));
+			// The wreck leaves a box of 4-7 gold bars (kind 5); the tank drives over it unless it stands there.
+			var gold = UnityEngine.Object.FindObjectsOfType<Box_Gold>().FirstOrDefault();
+			if (gold)
+			{
+				Assert.Equal(5, gold.Box_Gold_Kind);
+				Assert.True(Drive(() => gold.transform.position, () => !gold, 30f));
+			}
+			int bars = War_UI.Instance.Drop_Gold;
+			Assert.InRange(bars, 4, 7);
+			Assert.Equal("" + bars, Challenge.Instance.robNum.text);
+
+			// The other nine trucks, one every eleven seconds, each destroyed as it comes: the rob is won.
+			EngineHost.FrameTime = 0.2f;
+			try { Assert.True(EngineHost.RunUntil(() => { foreach (var t in Trucks()) Kill(t); return War_UI.Instance.Result_ZT != 0; }, 150f)); }
+			finally { EngineHost.FrameTime = 1f / 30f; }
+			Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
+			// The takings (trucks destroyed by the road also drop theirs where the tank stands) go into the save and to the server.
+			int taken = War_UI.Instance.Drop_Gold;
+			Assert.True(taken >= bars);
+			Assert.Equal(taken, Stored().User_Gold);
+			var account = server.FindAccount(Stored().Player_ID);
+			Assert.True(Net(() => account.Event == 0, 5f));
+			Assert.Equal(Math.Min(taken, 20), account.Gold);
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
+
+	[Fact]
+	public void Oil_rob_waypoints_reroute_wanderers_but_leave_a_tank_chasing_the_player()
+	{
+		var main = StartBattle(10003);
+		Assert.True(EngineHost.RunUntil(() => main.m_EnemyList_Red.Cast<Tank>().Count(e => e && e.Tank_MX != 71) >= 2, 40f));
+		var tanks = main.m_EnemyList_Red.Cast<Enemy1>().Where(e => e && e.Tank_MX != 71).Take(2).ToArray();
+		var road = UnityEngine.Object.FindObjectsOfType<Navigation>().First(n => n.name == "Nav2");
+		var wall = Challenge.Instance.Challenge_Map_RW.transform;
+		foreach (var t in tanks) { t.tank_movespeed_0 = 0; t.Cannot_Fire = true; t.out_time = 10; }
+		tanks[0].AI_Move_MB = main.Main_Player_Tank0.transform;
+		tanks[1].AI_Move_MB = wall;
+		foreach (var t in tanks) t.transform.position = road.transform.position;
+		EngineHost.Step(2);
+		Assert.Equal(main.Main_Player_Tank0.transform, tanks[0].AI_Move_MB);
+		Assert.Equal(road.destination, tanks[1].AI_Move_MB);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }
