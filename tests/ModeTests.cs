@@ -340,4 +340,26 @@ public class ModeTests : BattleTest
 		Assert.Equal(road.destination, tanks[1].AI_Move_MB);
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	[Fact]
+	public void Survival_time_running_out_fails_the_stage_and_settles_the_waves_reached()
+	{
+		using (var server = GameServer.Start())
+		{
+			var waves = StartSurvival(server);
+			EngineHost.Step();
+			Servival_Guider._instance.next_Button.SendMessage("OnClick");
+			int money = Stored().User_Money;
+			EngineHost.FrameTime = 0.2f;
+			try { Assert.True(EngineHost.RunUntil(() => waves.progress == succeeROfail.FAIL && waves.once == 3, 200f)); }
+			finally { EngineHost.FrameTime = 1f / 30f; }
+			Assert.Equal("任务失败", waves.warn.text);
+			Assert.True(Net(() => Stored().User_Money > money, 10f));
+			Assert.Equal("lost", ExitGame.Instance.victoryROdefeat.spriteName);
+			Assert.False(ExitGame.Instance.nextWaveEnemy.activeSelf);
+			// Three waves came: the loss reports waves - 1 = 3 of them.
+			Assert.Equal(300 + 310 + 320, Stored().User_Money - money);
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
 }

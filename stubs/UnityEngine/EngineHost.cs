@@ -52,6 +52,10 @@ namespace UnityEngine
 		/// <summary>Back to an empty engine: no objects, scenes, resources, input or time.</summary>
 		public static void Reset()
 		{
+			// The player quits: every script that woke gets OnDestroy (the game unsubscribes static events there).
+			foreach (var go in all.ToList())
+				foreach (var c in go.components.ToList())
+					if (c is MonoBehaviour mb && mb.awoken && !c.destroyed) Call(mb, "OnDestroy", null, false);
 			foreach (var go in all) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
 			all.Clear();
 			destroyQueue.Clear();
