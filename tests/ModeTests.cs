@@ -8,7 +8,7 @@ using Xunit;
 
 public class ModeTests : BattleTest
 {
-	static readonly Vector2 LeftPad = new Vector2(0.17f * 1280, 0.25f * 720), RightPad = new Vector2(0.83f * 1280, 0.25f * 720);
+	static readonly Vector2 LeftPad = new Vector2(0.17f * 1280, 0.25f * 720);
 
 	/// <summary>Runs frames until the condition holds; the server's replies come on other threads, so each frame
 	/// also waits a little real time.</summary>
@@ -57,21 +57,15 @@ public class ModeTests : BattleTest
 		bool ok = EngineHost.RunUntil(() =>
 		{
 			if (done()) return true;
-			EngineHost.SetTouches(new Touch(Toward(LeftPad, tank.position, to()), TouchPhase.Moved));
+			var d = to() - tank.position;
+			float k = 60f / Mathf.Max(0.01f, Mathf.Sqrt(d.x * d.x + d.z * d.z));
+			EngineHost.SetTouches(new Touch(new Vector2(LeftPad.x + d.z * k, LeftPad.y - d.x * k), TouchPhase.Moved));
 			return false;
 		}, seconds);
 		EngineHost.SetTouches(new Touch(LeftPad, TouchPhase.Ended));
 		EngineHost.Step();
 		EngineHost.SetTouches();
 		return ok;
-	}
-
-	/// <summary>Where the stick points a tank from its place: on screen, right is world +z and up is -x.</summary>
-	static Vector2 Toward(Vector2 pad, Vector3 from, Vector3 to)
-	{
-		var d = to - from;
-		float k = 60f / Mathf.Max(0.01f, Mathf.Sqrt(d.x * d.x + d.z * d.z));
-		return new Vector2(pad.x + d.z * k, pad.y - d.x * k);
 	}
 
 	/// <summary>Destroys a tank as the player's shell does (J25 checks the shells themselves).</summary>
