@@ -18,7 +18,7 @@ public abstract class GameTest : IDisposable
 		EngineHost.SetDataPaths(null, saves);
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		EngineHost.Reset();
 		Directory.Delete(saves, true);
