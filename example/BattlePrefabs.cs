@@ -131,13 +131,15 @@ public static class BattlePrefabs
 		return go;
 	}
 
-	/// <summary>Tank model n: root, child 0 the turret, its child `hull` the hull (Tank.MX_Start).</summary>
+	/// <summary>Tank model n: root, child 0 the turret, its child `hull` the hull 1.2 below it, so that the turret
+	/// pivot Tank.MX_Start puts 2.4 above the hull's offset leaves the hull on the ground.</summary>
 	static GameObject TankModel(int n, int hull)
 	{
 		var root = EngineHost.Prefab("Tank" + n);
 		var turret = Model(root, "Turret");
 		if (hull == 1) Child(turret, "Gun", 0, 0, 0);
 		var h = Model(turret, "Hull");
+		h.transform.localPosition = new Vector3(0, -1.2f, 0);
 		var box = h.AddComponent<BoxCollider>();
 		box.size = new Vector3(1, 0.6f, 1.4f);
 		box.center = new Vector3(0, 0.3f, 0);

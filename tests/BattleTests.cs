@@ -9,13 +9,14 @@ public class BattleTests : BattleTest
 
 	static Enemy1[] Enemies() { return Main.Instance.m_EnemyList_Red.Cast<Enemy1>().Where(e => e).ToArray(); }
 
-	/// <summary>Runs until enemies are on the field, then keeps them from moving or firing.</summary>
+	/// <summary>Runs until enemies are on the field, then stops the spawns and keeps every AI tank from moving or
+	/// firing.</summary>
 	static Enemy1[] HoldEnemies(int count)
 	{
 		Assert.True(EngineHost.RunUntil(() => Enemies().Length >= count, 40f));
-		var enemies = Enemies();
-		foreach (var e in enemies) { e.tank_movespeed_0 = 0; e.Cannot_Fire = true; }
-		return enemies;
+		AI.Instance.AI_RED_MAX = AI.Instance.AI_BLUE_MAX = 0;
+		foreach (var e in Object.FindObjectsOfType<Enemy1>()) { e.tank_movespeed_0 = 0; e.Cannot_Fire = true; }
+		return Enemies();
 	}
 
 	[Fact]
@@ -81,6 +82,66 @@ public class BattleTests : BattleTest
 		Object.Instantiate(player.tank_bullet0, enemy.transform.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
 		EngineHost.Run(0.5f);
 		Assert.True(enemy.tank_life < life);
+	}
+
+	/// <summary>Fires the shell of the given owner's tank at the target from 1.5 ahead of it.</summary>
+	static void Shoot(Tank owner, Transform target)
+	{
+		owner.tank_bullet0.Master_Set(owner);
+		Object.Instantiate(owner.tank_bullet0, target.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
+		EngineHost.Step(10);
+	}
+
+	[Fact]
+	public void J25_Shells_take_a_building_through_its_damage_stages_to_destroyed()
+	{
+		var main = StartBattle(4);
+		EngineHost.Run(1f);
+		var build = Challenge.Instance.BuildB_Transform[0];
+		Shoot(main.Main_Player_Tank0, build.transform);
+		Assert.Equal(95, build.BuildLife);
+		for (int i = 0; i < 6; i++) Shoot(main.Main_Player_Tank0, build.transform);
+		Assert.Equal(BuildState.TwoDestroy, build.BuildDestroy);
+		Assert.Equal("Build02_01(Clone)", build.transform.GetChild(0).name);
+		while (build.BuildDestroy != BuildState.FiveDestroy) Shoot(main.Main_Player_Tank0, build.transform);
+		Assert.Equal(1, Challenge.Instance.EnemyBuild_Over);
+		Assert.Contains("摧毁敌方岸防炮", Challenge.Instance.Challenge_Text[2].text);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Sides_shells_spare_their_own_side_and_a_lost_player_without_spares_loses()
+	{
+		var main = StartBattle(4);
+		var enemy = HoldEnemies(1)[0];
+		EngineHost.Run(2f);
+		var build = Challenge.Instance.BuildB_Transform[0];
+		Shoot(enemy, build.transform);
+		Assert.Equal(100, build.BuildLife);
+		int life = enemy.tank_life;
+		Shoot(enemy, enemy.transform);
+		Assert.Equal(life, enemy.tank_life);
+
+		Challenge.Instance.Challenge_Reborn = 0;
+		main.Main_Player_Tank0.tank_Killer = enemy.Tank_ID;
+		main.Main_Player_Tank0.tank_life = 0;
+		EngineHost.Step(2);
+		Assert.True(main.Reborn_Message);
+		Assert.Equal("无法使用", main.Reborn_Button_Text.text);
+		Assert.True(EngineHost.RunUntil(() => Screen_QH.Instance.CC_result == 2, 11f));
+		Assert.Equal("lost", War_UI.Instance.Result_result.spriteName);
+		Assert.Equal(0, Stored().Mission_Result_Star[3]);
+	}
+
+	[Fact]
+	public void Clock_running_out_before_the_goal_loses()
+	{
+		StartBattle(1);
+		Assert.True(EngineHost.RunUntil(() => !Girl_Talk.Instance.Girl_Talk_0, 12f));
+		WarTime.Instance.WarTime_time1 = 0.1f;
+		EngineHost.Step(3);
+		Assert.Equal(2, Screen_QH.Instance.CC_result);
+		Assert.Equal("lost", War_UI.Instance.Result_result.spriteName);
 	}
 
 	[Fact]
