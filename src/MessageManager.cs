@@ -206,6 +206,7 @@ public class MessageManager : MonoBehaviour, NetListener
 		net_UserColTreasure.Clear();
 		MissionBox_Parent_s.Clear();
 		ColTime_s.Clear();
+		time_0 = false;
 		
 		NewPanel.Instance.NewPanel_GameData.gameData.Player_ID = player_id;
 		NewPanel.Instance.NewPanel_GameData.gameData.Player_password = player_password;
@@ -504,6 +505,7 @@ public class MessageManager : MonoBehaviour, NetListener
 /// </summary>
 /// <param name="np">Np.</param>
 	public void GetShopAllSuc(NetProtocol np){
+		p_m = p_l = p_c = p_i = 0;
 		int length = np.content.readInt();
 		for (int i = 0; i < length; i++){
 			

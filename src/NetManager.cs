@@ -60,6 +60,7 @@ public class NetManager : MonoBehaviour
 		{
 			sureNeting = true;
 			NetProtocol np = (NetProtocol)NetManager.sendHttps.Dequeue();
+			MessageManager.Instance.np_second = np;
 			netHttp = NetHttp.createHTTP(np);
 		}
 		

@@ -14,6 +14,8 @@ public abstract class ServerTest : MenuTest
 
 	public override void Dispose()
 	{
+		// Requests still queued or on the way would reach the next test's menu (NetManager's queues are static).
+		WaitFor(() => NetManager.httpNum == 0 && !NetManager.sureNeting, 5f);
 		base.Dispose();
 		server.Dispose();
 	}
