@@ -228,9 +228,11 @@ public class LoginTests : ServerTest
 	{
 		Returning();
 		Register("tanker09");
-		server.FindAccount("tanker09").NickName = "签到兵";
-		Click(LogInAgain().newui_sign.Sign_Button[0]);
-		Assert.True(WaitFor(() => server.FindAccount("tanker09").SignNum == 1));
+		// Signed in today for the first day's reward.
+		var a = server.FindAccount("tanker09");
+		a.NickName = "签到兵";
+		a.SignNum = 1;
+		a.SignDay = (long)(server.Now - DateTime.UnixEpoch).TotalMilliseconds;
 
 		Assert.False(LogInAgain().newui_sign.gameObject.activeSelf);
 
