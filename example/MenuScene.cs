@@ -141,17 +141,19 @@ public static class MenuScene
 		Wire(breakOut);
 		Wire(locks);
 
-		// Tutorial overlay: its highlight starts as the round light; it locks the buttons of the first map and
-		// the three story-mode buttons.
+		// Tutorial overlay: its highlight starts as the round light; it locks the buttons of the first map (slot n
+		// holds mission 1-n's button, slot 0 the map's last) and the three story-mode buttons, the first of which
+		// opens the tank factory.
 		Wire(learn);
 		learn.Light_Button = learn.Light_Button1;
 		for (int i = 0; i < 20; i++)
-			learn.KH_Mission[i] = maps[0].kh_mission_part[i / 10].Find("MissionButton" + (i % 10 + 1)).GetComponent<UISprite>();
+			learn.KH_Mission[(i + 1) % 20] = maps[0].kh_mission_part[i / 10].Find("MissionButton" + (i % 10 + 1)).GetComponent<UISprite>();
 		for (int i = 0; i < 3; i++)
 		{
 			learn.KH_Button[i].gameObject.AddComponent<BoxCollider>();
 			learn.KH_Button[i].gameObject.AddComponent<MissionButton>();
 		}
+		UIEventListener.Get(learn.KH_Button[0].gameObject).onClick = main.MainTank_CallBack;
 		learn.transform.localScale = Vector3.zero;
 
 		// Log-in panel: the log-in form shows, the register form is hidden; the fields hold their prompts.

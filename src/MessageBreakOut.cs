@@ -43,6 +43,7 @@ public class MessageBreakOut : MonoBehaviour {
 		foreach (string MB_NumS in MB_TextS) {
 			if(MB_NumS == string.Empty){
 				MB_TextS [a] = text;
+				if (a == 0) MB_Text.text = text;
 			}else{
 				a++;
 			}
@@ -91,9 +92,7 @@ public class MessageBreakOut : MonoBehaviour {
 			}
 			
 			if (Color_a <= 0) {
-				// texts + 1 must stay below 10. Reaching the last slot makes this index go out of
-				// range.
-				if (MB_TextS [texts + 1] != string.Empty) {
+				if (texts + 1 < 10 && MB_TextS [texts + 1] != string.Empty) {
 					end = false;
 					MB_Text.text = MB_TextS [texts + 1];
 					texts += 1;

@@ -46,10 +46,10 @@ public class MissionButton : MonoBehaviour {
 		}
 		NewPanel.Instance.NewPanel_Mission = Mission_Big;
 		NewPanel.Instance.Choose_Mission(Mission_Min - 1);
-		// Menu tutorial: step 1 asks for a mission, step 2 (choose a helper) follows.
-		if (NewPanel.Instance.Learn_ZT == 1)
+		// Menu tutorial: steps 1 and 11 ask for a mission, steps 2 and 12 (choose a helper) follow.
+		if (NewPanel.Instance.Learn_ZT == 1 || NewPanel.Instance.Learn_ZT == 11)
 		{
-			NewPanel.Instance.Learn_ZT = 2;
+			NewPanel.Instance.Learn_ZT++;
 		}
 	}
 }

@@ -93,6 +93,8 @@ public class NewUI_MainMenu : MonoBehaviour {
 		NewUI_Tank.Instance.transform.localPosition = new Vector3(0,0,700);
 		// KH_transform at y = 10000 is hidden; Choose_MainMenu_ButtonA shows it at y = -65.
 		NewPanel.Instance.KH_transform.localPosition = new Vector3(0,10000,700);
+		// Menu tutorial: step 4 asks for the tank factory.
+		if(NewPanel.Instance.Learn_ZT==4) NewPanel.Instance.Learn_ZT = 5;
 	}
 	public void GotoServival(){
 		NewUI_Music.Instance.Sound_Play(1);

@@ -9,35 +9,6 @@ public class MenuTests : MenuTest
 {
 	static readonly Vector3 Shown = new Vector3(0, 0, 700), Aside = new Vector3(-5000, 0, 700);
 
-	/// <summary>The save of a returning player: newcomer gift taken, commander named, menu tutorial done.</summary>
-	static void Returning(Action<GameData> edit = null)
-	{
-		var m = new GameDataManager();
-		m.Load();
-		m.gameData.NewPlayer_Present_Get = true;
-		m.gameData.PlayerName = "雷狼K7少校";
-		m.gameData.UI_Learn_Pass = -1;
-		edit?.Invoke(m.gameData);
-		m.Save();
-	}
-
-	/// <summary>What the profile load (MessageManager.GetUser) leaves for a player whose one tank is the starting
-	/// tank 10 (server tank_id 11) with the given level and item bars (0 open, -1 buyable, -2 locked).</summary>
-	static void LogIn(NewPanel panel, int grade, params int[] bars)
-	{
-		var tank = new User_Tank { id = 7, tank_id = 11, grade = grade, state = 0, bar1 = bars[0], bar2 = bars[1], bar3 = bars[2], bar4 = bars[3] };
-		tank.barnum = (byte)bars.TakeWhile(b => b == 0).Count();
-		MessageManager.Instance.net_UserTank.Add(0, tank);
-		MessageManager.Instance.user_tank_l = 1;
-		MessageManager.Instance.Login0 = true;
-		var data = panel.NewPanel_GameData.gameData;
-		data.Player_Tank_LockOpen[10] = 1;
-		data.Player_Tank_Level[10] = grade;
-		panel.NewPanel_GameData.Save();
-		panel.NewPanel_Tank = 10;
-		panel.Tank_Show(10);
-	}
-
 	[Fact]
 	public void Menu_scene_opens_from_the_logo_and_runs_clean()
 	{
