@@ -17,6 +17,16 @@ public class MenuPanelTests : MenuTest
 		return NewPanel.Instance;
 	}
 
+	/// <summary>Logged in with tank 10, from the title through the garage to its item panel (the bag slots).</summary>
+	static NewPanel OpenBag(NewPanel panel)
+	{
+		LogIn(panel, 5, 0, 0, -1, -2);
+		Click(panel.Panel1_Button1);
+		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
+		Click(NewUI_Tank.Instance.NewUI_Tank_Button[0]);
+		return panel;
+	}
+
 	/// <summary>Runs the given seconds in coarse frames of the given length (the menu has no physics step).</summary>
 	static void RunCoarse(float seconds, float frame)
 	{
@@ -72,18 +82,14 @@ public class MenuPanelTests : MenuTest
 	public void J19_GM_key_on_the_bag_slots_offers_the_gift_again_and_only_in_its_order()
 	{
 		Returning();
-		var panel = OpenMenu();
-		LogIn(panel, 5, 0, 0, -1, -2);
-		Click(panel.Panel1_Button1);
-		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
-		Click(NewUI_Tank.Instance.NewUI_Tank_Button[0]);
+		var panel = OpenBag(OpenMenu());
 
-		// The order read backwards: one tap out of place and the key fails.
+		// One tap out of place and the key fails.
 		foreach (int slot in new[] { 9, 8, 7, 6, 5, 4, 3, 1, 2, 5 }) Click(panel.Panel12_Bag_Box[slot - 1]);
 		Assert.True(Stored().NewPlayer_Present_Get);
 		Assert.NotEqual("密匙1！", panel.PiLao_label.text);
 
-		Array.Clear(panel.GM_Key1, 0, panel.GM_Key1.Length);
+		panel = OpenBag(Reopen());
 		foreach (int slot in new[] { 9, 8, 7, 6, 5, 4, 3, 2, 1, 5 }) Click(panel.Panel12_Bag_Box[slot - 1]);
 		Assert.Equal("密匙1！", panel.PiLao_label.text);
 		Assert.False(Stored().NewPlayer_Present_Get);
@@ -231,11 +237,7 @@ public class MenuPanelTests : MenuTest
 	public void J22_Toasts_alternate_in_two_slots_and_fade_and_the_queued_popup_shows_each_text_in_turn()
 	{
 		Returning();
-		var panel = OpenMenu();
-		LogIn(panel, 5, 0, 0, -1, -2);
-		Click(panel.Panel1_Button1);
-		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
-		Click(NewUI_Tank.Instance.NewUI_Tank_Button[0]);
+		var panel = OpenBag(OpenMenu());
 		Click(panel.Panel12_Bag_Box[0]);
 		EngineHost.Run(0.5f);
 		Click(panel.Panel12_Bag_Box[1]);
