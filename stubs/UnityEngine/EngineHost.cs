@@ -407,15 +407,16 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			var cols = AllColliders().ToList();
+			var bodies = cols.Select(c => c.attachedRigidbody).ToArray();
+			var bounds = cols.Select(c => c.bounds).ToArray();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
 				{
-					Collider a = cols[i], b = cols[j];
-					if (a.attachedRigidbody == null && b.attachedRigidbody == null) continue;
-					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
-					if (!a.bounds.Intersects(b.bounds)) continue;
-					now.Add((a, b));
+					if (bodies[i] == null && bodies[j] == null) continue;
+					if (bodies[i] != null && bodies[i] == bodies[j]) continue;
+					if (!bounds[i].Intersects(bounds[j])) continue;
+					now.Add((cols[i], cols[j]));
 				}
 			foreach (var pair in now)
 			{
