@@ -1,4 +1,4 @@
-// J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission.
+// J09 end of a story mission with the server, J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -11,7 +11,7 @@ public class BattleTests : BattleTest
 
 	/// <summary>Runs until enemies are on the field, then stops the spawns and keeps every AI tank from moving or
 	/// firing.</summary>
-	static Enemy1[] HoldEnemies(int count)
+	internal static Enemy1[] HoldEnemies(int count)
 	{
 		Assert.True(EngineHost.RunUntil(() => Enemies().Length >= count, 40f));
 		AI.Instance.AI_RED_MAX = AI.Instance.AI_BLUE_MAX = 0;
@@ -178,5 +178,56 @@ public class BattleTests : BattleTest
 		EngineHost.Step(2);
 		Assert.Equal("NewPanel", Screen_QH.Instance.loadName);
 		Assert.Contains("Load", EngineHost.LoadedScenes.Skip(2));
+	}
+}
+
+// J09 against the server stand-in: a story mission started from the menu, won, reported and back to the menu.
+public class StoryMissionTests : ServerTest
+{
+	[Fact]
+	public void J09_A_won_mission_is_reported_gives_tank_exp_and_the_menu_shows_the_next_mission()
+	{
+		var panel = Register("rookie");
+		var account = server.FindAccount("rookie");
+		panel.SetPlayerName_Label.text = "雷狼K7";
+		Click(panel.SetPlayerName_Button);
+		Assert.True(WaitFor(() => panel.Player_Name_Label.text == "雷狼K7"));
+		Click(panel.Panel1_Button1);
+		EngineHost.Run(2f);
+		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[0]);
+		Click(MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[0].gameObject);
+		Assert.Equal(17, panel.NewPanel_ZT);
+		Click(panel.Panel17_Button1[5]);
+		Assert.True(WaitFor(() => Main.Instance && Main.Instance.Main_Camera, 15f));
+		Assert.Equal(99, account.Stamina);
+		Assert.Equal(1, account.Mission);
+		Assert.Equal(99, Stored().Mission_Life);
+
+		foreach (var e in BattleTests.HoldEnemies(5)) { e.tank_Killer = 1; e.tank_life = 0; }
+		Assert.True(WaitFor(() => account.Stars.Count == 1));
+		Assert.Equal(3, account.Stars[0]);
+		var tank = account.Tanks.Find(t => t.TankId == 11);
+		Assert.Equal(230, tank.Exp);
+		Assert.True(WaitFor(() => Stored().Player_Tank_Exp[10] == 230));
+		Assert.Equal(2, Stored().Player_Tank_Level[10]);
+		Assert.True(WaitFor(() => War_UI.Instance.Result_ZT == 11, 20f));
+		Click(War_UI.Instance.BackBackButton);
+		Assert.True(WaitFor(() => NewPanel.Instance && NewPanel.Instance != panel, 10f));
+		EngineHost.Step(3);
+		panel = NewPanel.Instance;
+		Assert.Equal(new[] { "NewPanel", "Load", "Fight PVP 0", "Load", "NewPanel" }, EngineHost.LoadedScenes);
+		Assert.Equal(new Vector3(0, -65, 700), panel.KH_transform.localPosition);
+		Assert.Equal(200, account.Money);
+		Assert.Equal("" + account.Money, panel.Money_label.text);
+		Assert.Equal("3/60", MissionBoxManager.Instance.All_Star.text);
+		var next = MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[1];
+		Assert.Equal("关卡星0", next.GetComponent<UISprite>().spriteName);
+
+		// The session still talks to the server: the next mission starts.
+		Click(next.gameObject);
+		Click(panel.Panel17_Button1[5]);
+		Assert.True(WaitFor(() => account.Mission == 2));
+		Assert.True(WaitFor(() => !Net_wait.Instance.ZT));
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }
