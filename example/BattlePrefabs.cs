@@ -1,6 +1,6 @@
-// The prefabs of the battle scene, as the project's assets would hold them: every Resources path the battle loads
-// (mission layouts, building damage stages, tank models) and the prefabs the scene's fields point at (shells,
-// enemy tank, effects, pickups, overlay templates). Art is a blank placeholder with the components and child shape
+// The prefabs of the battle scene, as the project's assets would hold them: the Resources paths the battle loads
+// (mission layouts, building damage stages; the tank models are in TankModels.cs) and the prefabs the scene's fields
+// point at (shells, enemy tank, effects, pickups, overlay templates). Art is a blank placeholder with the components and child shape
 // the code expects. The engine's part, shared by the start and the tests.
 using UnityEngine;
 
@@ -45,14 +45,7 @@ public static class BattlePrefabs
 				EngineHost.RegisterResource("Build/BuildingDsty" + no + "/Build" + no + "_0" + s, Model("Build" + no + "_0" + s));
 			EngineHost.RegisterResource("Build/BuildingDsty" + no + "/BuildBang_" + no, Model("BuildBang_" + no));
 		}
-		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(TankPath(n), TankModel(n, 0));
-		EngineHost.RegisterResource(TankPath(71), TankModel(71, 0));
-		EngineHost.RegisterResource(TankPath(100), TankModel(100, 1));
-		EngineHost.RegisterResource(TankPath(101), TankModel(101, 0));
-		EngineHost.RegisterResource(TankPath(105), TankModel(105, 0));
 	}
-
-	public static string TankPath(int n) { return n < 10 ? "Tank/Tank0" + n : "Tank/Tank" + n; }
 
 	// ---- Resources ----
 
@@ -129,21 +122,6 @@ public static class BattlePrefabs
 		var go = Child(parent, name, 0, 0, 0);
 		go.AddComponent<MeshRenderer>();
 		return go;
-	}
-
-	/// <summary>Tank model n: root, child 0 the turret, its child `hull` the hull 1.2 below it, so that the turret
-	/// pivot Tank.MX_Start puts 2.4 above the hull's offset leaves the hull on the ground.</summary>
-	static GameObject TankModel(int n, int hull)
-	{
-		var root = EngineHost.Prefab("Tank" + n);
-		var turret = Model(root, "Turret");
-		if (hull == 1) Child(turret, "Gun", 0, 0, 0);
-		var h = Model(turret, "Hull");
-		h.transform.localPosition = new Vector3(0, -1.2f, 0);
-		var box = h.AddComponent<BoxCollider>();
-		box.size = new Vector3(1, 0.6f, 1.4f);
-		box.center = new Vector3(0, 0.3f, 0);
-		return root;
 	}
 
 	// ---- prefabs the scene points at ----

@@ -9,8 +9,7 @@ public static class GameScenes
 		EngineHost.RegisterScene("Logo", () => LogoScene.Build());
 		EngineHost.RegisterScene("Load", () => LoadScene.Build());
 		EngineHost.RegisterScene("NewPanel", () => MenuScene.Build());
-		// The garage shows tanks 0..13, models 1..14 (GameDictionary).
-		TankModels.Register(1, 14);
+		TankModels.Register();
 		EngineHost.RegisterScene("Fight PVP 0", () => BattleScene.Build());
 		BattlePrefabs.RegisterAll();
 	}
