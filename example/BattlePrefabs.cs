@@ -82,7 +82,45 @@ public static class BattlePrefabs
 		for (int b = 0; b < g.Build; b++)
 			Building(Child(root, "BuildB00" + (b + 1) + "_0", 8 + 8 * b, 0, 22), "BuildB00" + (b + 1), mission == 10003 ? "70" : mission == 10002 ? "27" : "02", 2);
 		Building(Child(root, "House_0", 16, 0, 12), "House", "01", 0);
+		if (mission > 0 && mission < 10000 && mission % 5 == 3) Props(Child(root, "Props", 0, 0, -20));
 		return root;
+	}
+
+	/// <summary>The field's props in a row 6 apart: chest, oil can, tree, the player's spinning box, wall (NewBuild), hut
+	/// (Building1) and an enemy depot of the older kind (Build_new, side 2, its holder's footprint collider).</summary>
+	static void Props(GameObject row)
+	{
+		var chest = Prop(row, "Chest1", "Chest", 0);
+		chest.AddComponent<Chest>().Chest_Boom = Effect("Chest_Boom");
+		var can = Prop(row, "Can1", "Can", 6).AddComponent<Can>();
+		can.Can_Boom = (Bullet5_5)Blast("Can_Boom");
+		can.Boom_time = 0.5f;
+		var tree = Prop(row, "Tree1", "Untagged", 12);
+		tree.AddComponent<AudioSource>();
+		tree.AddComponent<L_Tree>().L_Tree0 = Child(tree, "ES", 0, 0, 0).transform;
+		Prop(row, "M_BOX5", "Untagged", 18).AddComponent<M_BOX5>().m_box5_belongto = 1;
+		Prop(row, "Wall1", "Untagged", 24).AddComponent<NewBuild>();
+		var hut = Prop(row, "Hut1", "Untagged", 30).AddComponent<Building1>();
+		hut.Build_HIT = Effect("Hit");
+		hut.Build_FIRE1 = hut.Build_FIRE2 = Effect("Fire");
+		hut.Build_BOOM = Effect("Build_Des");
+		var holder = Child(row, "Depot_0", 36, 0, 0);
+		holder.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+		var depot = Prop(holder, "Depot", "Untagged", 0).AddComponent<Build_new>();
+		depot.BuildNo = "01";
+		depot.BuildKind = 1;
+		depot.BuildZY = 2;
+		depot.Build_HIT1 = Effect("Hit");
+	}
+
+	/// <summary>A prop: tagged, a collider, child 0 its model.</summary>
+	static GameObject Prop(GameObject row, string name, string tag, float x)
+	{
+		var go = Child(row, name, x, 0, 0);
+		go.tag = tag;
+		go.AddComponent<BoxCollider>();
+		Model(go, "Model");
+		return go;
 	}
 
 	static void SpawnPoint(GameObject parent, string name, Vector3 at)

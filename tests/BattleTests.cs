@@ -69,8 +69,20 @@ public class BattleTests : BattleTest
 		Assert.Equal("装填完成", reload.ReLoading_Text.text);
 	}
 
+	/// <summary>Fires the shell of the given owner's tank at the target from 1.5 ahead of it; a solid one meets
+	/// the target as a collision instead of a trigger.</summary>
+	static void Shoot(Tank owner, Transform target, bool solid = false)
+	{
+		owner.tank_bullet0.Master_Set(owner);
+		var shell = Object.Instantiate(owner.tank_bullet0, target.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
+		shell.GetComponent<BoxCollider>().isTrigger = !solid;
+		EngineHost.Step(10);
+	}
+
+	static int Spawned(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name + "(Clone)"); }
+
 	[Fact]
-	public void J25_A_shell_damages_the_enemy_it_hits()
+	public void J25_A_shell_damages_the_enemy_it_hits_a_shield_stops_it_some_glance_off_or_crit()
 	{
 		var main = StartBattle(1);
 		var enemy = HoldEnemies(1)[0];
@@ -78,18 +90,79 @@ public class BattleTests : BattleTest
 		player.transform.position = enemy.transform.position + new Vector3(0, 0, 4);
 		EngineHost.Run(2f);
 		int life = enemy.tank_life;
-		player.tank_bullet0.Master_Set(player);
-		Object.Instantiate(player.tank_bullet0, enemy.transform.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
-		EngineHost.Run(0.5f);
+		Shoot(player, enemy.transform);
 		Assert.True(enemy.tank_life < life);
+
+		enemy.tank_dun_time = 5;
+		life = enemy.tank_life;
+		Shoot(player, enemy.transform);
+		Assert.Equal(life, enemy.tank_life);
+		Assert.Contains("免疫(护盾)", HitTexts());
+		enemy.tank_dun_time = 0;
+		EngineHost.Step();
+
+		enemy.Bullet_Out = 1;
+		Shoot(player, enemy.transform);
+		Assert.Contains(HitTexts(), t => t.EndsWith("(弹开)"));
+		Assert.InRange(life - enemy.tank_life, 1, (int)(player.tank_power * 0.3f) * 13 / 10);
+		enemy.Bullet_Out = 0;
+		for (int i = 0; i < 40 && !HitTexts().Any(t => t.EndsWith("(击穿!)")); i++)
+		{
+			enemy.tank_life = 10000;
+			Shoot(player, enemy.transform);
+		}
+		Assert.Contains(HitTexts(), t => t.EndsWith("(击穿!)"));
 	}
 
-	/// <summary>Fires the shell of the given owner's tank at the target from 1.5 ahead of it.</summary>
-	static void Shoot(Tank owner, Transform target)
+	static string[] HitTexts() { return Object.FindObjectsOfType<World_UI_HitTS>().Select(h => h.hitts_text).ToArray(); }
+
+
+	[Fact]
+	public void J25_Shells_hit_chests_oil_cans_trees_boxes_and_the_older_buildings()
 	{
-		owner.tank_bullet0.Master_Set(owner);
-		Object.Instantiate(owner.tank_bullet0, target.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
-		EngineHost.Step(10);
+		var main = StartBattle(3);
+		var enemy = HoldEnemies(1)[0];
+		var player = main.Main_Player_Tank0;
+		Shoot(player, Object.FindObjectOfType<Chest>().transform);
+		Assert.Equal(1, Spawned("Chest_Boom"));
+
+		var can = Object.FindObjectOfType<Can>();
+		Shoot(player, can.transform);
+		Assert.True(EngineHost.RunUntil(() => !can, 1f));
+		Assert.Contains(Object.FindObjectsOfType<Bullet5_5>(), b => b.name == "Can_Bullet5_5(Clone)" && b.Bullet_Master == player);
+
+		var tree = Object.FindObjectOfType<L_Tree>();
+		Shoot(player, tree.transform);
+		Assert.True(EngineHost.RunUntil(() => tree.transform.eulerAngles.x == 90, 3f));
+		Assert.True(EngineHost.RunUntil(() => !tree, 3f));
+
+		// The player's spinning box and the enemy depot (Build_new, side 2) take no shells of their own side.
+		var box = Object.FindObjectOfType<M_BOX5>();
+		Shoot(player, box.transform);
+		Assert.Equal(10, box.m_box5_life);
+		for (int i = 0; i < 10; i++) Shoot(enemy, box.transform);
+		Assert.False(box);
+
+		EngineHost.Run(1.1f);
+		Shoot(player, Object.FindObjectOfType<NewBuild>().transform);
+		Assert.Equal(1, Spawned("Hit"));
+
+		var hut = Object.FindObjectOfType<Building1>();
+		Shoot(player, hut.transform);
+		Assert.Equal(38, hut.build_life);
+		Assert.Equal(1, Spawned("Fire"));
+		while (hut) Shoot(player, hut.transform);
+
+		// Build_new takes shells only as collisions.
+		var depot = Object.FindObjectOfType<Build_new>();
+		Shoot(enemy, depot.transform, true);
+		Assert.Equal(100, depot.BuildLife);
+		Shoot(player, depot.transform, true);
+		Assert.Equal(90, depot.BuildLife);
+		while (depot.BuildDestroy < 5) Shoot(player, depot.transform, true);
+		Assert.Equal("Build01_04(Clone)", depot.transform.GetChild(0).name);
+		Assert.Equal(Vector3.zero, depot.transform.parent.GetComponent<BoxCollider>().size);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	[Fact]
