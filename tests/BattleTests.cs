@@ -1,4 +1,5 @@
-// J09 end of a story mission with the server, J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission.
+// J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission;
+// J09 a story mission from the menu to the battle and back, with the server.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -116,7 +117,6 @@ public class BattleTests : BattleTest
 
 	static string[] HitTexts() { return Object.FindObjectsOfType<World_UI_HitTS>().Select(h => h.hitts_text).ToArray(); }
 
-
 	[Fact]
 	public void J25_Shells_hit_chests_oil_cans_trees_boxes_and_the_older_buildings()
 	{
@@ -151,7 +151,8 @@ public class BattleTests : BattleTest
 		Shoot(player, hut.transform);
 		Assert.Equal(38, hut.build_life);
 		Assert.Equal(1, Spawned("Fire"));
-		while (hut) Shoot(player, hut.transform);
+		for (int i = 0; i < 40 && hut; i++) Shoot(player, hut.transform);
+		Assert.False(hut);
 
 		// Build_new takes shells only as collisions.
 		var depot = Object.FindObjectOfType<Build_new>();
@@ -159,7 +160,7 @@ public class BattleTests : BattleTest
 		Assert.Equal(100, depot.BuildLife);
 		Shoot(player, depot.transform, true);
 		Assert.Equal(90, depot.BuildLife);
-		while (depot.BuildDestroy < 5) Shoot(player, depot.transform, true);
+		for (int i = 0; i < 10 && depot.BuildDestroy < 5; i++) Shoot(player, depot.transform, true);
 		Assert.Equal("Build01_04(Clone)", depot.transform.GetChild(0).name);
 		Assert.Equal(Vector3.zero, depot.transform.parent.GetComponent<BoxCollider>().size);
 		Assert.Empty(EngineHost.Exceptions);
@@ -283,7 +284,8 @@ public class StoryMissionTests : ServerTest
 		Assert.Equal(230, tank.Exp);
 		Assert.True(WaitFor(() => Stored().Player_Tank_Exp[10] == 230));
 		Assert.Equal(2, Stored().Player_Tank_Level[10]);
-		Assert.True(WaitFor(() => War_UI.Instance.Result_ZT == 11, 20f));
+		Assert.Equal(2, MessageManager.Instance.Get_user_tank_there(10).grade);
+		Assert.True(EngineHost.RunUntil(() => War_UI.Instance.Result_ZT == 11, 20f));
 		Click(War_UI.Instance.BackBackButton);
 		Assert.True(WaitFor(() => NewPanel.Instance && NewPanel.Instance != panel, 10f));
 		EngineHost.Step(3);
