@@ -1,4 +1,5 @@
-// J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission.
+// J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission;
+// J09 a story mission from the menu to the battle and back, with the server.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -11,7 +12,7 @@ public class BattleTests : BattleTest
 
 	/// <summary>Runs until enemies are on the field, then stops the spawns and keeps every AI tank from moving or
 	/// firing.</summary>
-	static Enemy1[] HoldEnemies(int count)
+	internal static Enemy1[] HoldEnemies(int count)
 	{
 		Assert.True(EngineHost.RunUntil(() => Enemies().Length >= count, 40f));
 		AI.Instance.AI_RED_MAX = AI.Instance.AI_BLUE_MAX = 0;
@@ -69,8 +70,20 @@ public class BattleTests : BattleTest
 		Assert.Equal("装填完成", reload.ReLoading_Text.text);
 	}
 
+	/// <summary>Fires the shell of the given owner's tank at the target from 1.5 ahead of it; a solid one meets
+	/// the target as a collision instead of a trigger.</summary>
+	static void Shoot(Tank owner, Transform target, bool solid = false)
+	{
+		owner.tank_bullet0.Master_Set(owner);
+		var shell = Object.Instantiate(owner.tank_bullet0, target.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
+		shell.GetComponent<BoxCollider>().isTrigger = !solid;
+		EngineHost.Step(10);
+	}
+
+	static int Spawned(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name + "(Clone)"); }
+
 	[Fact]
-	public void J25_A_shell_damages_the_enemy_it_hits()
+	public void J25_A_shell_damages_the_enemy_it_hits_a_shield_stops_it_some_glance_off_or_crit()
 	{
 		var main = StartBattle(1);
 		var enemy = HoldEnemies(1)[0];
@@ -78,18 +91,79 @@ public class BattleTests : BattleTest
 		player.transform.position = enemy.transform.position + new Vector3(0, 0, 4);
 		EngineHost.Run(2f);
 		int life = enemy.tank_life;
-		player.tank_bullet0.Master_Set(player);
-		Object.Instantiate(player.tank_bullet0, enemy.transform.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
-		EngineHost.Run(0.5f);
+		Shoot(player, enemy.transform);
 		Assert.True(enemy.tank_life < life);
+
+		enemy.tank_dun_time = 5;
+		life = enemy.tank_life;
+		Shoot(player, enemy.transform);
+		Assert.Equal(life, enemy.tank_life);
+		Assert.Contains("免疫(护盾)", HitTexts());
+		enemy.tank_dun_time = 0;
+		EngineHost.Step();
+
+		enemy.Bullet_Out = 1;
+		Shoot(player, enemy.transform);
+		Assert.Contains(HitTexts(), t => t.EndsWith("(弹开)"));
+		Assert.InRange(life - enemy.tank_life, 1, (int)(player.tank_power * 0.3f) * 13 / 10);
+		enemy.Bullet_Out = 0;
+		for (int i = 0; i < 40 && !HitTexts().Any(t => t.EndsWith("(击穿!)")); i++)
+		{
+			enemy.tank_life = 10000;
+			Shoot(player, enemy.transform);
+		}
+		Assert.Contains(HitTexts(), t => t.EndsWith("(击穿!)"));
 	}
 
-	/// <summary>Fires the shell of the given owner's tank at the target from 1.5 ahead of it.</summary>
-	static void Shoot(Tank owner, Transform target)
+	static string[] HitTexts() { return Object.FindObjectsOfType<World_UI_HitTS>().Select(h => h.hitts_text).ToArray(); }
+
+	[Fact]
+	public void J25_Shells_hit_chests_oil_cans_trees_boxes_and_the_older_buildings()
 	{
-		owner.tank_bullet0.Master_Set(owner);
-		Object.Instantiate(owner.tank_bullet0, target.position + new Vector3(0, 0.3f, 1.5f), Quaternion.identity);
-		EngineHost.Step(10);
+		var main = StartBattle(3);
+		var enemy = HoldEnemies(1)[0];
+		var player = main.Main_Player_Tank0;
+		Shoot(player, Object.FindObjectOfType<Chest>().transform);
+		Assert.Equal(1, Spawned("Chest_Boom"));
+
+		var can = Object.FindObjectOfType<Can>();
+		Shoot(player, can.transform);
+		Assert.True(EngineHost.RunUntil(() => !can, 1f));
+		Assert.Contains(Object.FindObjectsOfType<Bullet5_5>(), b => b.name == "Can_Bullet5_5(Clone)" && b.Bullet_Master == player);
+
+		var tree = Object.FindObjectOfType<L_Tree>();
+		Shoot(player, tree.transform);
+		Assert.True(EngineHost.RunUntil(() => tree.transform.eulerAngles.x == 90, 3f));
+		Assert.True(EngineHost.RunUntil(() => !tree, 3f));
+
+		// The player's spinning box and the enemy depot (Build_new, side 2) take no shells of their own side.
+		var box = Object.FindObjectOfType<M_BOX5>();
+		Shoot(player, box.transform);
+		Assert.Equal(10, box.m_box5_life);
+		for (int i = 0; i < 10; i++) Shoot(enemy, box.transform);
+		Assert.False(box);
+
+		EngineHost.Run(1.1f);
+		Shoot(player, Object.FindObjectOfType<NewBuild>().transform);
+		Assert.Equal(1, Spawned("Hit"));
+
+		var hut = Object.FindObjectOfType<Building1>();
+		Shoot(player, hut.transform);
+		Assert.Equal(38, hut.build_life);
+		Assert.Equal(1, Spawned("Fire"));
+		for (int i = 0; i < 40 && hut; i++) Shoot(player, hut.transform);
+		Assert.False(hut);
+
+		// Build_new takes shells only as collisions.
+		var depot = Object.FindObjectOfType<Build_new>();
+		Shoot(enemy, depot.transform, true);
+		Assert.Equal(100, depot.BuildLife);
+		Shoot(player, depot.transform, true);
+		Assert.Equal(90, depot.BuildLife);
+		for (int i = 0; i < 10 && depot.BuildDestroy < 5; i++) Shoot(player, depot.transform, true);
+		Assert.Equal("Build01_04(Clone)", depot.transform.GetChild(0).name);
+		Assert.Equal(Vector3.zero, depot.transform.parent.GetComponent<BoxCollider>().size);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	[Fact]
@@ -178,5 +252,57 @@ public class BattleTests : BattleTest
 		EngineHost.Step(2);
 		Assert.Equal("NewPanel", Screen_QH.Instance.loadName);
 		Assert.Contains("Load", EngineHost.LoadedScenes.Skip(2));
+	}
+}
+
+// J09 against the server stand-in: a story mission started from the menu, won, reported and back to the menu.
+public class StoryMissionTests : ServerTest
+{
+	[Fact]
+	public void J09_A_won_mission_is_reported_gives_tank_exp_and_the_menu_shows_the_next_mission()
+	{
+		var panel = Register("rookie");
+		var account = server.FindAccount("rookie");
+		panel.SetPlayerName_Label.text = "雷狼K7";
+		Click(panel.SetPlayerName_Button);
+		Assert.True(WaitFor(() => panel.Player_Name_Label.text == "雷狼K7"));
+		Click(panel.Panel1_Button1);
+		EngineHost.Run(2f);
+		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[0]);
+		Click(MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[0].gameObject);
+		Assert.Equal(17, panel.NewPanel_ZT);
+		Click(panel.Panel17_Button1[5]);
+		Assert.True(WaitFor(() => Main.Instance && Main.Instance.Main_Camera, 15f));
+		Assert.Equal(99, account.Stamina);
+		Assert.Equal(1, account.Mission);
+		Assert.Equal(99, Stored().Mission_Life);
+
+		foreach (var e in BattleTests.HoldEnemies(5)) { e.tank_Killer = 1; e.tank_life = 0; }
+		Assert.True(WaitFor(() => account.Stars.Count == 1));
+		Assert.Equal(3, account.Stars[0]);
+		var tank = account.Tanks.Find(t => t.TankId == 11);
+		Assert.Equal(230, tank.Exp);
+		Assert.True(WaitFor(() => Stored().Player_Tank_Exp[10] == 230));
+		Assert.Equal(2, Stored().Player_Tank_Level[10]);
+		Assert.Equal(2, MessageManager.Instance.Get_user_tank_there(10).grade);
+		Assert.True(EngineHost.RunUntil(() => War_UI.Instance.Result_ZT == 11, 20f));
+		Click(War_UI.Instance.BackBackButton);
+		Assert.True(WaitFor(() => NewPanel.Instance && NewPanel.Instance != panel, 10f));
+		EngineHost.Step(3);
+		panel = NewPanel.Instance;
+		Assert.Equal(new[] { "NewPanel", "Load", "Fight PVP 0", "Load", "NewPanel" }, EngineHost.LoadedScenes);
+		Assert.Equal(new Vector3(0, -65, 700), panel.KH_transform.localPosition);
+		Assert.Equal(200, account.Money);
+		Assert.Equal("" + account.Money, panel.Money_label.text);
+		Assert.Equal("3/60", MissionBoxManager.Instance.All_Star.text);
+		var next = MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[1];
+		Assert.Equal("关卡星0", next.GetComponent<UISprite>().spriteName);
+
+		// The session still talks to the server: the next mission starts.
+		Click(next.gameObject);
+		Click(panel.Panel17_Button1[5]);
+		Assert.True(WaitFor(() => account.Mission == 2));
+		Assert.True(WaitFor(() => !Net_wait.Instance.ZT));
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }
