@@ -298,7 +298,8 @@ public class StoryMissionTests : ServerTest
 		var next = MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[1];
 		Assert.Equal("关卡星0", next.GetComponent<UISprite>().spriteName);
 
-		// The session still talks to the server: the next mission starts.
+		// The session still talks to the server: the next mission starts (past the menu tutorial, skipped).
+		Click(NewUI_Learn.Instance.UILearn_Button);
 		Click(next.gameObject);
 		Click(panel.Panel17_Button1[5]);
 		Assert.True(WaitFor(() => account.Mission == 2));
