@@ -1599,9 +1599,11 @@ public class NewPanel : MonoBehaviour
         if (backButton == GotoBuyBuyBuy_Back)
         {
             GotoBuyBuyBuy_Transform.localPosition = new Vector3(10000, 0, 0);
-            if (NewPanel_ZT == 13 || NewPanel_ZT == 11 || NewPanel_ZT == 17)
+            BuyBuyBuy_0 = false;
+            if (NewPanel_ZT != 17)
             {
-                BuyBuyBuy_0 = false;
+                KH_Collider1.enabled = true;
+                KH_Collider2.enabled = true;
             }
         }
         if (backButton == GotoBuyBuyBuy_QR)

@@ -1,0 +1,171 @@
+// J07-J12: the menu's server jobs played through the menu against the server stand-in (shops, unlocks, the starts of
+// a story mission, a survival run and a timed event, the chapter boxes); each start ends where the game asks
+// Screen_QH for the battle. Then the refusals.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ShopTests : ServerTest
+{
+	const string User = "tanker7";
+
+	static bool Idle() { return NetManager.httpNum == 0 && !NetManager.sureNeting; }
+
+	/// <summary>Waits until every request sent has its reply handled, and the frame after it.</summary>
+	static void Replied()
+	{
+		Assert.True(WaitFor(Idle));
+		EngineHost.Step();
+	}
+
+	/// <summary>A returning player: registered once, the server's account seeded, then the game closed and started
+	/// again (the save and the server stay) and logged in from the account the save holds; the title tapped, so the
+	/// main menu shows.</summary>
+	NewPanel Player(Action<Account> seed)
+	{
+		Register(User);
+		Assert.True(WaitFor(Idle));
+		var account = server.FindAccount(User);
+		account.NickName = "雷狼K7少校";
+		seed(account);
+
+		EngineHost.Reset();
+		var save = new GameDataManager();
+		save.Load();
+		save.gameData.NewPlayer_Present_Get = true;
+		save.gameData.UI_Learn_Pass = -1;
+		save.Save();
+		var panel = OpenMenu();
+		Click(Net_Login.Instance.Logon_Button1);
+		Assert.True(WaitFor(() => MessageManager.Instance.Login0 && Idle()));
+		Click(panel.Panel1_Button1);
+		EngineHost.Run(2f);
+		return panel;
+	}
+
+	[Fact]
+	public void J07_Item_shop_sells_for_money_and_the_currency_shop_for_gold_on_the_server()
+	{
+		var panel = Player(a => { a.Money = 5000; a.Gold = 30; a.Stamina = 50; });
+		var account = server.FindAccount(User);
+		Click(NewUI_MainMenu.Instance.GotoNewShop_Button);
+		Click(panel.Shop_Box_Button[1]);
+		Assert.Equal("速射", panel.Shop_Buy_Title.text);
+		Click(panel.Shop_Buy);
+		Replied();
+		Assert.Equal(3300, account.Money);
+		Assert.Equal(1, account.Items[1]);
+		var saved = Stored();
+		Assert.Equal(3300, saved.User_Money);
+		Assert.Equal(1, saved.User_Bag_Box_Num[1]);
+		Assert.Equal("3300", panel.Money_label.text);
+
+		// Currency shop: stamina, revive coins and money for gold, at the prices of the server's list.
+		int stamina = Stored().Mission_Life;
+		Click(panel.BuyBuyBuy_Button[0]);
+		Assert.Equal("购买行动力/复活币", panel.BuyBuyBuy_Title.text);
+		Assert.Equal("10金条", panel.BuyBuyBuy_Cost[4].text);
+		Click(panel.BuyBuyBuy_BuyButton[4]);
+		Replied();
+		Click(panel.BuyBuyBuy_BuyButton[0]);
+		Replied();
+		Click(panel.BuyBuyBuy_Close_Button);
+		Click(panel.BuyBuyBuy_Button[3]);
+		Assert.Equal("购买钞票", panel.BuyBuyBuy_Title.text);
+		Click(panel.BuyBuyBuy_BuyButton[0]);
+		Replied();
+		Assert.Equal(5, account.Gold);
+		Assert.Equal(1, account.ReviveCoins);
+		Assert.Equal(4300, account.Money);
+		saved = Stored();
+		Assert.Equal(5, saved.User_Gold);
+		Assert.Equal(1, saved.ReBorn_Coin);
+		Assert.Equal(4300, saved.User_Money);
+		Assert.Equal(60, account.Stamina);
+		Assert.Equal(stamina + 10, saved.Mission_Life);
+		Assert.Equal("5", panel.Gold_label.text);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void J08_Item_slot_and_tank_bought_in_the_garage_unlock_on_the_server_and_in_the_save()
+	{
+		var panel = Player(a => { a.Money = 1500; a.Gold = 150; a.Stars.AddRange(Enumerable.Repeat(1, 20)); });
+		var account = server.FindAccount(User);
+		var garage = NewUI_Tank.Instance;
+		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
+		Assert.Equal(10, panel.NewPanel_Tank);
+
+		// The first item slot of the starting tank: 1000 money.
+		Click(garage.NewUI_Tank_Button[0]);
+		Assert.True(panel.Tank_Bar_Buy_PNG[0].activeSelf);
+		Click(panel.Panel12_Tank_Box[0]);
+		Assert.Equal("消耗钞票:1000", panel.Tank_Bar_Buy_TS_Label.text);
+		Click(panel.Tank_Bar_Buy_Button_QR);
+		Replied();
+		Assert.Equal(0, account.Tanks[9].Bars[0]);
+		Assert.Equal(500, account.Money);
+		Assert.Equal(500, Stored().User_Money);
+		Assert.Equal(0, MessageManager.Instance.Get_user_tank_there(10).bar1);
+		Assert.False(panel.Tank_Bar_Buy_PNG[0].activeSelf);
+
+		// Tank 9, open after mission 20, costs 100 gold.
+		Click(garage.NewUI_TankLeft);
+		EngineHost.Run(1.5f);
+		Assert.Equal(9, panel.NewPanel_Tank);
+		Assert.True(panel.Now_Choose_Tank_Lock);
+		Assert.Equal("消耗[FF9911]金条[-]：[FF9911]100[-]", panel.Tank_OpenLock_Text4.text);
+		Click(panel.Tank_OpenLock);
+		Click(panel.Tank_OpenLock_QR);
+		Replied();
+		Assert.True(account.Tanks[8].Unlocked);
+		Assert.Equal(50, account.Gold);
+		var saved = Stored();
+		Assert.Equal(1, saved.Player_Tank_LockOpen[9]);
+		Assert.Equal(50, saved.User_Gold);
+		Assert.False(panel.Now_Choose_Tank_Lock);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Shops_refuse_what_the_money_or_gold_does_not_cover_and_the_not_enough_dialog_gives_the_buttons_back()
+	{
+		var panel = Player(a => a.Money = 2000);
+		var account = server.FindAccount(User);
+		Click(NewUI_MainMenu.Instance.GotoNewShop_Button);
+
+		// The save holds more money than the server: the client sends the purchase, the server refuses it.
+		account.Money = 100;
+		Click(panel.Shop_Buy);
+		Replied();
+		Assert.Equal(100, account.Money);
+		Assert.Equal(0, account.Items[0]);
+		Assert.Equal(2000, Stored().User_Money);
+		Assert.Equal(0, Stored().User_Bag_Box_Num[0]);
+
+		// Too little money for a bomb (2200): the "not enough money" dialog blocks the menu's buttons until it closes.
+		Click(panel.Shop_Box_Button[4]);
+		Click(panel.Shop_Buy);
+		Assert.Equal("购买失败，钞票数量不足", panel.Message_Text[0].text);
+		Assert.Equal("钞票不足!\n进入钞票购买页面?", panel.GotoBuyBuyBuy_Label.text);
+		Assert.Equal(Vector3.zero, panel.GotoBuyBuyBuy_Transform.localPosition);
+		Assert.True(Idle());
+		Click(panel.Shop_Box_Button[1]);
+		Assert.Equal("轰炸", panel.Shop_Buy_Title.text);
+		Assert.False(panel.KH_Collider1.enabled);
+		Click(panel.GotoBuyBuyBuy_Back);
+		Assert.True(panel.KH_Collider1.enabled && panel.KH_Collider2.enabled);
+		Click(panel.Shop_Box_Button[1]);
+		Assert.Equal("速射", panel.Shop_Buy_Title.text);
+
+		// No gold: the currency shop sends nothing and opens the "not enough gold" dialog.
+		Click(panel.BuyBuyBuy_Button[0]);
+		Click(panel.BuyBuyBuy_BuyButton[4]);
+		Assert.Equal("金条不足!\n进入金条购买页面?", panel.GotoBuyBuyBuy_Label.text);
+		Assert.True(Idle());
+		Assert.Equal(0, account.ReviveCoins);
+		Assert.Equal(2000, Stored().User_Money);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}
