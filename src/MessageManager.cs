@@ -1588,7 +1588,7 @@ void Find_ColTime(){
 					if (result == 0)
 					{
 						UI_0 = false;
-						NewPanel.Instance.servivalBattle();
+						NewUI_Survive.Instance.GoTo_PVP_Survive();
 					}
 					else
 					{

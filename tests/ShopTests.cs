@@ -128,6 +128,140 @@ public class ShopTests : ServerTest
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
+	/// <summary>The battle was asked for: Screen_QH goes through the loading scene to "Fight PVP 0".</summary>
+	static void AssertBattleAsked()
+	{
+		Assert.Equal("Fight PVP 0", Screen_QH.Instance.loadName);
+		Assert.Contains("Load", EngineHost.LoadedScenes);
+	}
+
+	[Fact]
+	public void J09_Story_mission_start_equips_the_items_takes_a_stamina_point_and_asks_for_the_battle()
+	{
+		var panel = Player(a => { a.Stars.Add(3); a.Items[0] = 2; a.Tanks[9].Bars[0] = 0; });
+		var account = server.FindAccount(User);
+		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
+		Click(NewUI_Tank.Instance.NewUI_Tank_Button[0]);
+		Click(panel.Panel12_Bag_Box[0]);
+		Click(NewUI_Tank.Instance.NewUI_BackButton);
+		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[0]);
+		Click(MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[1].gameObject);
+		Assert.Equal(17, panel.NewPanel_ZT);
+		int stamina = Stored().Mission_Life;
+
+		Click(panel.Panel17_Button1[5]);
+		Replied();
+		Assert.Equal(2, account.Mission);
+		Assert.Equal(1, account.Items[0]);
+		Assert.Equal(99, account.Stamina);
+		var saved = Stored();
+		Assert.Equal(stamina - 1, saved.Mission_Life);
+		Assert.Equal(2, saved.Data_Challenge_MinMission);
+		Assert.Equal(new[] { 1, 0, 0, 0 }, saved.User_Bag_Box.Take(4));
+		AssertBattleAsked();
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void J10_Survival_start_charges_the_day_s_fuel_cost_and_asks_for_the_survival_battle()
+	{
+		var panel = Player(a => { a.SurviveNum = 1; a.SurviveDay = (long)(server.Now - DateTime.UnixEpoch).TotalMilliseconds; });
+		var account = server.FindAccount(User);
+		var survive = NewUI_Survive.Instance;
+		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[1]);
+		Click(survive.Suivive_Button[0]);
+		Assert.True(survive.Suivive_BreakOut.gameObject.activeSelf);
+		Assert.Equal("所需消耗燃料：25点", survive.Label_Cost.text);
+		int stamina = Stored().Mission_Life;
+
+		Click(survive.Suivive_BreakOut_PVPButton);
+		Replied();
+		Assert.Equal(1, account.SurviveStage);
+		Assert.Equal(75, account.Stamina);
+		Assert.Equal(2, account.SurviveNum);
+		var saved = Stored();
+		Assert.Equal(10001, saved.Data_Challenge_MinMission);
+		Assert.Equal(stamina - 25, saved.Mission_Life);
+		Assert.Equal(2, saved.Survive_Num);
+		AssertBattleAsked();
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	/// <summary>Sets the server's clock to the given time of the day in UTC+8, the client's local time.</summary>
+	void ClockAt(int hour, int minute)
+	{
+		var now = DateTime.UtcNow;
+		server.Clock = now.Date.AddHours(hour - 8).AddMinutes(minute) - now;
+	}
+
+	[Fact]
+	public void J11_Open_oil_event_counts_down_on_the_main_menu_and_its_start_asks_for_the_oil_raid()
+	{
+		ClockAt(11, 0);
+		var panel = Player(a => { });
+		var account = server.FindAccount(User);
+		var main = NewUI_MainMenu.Instance;
+		EngineHost.Run(1.5f);
+		Assert.Equal("开放中", main.ColTime_Time_Name.text);
+		Assert.Matches("^02:5[89]:[0-5][0-9]$", main.ColTime_Time_Label.text);
+		Assert.True(main.ColTime_PVP_Button.gameObject.activeSelf);
+		Assert.True(main.MainMenu_Acticity_Light.gameObject.activeSelf);
+		Assert.Equal("资源战_石油", main.MainMenu_Acticity.spriteName);
+
+		Click(main.MainMenu_HuoDongButton);
+		EngineHost.Run(0.5f);
+		Assert.Equal(1f, main.MainMenu_Acticity.alpha);
+		Assert.Equal("开始时间 10:00", main.ColTime_Time_Start.text);
+		Assert.Equal("结束时间 14:00", main.ColTime_Time_End.text);
+		Assert.Equal("50", main.ColTime_Gold_MaxNum_Label.text);
+
+		Click(main.MainMenu_Acticity_QR);
+		Replied();
+		Assert.Equal(1, account.Event);
+		Assert.Equal(10003, Stored().Data_Challenge_MinMission);
+		AssertBattleAsked();
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void J12_Chapter_box_opens_at_its_stars_and_its_rewards_go_into_the_save_and_the_server()
+	{
+		var panel = Player(a => a.Stars.AddRange(Enumerable.Repeat(3, 10)));
+		var account = server.FindAccount(User);
+		var boxes = MissionBoxManager.Instance;
+		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[0]);
+		Assert.Equal("30/60", boxes.All_Star.text);
+
+		Click(boxes.MB_Box1_Button);
+		Assert.True(boxes.BoxOpen_Sprite.gameObject.activeSelf);
+		Assert.Equal("EP.01  关卡宝箱【[FF9911]20星[-]】", boxes.Title_Label.text);
+		Assert.Equal("Icon4", boxes.Gold_BMP[0].spriteName);
+		Assert.Equal("1", boxes.Item_BMP[1].spriteName);
+		Assert.Equal(new[] { "×500", "×2" }, boxes.Num_Label.Take(2).Select(l => l.text));
+		Assert.True(boxes.BoxOpen_Button_Label[0].gameObject.activeSelf);
+		Click(boxes.BoxOpen_Button);
+		Replied();
+		Assert.Equal(1, account.TreasureOpened[0]);
+		Assert.Equal(500, account.Money);
+		Assert.Equal(2, account.Items[0]);
+		var saved = Stored();
+		Assert.Equal(500, saved.User_Money);
+		Assert.Equal(2, saved.User_Bag_Box_Num[0]);
+		Assert.Equal("已领取该关卡宝箱奖励", panel.Message_Text[0].text);
+		Assert.False(boxes.boxopen0);
+
+		// Taken once; the 40-star box is out of reach with 30 stars.
+		Click(boxes.MB_Box1_Button);
+		Assert.True(boxes.BoxOpen_Button_Label[1].gameObject.activeSelf);
+		Click(boxes.MB_Box2_Button);
+		Assert.True(boxes.BoxOpen_Button_Label[2].gameObject.activeSelf);
+		Click(boxes.BoxOpen_Button);
+		Assert.True(Idle());
+		Assert.Equal(1, account.TreasureOpened[0]);
+		Assert.Equal(500, Stored().User_Money);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
 	[Fact]
 	public void Shops_refuse_what_the_money_or_gold_does_not_cover_and_the_not_enough_dialog_gives_the_buttons_back()
 	{
