@@ -247,7 +247,7 @@ public class ShopTests : ServerTest
 		var saved = Stored();
 		Assert.Equal(500, saved.User_Money);
 		Assert.Equal(2, saved.User_Bag_Box_Num[0]);
-		Assert.Equal("已领取该关卡宝箱奖励", panel.Message_Text[0].text);
+		Assert.Contains("已领取该关卡宝箱奖励", panel.Message_Text.Select(l => l.text));
 		Assert.False(boxes.boxopen0);
 
 		// Taken once; the 40-star box is out of reach with 30 stars.
@@ -281,7 +281,7 @@ public class ShopTests : ServerTest
 		// Too little money for a bomb (2200): the "not enough money" dialog blocks the menu's buttons until it closes.
 		Click(panel.Shop_Box_Button[4]);
 		Click(panel.Shop_Buy);
-		Assert.Equal("购买失败，钞票数量不足", panel.Message_Text[0].text);
+		Assert.Contains("购买失败，钞票数量不足", panel.Message_Text.Select(l => l.text));
 		Assert.Equal("钞票不足!\n进入钞票购买页面?", panel.GotoBuyBuyBuy_Label.text);
 		Assert.Equal(Vector3.zero, panel.GotoBuyBuyBuy_Transform.localPosition);
 		Assert.True(Idle());
@@ -300,6 +300,93 @@ public class ShopTests : ServerTest
 		Assert.True(Idle());
 		Assert.Equal(0, account.ReviveCoins);
 		Assert.Equal(2000, Stored().User_Money);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Unlocks_the_price_does_not_cover_open_the_not_enough_dialog_and_unlock_nothing()
+	{
+		var panel = Player(a => { a.Money = 500; a.Gold = 50; a.Stars.AddRange(Enumerable.Repeat(1, 20)); });
+		var account = server.FindAccount(User);
+		var garage = NewUI_Tank.Instance;
+		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
+		Click(garage.NewUI_TankLeft);
+		EngineHost.Run(1.5f);
+		Click(panel.Tank_OpenLock);
+		Click(panel.Tank_OpenLock_QR);
+		Assert.Contains("购买失败，金条数量不足", panel.Message_Text.Select(l => l.text));
+		Assert.Equal("金条不足!\n进入金条购买页面?", panel.GotoBuyBuyBuy_Label.text);
+		Assert.True(Idle());
+		Assert.False(account.Tanks[8].Unlocked);
+		Assert.Equal(0, Stored().Player_Tank_LockOpen[9]);
+		Click(panel.GotoBuyBuyBuy_Back);
+		Click(garage.NewUI_BackButton);
+		EngineHost.Run(2f);
+		Assert.Equal(10, panel.NewPanel_Tank);
+
+		// The slot bought from the garage page of the tab bar (page 12): its dialog gives the page's buttons back.
+		Click(panel.Panel2_Button1[2]);
+		EngineHost.Run(2f);
+		Assert.Equal(12, panel.NewPanel_ZT);
+		Click(panel.Panel12_Tank_Box[0]);
+		Click(panel.Tank_Bar_Buy_Button_QR);
+		Assert.Equal("钞票不足!\n进入钞票购买页面?", panel.GotoBuyBuyBuy_Label.text);
+		Assert.True(Idle());
+		Assert.Equal(-2, account.Tanks[9].Bars[0]);
+		Assert.Equal(500, Stored().User_Money);
+		Click(panel.GotoBuyBuyBuy_Back);
+		Click(panel.Tank_Bar_Buy_Button_Back);
+		Assert.False(panel.Tank_Bar_Buy_Transform.activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Starts_the_server_refuses_show_why_open_the_stamina_shop_and_use_no_items()
+	{
+		ClockAt(11, 0);
+		var panel = Player(a => { a.Stamina = 4; a.Items[0] = 2; a.Tanks[9].Bars[0] = 0; });
+		var account = server.FindAccount(User);
+		var main = NewUI_MainMenu.Instance;
+		Click(main.MainMenu_TankButton);
+		Click(NewUI_Tank.Instance.NewUI_Tank_Button[0]);
+		Click(panel.Panel12_Bag_Box[0]);
+		Click(NewUI_Tank.Instance.NewUI_BackButton);
+
+		// Timed event: open on the menu's clock, not yet open on the server's (set back: no stamina regenerates);
+		// nothing happens.
+		EngineHost.Run(1.5f);
+		Assert.Equal("开放中", main.ColTime_Time_Name.text);
+		ClockAt(9, 0);
+		Click(main.MainMenu_Acticity_QR);
+		Replied();
+
+		// Survival: 11/1 needs the day's fuel cost.
+		Click(main.MainMenu_MainButton[1]);
+		Click(NewUI_Survive.Instance.Suivive_Button[0]);
+		Click(NewUI_Survive.Instance.Suivive_BreakOut_PVPButton);
+		Replied();
+		Assert.Contains("行动力不足！无法进入战斗！", panel.Message_Text.Select(l => l.text));
+		Assert.Equal("体力不足!\n进入体力购买页面?", panel.GotoBuyBuyBuy_Label.text);
+		Click(panel.GotoBuyBuyBuy_Back);
+		Click(NewUI_Survive.Instance.Suivive_Back_Button);
+
+		// Story mission: 12/1 needs five points; the dialog leads to the stamina shop.
+		Click(main.MainMenu_MainButton[0]);
+		Click(MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[0].gameObject);
+		Click(panel.Panel17_Button1[5]);
+		Replied();
+		Assert.Contains("行动力不足5点！无法进入战斗！", panel.Message_Text.Select(l => l.text));
+		Assert.Equal("体力不足!\n进入体力购买页面?", panel.GotoBuyBuyBuy_Label.text);
+		Click(panel.GotoBuyBuyBuy_QR);
+		Assert.Equal(Vector3.zero, panel.BuyBuyBuy_Transform.localPosition);
+		Assert.Equal("购买行动力/复活币", panel.BuyBuyBuy_Title.text);
+
+		Assert.True(string.IsNullOrEmpty(Screen_QH.Instance.loadName));
+		Assert.DoesNotContain("Load", EngineHost.LoadedScenes);
+		Assert.Equal(new[] { 4, 0, 0, 0 }, new[] { account.Stamina, account.Mission, account.SurviveStage, account.Event });
+		Assert.Equal(0, account.SurviveNum);
+		Assert.Equal(2, account.Items[0]);
+		Assert.Equal(0, Stored().Survive_Num);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 }

@@ -29,6 +29,7 @@ public class Account
 	public int SurviveStage;       // survival stage started by 11/1, 0 when none
 	public int Event;              // event started by 15/1, 0 when none
 	public int BattleTank;         // tank record of the battle started last
+	public int[] Loaded = new int[4];             // prop ids 20/2 loaded into the tank (0 none), used up at the start
 }
 
 public class AccountTank

@@ -338,16 +338,26 @@ public class GameServer : IDisposable
 		return 0;
 	}
 
-	/// <summary>20/2: the tank going into battle and the item records loaded into it; each loaded item is used up.</summary>
+	/// <summary>20/2: the tank going into battle and the item records loaded into it; they are used up when the battle
+	/// starts (12/1, 11/1, 15/1), so a refused start costs nothing.</summary>
 	int Equip(Account a, Reader p)
 	{
 		a.BattleTank = p.Int();
 		for (int i = 0; i < 4; i++)
 		{
 			int record = p.Int(), prop = record - a.UserId * 1000;
-			if (record != 0 && prop >= 1 && prop <= a.Items.Length && a.Items[prop - 1] > 0) a.Items[prop - 1]--;
+			a.Loaded[i] = record != 0 && prop >= 1 && prop <= a.Items.Length ? prop : 0;
 		}
 		return 0;
+	}
+
+	void UseLoaded(Account a)
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			if (a.Loaded[i] > 0 && a.Items[a.Loaded[i] - 1] > 0) a.Items[a.Loaded[i] - 1]--;
+			a.Loaded[i] = 0;
+		}
 	}
 
 	/// <summary>12/1: the battle takes one point at the start (the client's "行动力不足5点": five are needed).</summary>
@@ -355,6 +365,7 @@ public class GameServer : IDisposable
 	{
 		if (a.Stamina < 5) return 1;
 		a.Stamina--;
+		UseLoaded(a);
 		a.Mission = mission;
 		a.BattleTank = tank;
 		return 0;
@@ -395,6 +406,7 @@ public class GameServer : IDisposable
 		int cost = 20 + 5 * a.SurviveNum;
 		if (a.Stamina < cost) return 1;
 		a.Stamina -= cost;
+		UseLoaded(a);
 		a.SurviveNum++;
 		a.SurviveDay = Ms(Now);
 		a.SurviveStage = stage;
@@ -458,6 +470,7 @@ public class GameServer : IDisposable
 		if (e == null) return 1;
 		var local = DateTime.UnixEpoch.AddMilliseconds(Ms(Now)).AddHours(8).TimeOfDay;
 		if (local < TimeSpan.Parse(e.Start) || local > TimeSpan.Parse(e.End)) return 1;
+		UseLoaded(a);
 		a.Event = id;
 		a.BattleTank = tank;
 		return 0;
