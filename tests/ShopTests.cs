@@ -21,7 +21,7 @@ public class ShopTests : ServerTest
 
 	/// <summary>A returning player: registered once, the server's account seeded, then the game closed and started
 	/// again (the save and the server stay) and logged in from the account the save holds; the title tapped, so the
-	/// main menu shows.</summary>
+	/// main menu shows. The local stamina countdown stands at 15 minutes, so no point regenerates during a test.</summary>
 	NewPanel Player(Action<Account> seed)
 	{
 		Register(User);
@@ -35,6 +35,7 @@ public class ShopTests : ServerTest
 		save.Load();
 		save.gameData.NewPlayer_Present_Get = true;
 		save.gameData.UI_Learn_Pass = -1;
+		save.gameData.Mission_Life_time = 900;
 		save.Save();
 		var panel = OpenMenu();
 		Click(Net_Login.Instance.Logon_Button1);
@@ -62,7 +63,6 @@ public class ShopTests : ServerTest
 		Assert.Equal("3300", panel.Money_label.text);
 
 		// Currency shop: stamina, revive coins and money for gold, at the prices of the server's list.
-		int stamina = Stored().Mission_Life;
 		Click(panel.BuyBuyBuy_Button[0]);
 		Assert.Equal("购买行动力/复活币", panel.BuyBuyBuy_Title.text);
 		Assert.Equal("10金条", panel.BuyBuyBuy_Cost[4].text);
@@ -83,7 +83,7 @@ public class ShopTests : ServerTest
 		Assert.Equal(1, saved.ReBorn_Coin);
 		Assert.Equal(4300, saved.User_Money);
 		Assert.Equal(60, account.Stamina);
-		Assert.Equal(stamina + 10, saved.Mission_Life);
+		Assert.Equal(60, saved.Mission_Life);
 		Assert.Equal("5", panel.Gold_label.text);
 		Assert.Empty(EngineHost.Exceptions);
 	}
@@ -147,7 +147,6 @@ public class ShopTests : ServerTest
 		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[0]);
 		Click(MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[1].gameObject);
 		Assert.Equal(17, panel.NewPanel_ZT);
-		int stamina = Stored().Mission_Life;
 
 		Click(panel.Panel17_Button1[5]);
 		Replied();
@@ -155,7 +154,7 @@ public class ShopTests : ServerTest
 		Assert.Equal(1, account.Items[0]);
 		Assert.Equal(99, account.Stamina);
 		var saved = Stored();
-		Assert.Equal(stamina - 1, saved.Mission_Life);
+		Assert.Equal(99, saved.Mission_Life);
 		Assert.Equal(2, saved.Data_Challenge_MinMission);
 		Assert.Equal(new[] { 1, 0, 0, 0 }, saved.User_Bag_Box.Take(4));
 		AssertBattleAsked();
@@ -172,7 +171,6 @@ public class ShopTests : ServerTest
 		Click(survive.Suivive_Button[0]);
 		Assert.True(survive.Suivive_BreakOut.gameObject.activeSelf);
 		Assert.Equal("所需消耗燃料：25点", survive.Label_Cost.text);
-		int stamina = Stored().Mission_Life;
 
 		Click(survive.Suivive_BreakOut_PVPButton);
 		Replied();
@@ -181,7 +179,7 @@ public class ShopTests : ServerTest
 		Assert.Equal(2, account.SurviveNum);
 		var saved = Stored();
 		Assert.Equal(10001, saved.Data_Challenge_MinMission);
-		Assert.Equal(stamina - 25, saved.Mission_Life);
+		Assert.Equal(75, saved.Mission_Life);
 		Assert.Equal(2, saved.Survive_Num);
 		AssertBattleAsked();
 		Assert.Empty(EngineHost.Exceptions);
@@ -224,13 +222,13 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J12_Chapter_box_opens_at_its_stars_and_its_rewards_go_into_the_save_and_the_server()
+	public void J12_Chapter_boxes_open_at_their_stars_and_their_rewards_go_into_the_save_and_the_server()
 	{
-		var panel = Player(a => a.Stars.AddRange(Enumerable.Repeat(3, 10)));
+		var panel = Player(a => a.Stars.AddRange(Enumerable.Repeat(3, 20)));
 		var account = server.FindAccount(User);
 		var boxes = MissionBoxManager.Instance;
 		Click(NewUI_MainMenu.Instance.MainMenu_MainButton[0]);
-		Assert.Equal("30/60", boxes.All_Star.text);
+		Assert.Equal("60/60", boxes.All_Star.text);
 
 		Click(boxes.MB_Box1_Button);
 		Assert.True(boxes.BoxOpen_Sprite.gameObject.activeSelf);
@@ -241,23 +239,32 @@ public class ShopTests : ServerTest
 		Assert.True(boxes.BoxOpen_Button_Label[0].gameObject.activeSelf);
 		Click(boxes.BoxOpen_Button);
 		Replied();
-		Assert.Equal(1, account.TreasureOpened[0]);
-		Assert.Equal(500, account.Money);
-		Assert.Equal(2, account.Items[0]);
-		var saved = Stored();
-		Assert.Equal(500, saved.User_Money);
-		Assert.Equal(2, saved.User_Bag_Box_Num[0]);
 		Assert.Contains("已领取该关卡宝箱奖励", panel.Message_Text.Select(l => l.text));
 		Assert.False(boxes.boxopen0);
+		foreach (var box in new[] { boxes.MB_Box2_Button, boxes.MB_Box3_Button })
+		{
+			Click(box);
+			Click(boxes.BoxOpen_Button);
+			Replied();
+		}
+		Assert.Equal(3, account.TreasureOpened[0]);
+		Assert.Equal(new[] { 70, 120, 2, 500, 1000, 2 }, new[] { account.Gold, account.Stamina, account.ReviveCoins, account.Money, account.Medal, account.Items[0] });
+		var saved = Stored();
+		Assert.Equal(new[] { 70, 120, 2, 500, 1000, 2 }, new[] { saved.User_Gold, saved.Mission_Life, saved.ReBorn_Coin, saved.User_Money, saved.User_Medal, saved.User_Bag_Box_Num[0] });
 
-		// Taken once; the 40-star box is out of reach with 30 stars.
+		// Taken once; chapter 2 has no stars, so its first box does not open.
 		Click(boxes.MB_Box1_Button);
 		Assert.True(boxes.BoxOpen_Button_Label[1].gameObject.activeSelf);
-		Click(boxes.MB_Box2_Button);
+		var fan = boxes.mmc.GetComponent<ButtonBreakOut>();
+		Click(fan.This_Button);
+		EngineHost.Run(2f);
+		Click(fan.Child_Button[1]);
+		Assert.Equal("0/60", boxes.All_Star.text);
+		Click(boxes.MB_Box1_Button);
 		Assert.True(boxes.BoxOpen_Button_Label[2].gameObject.activeSelf);
 		Click(boxes.BoxOpen_Button);
 		Assert.True(Idle());
-		Assert.Equal(1, account.TreasureOpened[0]);
+		Assert.Equal(0, account.TreasureOpened[1]);
 		Assert.Equal(500, Stored().User_Money);
 		Assert.Empty(EngineHost.Exceptions);
 	}
