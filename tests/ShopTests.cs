@@ -270,6 +270,22 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
+	public void After_the_oil_event_the_menu_counts_down_to_the_gold_event_and_hides_the_start()
+	{
+		ClockAt(15, 0);
+		Player(a => { });
+		var main = NewUI_MainMenu.Instance;
+		EngineHost.Run(1.5f);
+		Assert.Equal("即将开放", main.ColTime_Time_Name.text);
+		Assert.Matches("^03:59:5[0-9]$", main.ColTime_Time_Label.text);
+		Assert.Equal("资源战_黄金", main.MainMenu_Acticity.spriteName);
+		Assert.Equal("开始时间 19:00", main.ColTime_Time_Start.text);
+		Assert.Equal("20", main.ColTime_Gold_MaxNum_Label.text);
+		Assert.False(main.ColTime_PVP_Button.gameObject.activeSelf);
+		Assert.False(main.MainMenu_Acticity_Light.gameObject.activeSelf);
+	}
+
+	[Fact]
 	public void Shops_refuse_what_the_money_or_gold_does_not_cover_and_the_not_enough_dialog_gives_the_buttons_back()
 	{
 		var panel = Player(a => a.Money = 2000);
