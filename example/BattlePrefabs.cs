@@ -186,7 +186,7 @@ public static class BattlePrefabs
 		go.tag = "Bullet1";
 		var box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
-		box.size = new Vector3(3, 2, 3);
+		box.size = new Vector3(3, 5, 3);
 		go.AddComponent<Rigidbody>().useGravity = false;
 		go.AddComponent<DIS_1S>();
 		return go.AddComponent<Bullet5_5>();
@@ -255,12 +255,21 @@ public static class BattlePrefabs
 		return m;
 	}
 
+	/// <summary>The trigger of what lies on the ground (crate, loot box, mine): tall enough to meet a tank's hull,
+	/// which sits 2.4 above the tank (Tank.MX_Start).</summary>
+	static void GroundTrigger(GameObject go)
+	{
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(1, 5, 1);
+	}
+
 	/// <summary>A pickup crate: tag "Box1" (Box retags it by kind), a trigger, the picture quad.</summary>
 	public static Box Crate(string name)
 	{
 		var go = EngineHost.Prefab(name);
 		go.tag = "Box1";
-		go.AddComponent<BoxCollider>().isTrigger = true;
+		GroundTrigger(go);
 		var box = go.AddComponent<Box>();
 		box.quad = Model(go, "Quad").transform;
 		box.box_material = Materials(17);
@@ -277,13 +286,31 @@ public static class BattlePrefabs
 		return box0;
 	}
 
+	/// <summary>The supply helicopter: two rotors, and the falling crate BOX_F it drops, with its shadow; on landing
+	/// the crate spawner BOX0 makes the crate. It leaves after ten seconds.</summary>
+	public static Copter Copter()
+	{
+		var go = EngineHost.Prefab("Copter");
+		var copter = go.AddComponent<Copter>();
+		copter.Copter2 = Model(go, "Rotor1").transform;
+		copter.Copter3 = Model(go, "Rotor2").transform;
+		var fall = EngineHost.Prefab("BOX_F");
+		var shadow = Model(fall, "Ying").transform;
+		var f = fall.AddComponent<BOX_F>();
+		f.BOX_F_BOX0 = Box0().transform;
+		f.BOX_F_YING = shadow;
+		copter.Copter_BOX_F = fall.transform;
+		go.AddComponent<DIS_10S>();
+		return copter;
+	}
+
 	/// <summary>The effect bank's prefabs that carry the project's scripts: pickups, skills, banners, boss
 	/// weapons, mission crates.</summary>
 	public static void Bank(TX_Manage tx)
 	{
 		var gold = EngineHost.Prefab("Box_Gold");
 		gold.tag = "Box_Gold";
-		gold.AddComponent<BoxCollider>().isTrigger = true;
+		GroundTrigger(gold);
 		tx.TX_Box_Gold = gold.AddComponent<Box_Gold>();
 		for (int i = 0; i < 5; i++)
 		{
@@ -298,7 +325,7 @@ public static class BattlePrefabs
 		tx.TX_Tank_Dun = EngineHost.Prefab("Tank_Dun").AddComponent<Tank_Dun>();
 
 		var mine = EngineHost.Prefab("Mine");
-		mine.AddComponent<BoxCollider>().isTrigger = true;
+		GroundTrigger(mine);
 		tx.TX_Mine = mine.AddComponent<Mine>();
 		tx.TX_Mine.Mine_mine = Model(mine, "Mine_mine").transform;
 		tx.TX_Mine.Mine_PS = Child(mine, "PS", 0, 0, 0).AddComponent<ParticleSystem>();
