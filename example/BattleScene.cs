@@ -93,10 +93,7 @@ public static class BattleScene
 		warUI.Magic_Button2_BMP1 = Sprite(warUI.Magic_Button2, "BMP1");
 		warUI.Magic_Button2_BMP0 = Sprite(warUI.Magic_Button2, "BMP0");
 		foreach (var b in new[] { warUI.Magic_Button1, warUI.Magic_Button2 })
-		{
 			b.AddComponent<BoxCollider>();
-			b.AddComponent<VirtualButton>();
-		}
 		var result = Obj("Result", null);
 		result.transform.parent = hud.transform;
 		warUI.Result_BJ = Sprite(result, "Result_BJ");
@@ -154,7 +151,6 @@ public static class BattleScene
 		{
 			item.Item_Button[i] = Sprite(hud, "ItemButton" + (i + 1)).gameObject;
 			item.Item_Button[i].AddComponent<BoxCollider>();
-			item.Item_Button[i].AddComponent<VirtualButton>();
 			item.Item_texture[i] = Sprite(item.Item_Button[i], "Texture");
 			item.Item_cold_texture[i] = Sprite(item.Item_Button[i], "Cold");
 		}
@@ -216,6 +212,9 @@ public static class BattleScene
 		var right = Child<Joystick>(touch.gameObject, "JoystickRight");
 		right.tank_yg = touch.YG_B;
 		right.yg1_0 = new Vector2(0.83f, 0.25f);
+		// The pads' own six buttons, apart from the HUD's: a VirtualButton takes over its object's onClick.
+		foreach (var b in new[] { "ItemButton1", "ItemButton2", "ItemButton3", "ItemButton4", "SkillButton1", "SkillButton2" })
+			Child<VirtualButton>(touch.gameObject, b);
 
 		Player(main);
 		Mode(mission);

@@ -28,9 +28,7 @@ public class HongZha_Bullet5 : MonoBehaviour {
 			Instantiate (HongZha_Bullet5_5 , new Vector3 (this_transform.position.x , 0.134f , this_transform.position.z) ,HongZha_Bullet5_5.transform.rotation);
 		}
 		
-		// The destroy threshold sits above the hit height, so a fast frame can skip straight past
-		// both checks in the same frame.
-		if( this_transform.position.y <= 0.15f ){
+		if( this_transform.position.y <= 0.134f ){
 			Destroy( this.gameObject );
 		}
 	}

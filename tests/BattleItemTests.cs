@@ -72,4 +72,81 @@ public class BattleItemTests : BattleTest
 		Assert.Contains(Object.FindObjectsOfType<World_UI_HitTS>(), t => t.hitts_text.EndsWith("×" + loot.Box_Gold_Num));
 		Assert.Empty(EngineHost.Exceptions);
 	}
+
+	[Fact]
+	public void J28_Item_slots_come_from_the_save_and_skills_place_a_turret_and_a_mine()
+	{
+		var main = StartBattle(1, save => { save.User_Bag_Num = 4; save.User_Bag_Box = new[] { 2, 6, 4, 0, 0, 0 }; });
+		var enemy = HoldEnemies(1)[0];
+		EngineHost.Run(1.5f);
+		var player = main.Main_Player_Tank0;
+		var item = Item.Instance;
+		Assert.Equal(new[] { 2, 6, 5, 0 }, item.Item_Box);
+		Assert.Equal("6", item.Item_texture[1].spriteName);
+		Assert.Equal(new int[6], Stored().User_Bag_Box);
+
+		// The bomber: its bombs fall ahead of the tank's turret.
+		item.Item_Button[1].SendMessage("OnClick");
+		Assert.Equal(0, item.Item_Box[1]);
+		Assert.Null(item.Item_texture[1].spriteName);
+		Assert.Contains(7, Notices(player));
+		var bomber = Object.FindObjectsOfType<HongZha_New>().Single();
+		int life = enemy.tank_life;
+		enemy.transform.position = bomber.MB[0].transform.position;
+		Assert.True(EngineHost.RunUntil(() => !bomber.MB[0], 3f));
+		EngineHost.Step(2);
+		Assert.True(enemy.tank_life < life);
+
+		// Air support: a plane passes over the tank and drops a crate of the slot's kind.
+		item.Item_Button[0].SendMessage("OnClick");
+		Assert.Equal(0, item.Item_Box[0]);
+		EngineHost.Step();
+		Assert.False(item.Item_Button[2].GetComponent<BoxCollider>().enabled);
+		Assert.True(EngineHost.RunUntil(() => player.tank_fireup_time > 0 || Object.FindObjectsOfType<Box>().Length > 0, 10f));
+		foreach (var crate in Object.FindObjectsOfType<Box>()) crate.transform.position = player.transform.position;
+		EngineHost.Step(2);
+		Assert.True(player.tank_fireup_time > 0);
+		Assert.True(EngineHost.RunUntil(() => item.Item_Button[2].GetComponent<BoxCollider>().enabled, 10f));
+
+		// Skill 1 builds a friendly turret at the muzzle; skill 2 lays a mine. Both then cool down.
+		var ui = War_UI.Instance;
+		int tanks = Object.FindObjectsOfType<Enemy1>().Length;
+		ui.Magic_Button1.SendMessage("OnClick");
+		EngineHost.Step(2);
+		var turret = Object.FindObjectsOfType<Enemy1>().Single(e => e.Tank_PaoTa);
+		Assert.Equal(1, turret.Tank_ID % 2);
+		Assert.Equal(1, AI.Instance.PaoTa_Blue_Num);
+		ui.Magic_Button1.SendMessage("OnClick");
+		EngineHost.Step(2);
+		Assert.Equal(1, AI.Instance.PaoTa_Blue_Num);
+		Assert.True(ui.Magic_Button1_BMP1.fillAmount < 1);
+
+		enemy = HoldEnemies(1)[0];
+		EngineHost.Run(1.5f);
+		player.transform.position = new Vector3(36, player.transform.position.y, 12);
+		ui.Magic_Button2.SendMessage("OnClick");
+		EngineHost.Step();
+		var mine = Object.FindObjectsOfType<Mine>().Single();
+		Assert.Equal(player, mine.Mine_Master);
+		life = enemy.tank_life;
+		enemy.transform.position = mine.transform.position;
+		EngineHost.Step(3);
+		Assert.False(mine);
+		Assert.True(enemy.tank_life < life);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void A_bomb_that_ends_a_frame_just_above_the_ground_still_blasts()
+	{
+		StartBattle(1);
+		var bomb = (HongZha_Bullet5)Object.Instantiate(TX_Manage.Instance.TX_HongZha_KT.HZ_bullet5, new Vector3(30, 0.14f, 19), Quaternion.identity);
+		bomb.speed = 0;
+		EngineHost.Step();
+		Assert.True(bomb);
+		bomb.speed = 3;
+		EngineHost.Step();
+		Assert.False(bomb);
+		Assert.Contains(Object.FindObjectsOfType<Bullet5_5>(), b => b.transform.position.y == 0.134f && Mathf.Abs(b.transform.position.x - 30) < 1);
+	}
 }

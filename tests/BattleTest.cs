@@ -6,8 +6,8 @@ using Xunit;
 public abstract class BattleTest : GameTest
 {
 	/// <summary>Starts the game at Logo, leaves the save as the menu's mission start does, then starts the battle of mission minMission (0 tutorial, 1..40 story, 10001..10003 modes) and runs it
-	/// until Main has started; returns Main.</summary>
-	protected static Main StartBattle(int minMission)
+	/// until Main has started; returns Main. `save` changes the save further before the battle opens.</summary>
+	protected static Main StartBattle(int minMission, System.Action<GameData> save = null)
 	{
 		GameScenes.RegisterAll();
 		EngineHost.StartScene("Logo");
@@ -23,6 +23,7 @@ public abstract class BattleTest : GameTest
 		keep.gameData.Helper_Kind = 2;
 		keep.gameData.Helper_Life = 250;
 		keep.gameData.Helper_Att = 30;
+		if (save != null) save(keep.gameData);
 		keep.Save();
 		Screen_QH.Instance.Screen_QH_0("Fight PVP 0");
 		Assert.True(EngineHost.RunUntil(() => Main.Instance && Main.Instance.Main_Camera, 10f));
