@@ -255,7 +255,7 @@ public static class BattlePrefabs
 		return m;
 	}
 
-	/// <summary>The trigger of what lies on the ground (crate, loot box, mine): tall enough to meet a tank's hull,
+	/// <summary>The trigger of what lies on the ground (crates, loot boxes, mines): tall enough to meet a tank's hull,
 	/// which sits 2.4 above the tank (Tank.MX_Start).</summary>
 	static void GroundTrigger(GameObject go)
 	{
@@ -370,7 +370,7 @@ public static class BattlePrefabs
 	{
 		var go = EngineHost.Prefab(name);
 		go.tag = tag;
-		go.AddComponent<BoxCollider>().isTrigger = true;
+		GroundTrigger(go);
 		if (tag == "Box_RW")
 		{
 			var t = go.AddComponent<Box_T>();

@@ -5,6 +5,8 @@ using Xunit;
 
 public class BattleItemTests : BattleTest
 {
+	static readonly Vector2 LeftPad = new Vector2(0.17f * 1280, 0.25f * 720);
+
 	/// <summary>Runs until enemies are on the field, then keeps them from moving or firing.</summary>
 	static Enemy1[] HoldEnemies(int count)
 	{
@@ -149,4 +151,223 @@ public class BattleItemTests : BattleTest
 		Assert.False(bomb);
 		Assert.Contains(Object.FindObjectsOfType<Bullet5_5>(), b => b.transform.position.y == 0.134f && Mathf.Abs(b.transform.position.x - 30) < 1);
 	}
+
+	/// <summary>The player's tank is destroyed by an enemy; runs until its wreck is handled.</summary>
+	static void Destroyed(Player1 player)
+	{
+		player.tank_Killer = 2;
+		player.tank_life = 0;
+		EngineHost.Step(2);
+		Assert.False(player.player_LIFE);
+	}
+
+	/// <summary>Clicks a legacy GUI button (MY_Button) with the mouse.</summary>
+	static void Press(MY_Button button)
+	{
+		var p = button.transform.position;
+		EngineHost.SetMouse(new Vector3(p.x * Screen.width, p.y * Screen.height, 0));
+		EngineHost.MouseButton(0, true);
+		EngineHost.Step(2);
+		EngineHost.MouseButton(0, false);
+		EngineHost.SetMouse(new Vector3(-1, -1, 0));
+		EngineHost.Step();
+	}
+
+	[Fact]
+	public void J30_Spare_tanks_bring_the_player_back_then_a_revive_coin_does()
+	{
+		var main = StartBattle(1, save => save.ReBorn_Coin = 1);
+		HoldEnemies(1);
+		var player = main.Main_Player_Tank0;
+		for (int spare = 1; spare >= 0; spare--)
+		{
+			Destroyed(player);
+			Assert.Equal(spare, Challenge.Instance.Challenge_Reborn);
+			Assert.Equal("X" + spare, Challenge.Instance.Challenge_Text[3].text);
+			Assert.True(EngineHost.RunUntil(() => player.player_LIFE, 4f));
+			Assert.Equal(player.tank_life_0, player.tank_life);
+		}
+
+		Destroyed(player);
+		Assert.True(main.Reborn_Transform.gameObject.activeSelf);
+		Assert.Equal("(持有复活币：1枚)", main.Reborn_Num.text);
+		Assert.Equal("确认使用", main.Reborn_Button_Text.text);
+		Press(main.Reborn_Button);
+		Assert.False(main.Reborn_Transform.gameObject.activeSelf);
+		Assert.True(player.player_LIFE);
+		Assert.Equal(player.tank_life_0, player.tank_life);
+		Assert.True(player.tank_dun_time > 9f);
+		Assert.Equal(0, Stored().ReBorn_Coin);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Without_a_revive_coin_the_prompt_runs_out_and_the_mission_is_lost()
+	{
+		var main = StartBattle(1, save => save.ReBorn_Coin = 0);
+		HoldEnemies(1);
+		Challenge.Instance.Challenge_Reborn = 0;
+		Destroyed(main.Main_Player_Tank0);
+		Assert.Equal("无法使用", main.Reborn_Button_Text.text);
+		Press(main.Reborn_Button);
+		Assert.True(main.Reborn_Transform.gameObject.activeSelf);
+		Assert.False(main.Main_Player_Tank0.player_LIFE);
+		Assert.True(EngineHost.RunUntil(() => !main.Reborn_Transform.gameObject.activeSelf, 11f));
+		Assert.Equal("lost", War_UI.Instance.Result_result.spriteName);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void J31_Pause_stops_the_clock_and_the_tanks_resume_goes_on_leaving_returns_to_the_menu()
+	{
+		var main = StartBattle(1);
+		var enemy = HoldEnemies(1)[0];
+		enemy.tank_movespeed_0 = 0.1f;
+		var player = main.Main_Player_Tank0;
+		EngineHost.Run(1f);
+		var exit = ExitGame.Instance;
+		PauseGame.Instance.gameObject.SendMessage("OnClick");
+		Assert.True(exit.Exit_transform.gameObject.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		float clock = WarTime.Instance.WarTime_time1;
+		Vector3 at = player.transform.position, enemyAt = enemy.transform.position;
+		EngineHost.SetTouches(new Touch(LeftPad, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(new Vector2(LeftPad.x, LeftPad.y + 60), TouchPhase.Moved));
+		EngineHost.Run(2f);
+		Assert.Equal(clock, WarTime.Instance.WarTime_time1);
+		Assert.Equal(at, player.transform.position);
+		Assert.Equal(enemyAt, enemy.transform.position);
+
+		exit.Button2.SendMessage("OnClick");
+		Assert.False(exit.Exit_transform.gameObject.activeSelf);
+		EngineHost.Run(2f);
+		Assert.True(WarTime.Instance.WarTime_time1 < clock - 1.5f);
+		Assert.True(Vector3.Distance(at, player.transform.position) > 0.5f);
+		EngineHost.SetTouches();
+
+		PauseGame.Instance.gameObject.SendMessage("OnClick");
+		exit.Button1.SendMessage("OnClick");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("lost", War_UI.Instance.Result_result.spriteName);
+		Assert.True(EngineHost.RunUntil(() => Screen_QH.Instance.loadName == "NewPanel", 31f));
+		EngineHost.Step(2);
+		Assert.Equal("Load", EngineHost.LoadedScenes.Last());
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	/// <summary>The minimap marker of an object.</summary>
+	static Mini_Map_1 Marker(Component of)
+	{
+		return Mini_Map.Instance.GetComponentsInChildren<Mini_Map_1>().SingleOrDefault(m => m.Mini_Map_1_MB1 == of.transform);
+	}
+
+	[Fact]
+	public void J32_Camera_follows_and_shakes_minimap_and_overlays_track_their_objects()
+	{
+		var main = StartBattle(2);
+		var enemy = HoldEnemies(1)[0];
+		var player = main.Main_Player_Tank0;
+		var cam = Camera_0.Instance;
+		player.transform.position = new Vector3(30, player.transform.position.y, 19);
+		EngineHost.Run(4f);
+		Assert.Equal(player.SJ0.position.x + main.Main_Camera_x, cam.transform.position.x, 1);
+		Assert.Equal(player.SJ0.position.z, cam.transform.position.z, 1);
+		Assert.Equal(0f, cam.zd);
+		player.tank_dun_time = 0;
+		EngineHost.Step();
+		enemy.tank_bullet0.Master_Set(enemy);
+		Object.Instantiate(enemy.tank_bullet0, player.Fire_Animation_Transform0.position + new Vector3(0, 0.3f, 0), Quaternion.identity);
+		EngineHost.Step();
+		Assert.True(cam.zd > 0);
+
+		// Minimap: the player at its scaled place (x 18..42, z 4..34 of the field), the enemy following.
+		Assert.Equal(new Vector3(0.2283f, 0.3021f, 4), Marker(player).transform.localPosition, new Vec(1e-3f));
+		var enemyMark = Marker(enemy);
+		enemy.transform.position = new Vector3(42, enemy.transform.position.y, 34);
+		EngineHost.Step();
+		Assert.Equal(0.3370f, enemyMark.transform.localPosition.x, 3);
+		Assert.Equal(0.1979f, enemyMark.transform.localPosition.y, 3);
+
+		// World overlays: the tank's name and HP bar over it, the hit number rising and going.
+		var name = Object.FindObjectsOfType<WordUI_TankName>().Single(n => n.Master == player);
+		Assert.Equal(player.Tank_Name, name.GetComponent<UILabel>().text);
+		Assert.Equal(player.transform.position + new Vector3(0, 1, 0), name.transform.position);
+		Assert.True(name.master_life100 < 1 && name.Master_Life1.color.a > 0.5f);
+		var hit = Object.FindObjectsOfType<World_UI_HitTS>().First();
+		Assert.StartsWith("-", hit.hitts_text);
+		EngineHost.Run(3f);
+		Assert.False(hit);
+
+		// A mission crate (as a layout's crate point drops it): marker and name, both gone once taken.
+		var point = new GameObject("Box_RWBorn");
+		point.AddComponent<MeshRenderer>();
+		point.transform.position = new Vector3(18, 0, 4);
+		point.AddComponent<Box_RWBorn>().Box_RWBorn_Time_kind = Challenge.Instance.Challenge_Box_RW_time_kind;
+		EngineHost.Step(2);
+		var crate = Object.FindObjectsOfType<Box_T>().Single();
+		var crateMark = Marker(crate);
+		Assert.Equal("Box2", crateMark.GetComponent<GUITexture>().texture.name);
+		Assert.Equal(new Vector3(0.1196f, 0.4063f, 1), crateMark.transform.localPosition, new Vec(1e-3f));
+		var label = Object.FindObjectsOfType<World_Name>().Single();
+		Assert.Equal("诺曼底海滩土质样本", label.GetComponent<UILabel>().text);
+		Assert.Equal(new Vector3(18, 0.8f, 4), label.transform.position, new Vec(1e-3f));
+		crate.transform.position = player.transform.position;
+		EngineHost.Step(3);
+		Assert.Equal(1, Challenge.Instance.Challenge_Box_RW_Now);
+		Assert.False(crate);
+		Assert.False(crateMark);
+		Assert.False(label);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void What_is_destroyed_leaves_the_minimap_and_its_overlays()
+	{
+		var main = StartBattle(4);
+		var enemy = HoldEnemies(1)[0];
+		var player = main.Main_Player_Tank0;
+
+		War_UI.Instance.Magic_Button1.SendMessage("OnClick");
+		EngineHost.Step(2);
+		var turret = Object.FindObjectsOfType<Enemy1>().Single(e => e.Tank_PaoTa);
+		var turretMark = Marker(turret);
+		var turretName = Object.FindObjectsOfType<WordUI_TankName>().Single(n => n.Master == turret);
+		turret.tank_Killer = 2;
+		turret.tank_life = 0;
+		EngineHost.Step(3);
+		Assert.False(turret);
+		Assert.False(turretMark);
+		Assert.False(turretName);
+
+		enemy.tank_Killer = 1;
+		enemy.tank_life = 0;
+		EngineHost.Step(2);
+		Assert.Equal("dead2(1)", Marker(enemy).GetComponent<GUITexture>().texture.name);
+
+		var build = Object.FindObjectsOfType<Build>().First(b => b.BuildZY == 2);
+		var buildMark = Marker(build);
+		var buildName = Object.FindObjectsOfType<World_UI_BuildName>().Single(n => n.Master == build);
+		Assert.Equal("[敌军]岸防炮", buildName.GetComponent<UILabel>().text);
+		build.BuildLife = 1;
+		player.tank_bullet0.Master_Set(player);
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			Object.Instantiate(player.tank_bullet0, build.transform.position + new Vector3(0, 0.3f, 0), Quaternion.identity);
+			return build.BuildDestroy == BuildState.FiveDestroy;
+		}, 3f));
+		EngineHost.Step(2);
+		Assert.False(buildMark);
+		Assert.False(buildName);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}
+
+/// <summary>Compares vectors within a tolerance.</summary>
+class Vec : System.Collections.Generic.IEqualityComparer<Vector3>
+{
+	readonly float tolerance;
+	public Vec(float tolerance) { this.tolerance = tolerance; }
+	public bool Equals(Vector3 a, Vector3 b) { return Vector3.Distance(a, b) <= tolerance; }
+	public int GetHashCode(Vector3 v) { return 0; }
 }
