@@ -188,7 +188,7 @@ public static class BattlePrefabs
 		go.tag = "Bullet1";
 		var box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
-		box.size = new Vector3(3, 5, 3);
+		box.size = new Vector3(3, 2, 3);
 		go.AddComponent<Rigidbody>().useGravity = false;
 		go.AddComponent<DIS_1S>();
 		return go.AddComponent<Bullet5_5>();
@@ -257,21 +257,12 @@ public static class BattlePrefabs
 		return m;
 	}
 
-	/// <summary>The trigger of what lies on the ground (crates, loot boxes, mines): tall enough to meet a tank's hull,
-	/// which sits 2.4 above the tank (Tank.MX_Start).</summary>
-	static void GroundTrigger(GameObject go)
-	{
-		var box = go.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = new Vector3(1, 5, 1);
-	}
-
 	/// <summary>A pickup crate: tag "Box1" (Box retags it by kind), a trigger, the picture quad.</summary>
 	public static Box Crate(string name)
 	{
 		var go = EngineHost.Prefab(name);
 		go.tag = "Box1";
-		GroundTrigger(go);
+		go.AddComponent<BoxCollider>().isTrigger = true;
 		var box = go.AddComponent<Box>();
 		box.quad = Model(go, "Quad").transform;
 		box.box_material = Materials(17);
@@ -312,7 +303,7 @@ public static class BattlePrefabs
 	{
 		var gold = EngineHost.Prefab("Box_Gold");
 		gold.tag = "Box_Gold";
-		GroundTrigger(gold);
+		gold.AddComponent<BoxCollider>().isTrigger = true;
 		tx.TX_Box_Gold = gold.AddComponent<Box_Gold>();
 		for (int i = 0; i < 5; i++)
 		{
@@ -327,7 +318,7 @@ public static class BattlePrefabs
 		tx.TX_Tank_Dun = EngineHost.Prefab("Tank_Dun").AddComponent<Tank_Dun>();
 
 		var mine = EngineHost.Prefab("Mine");
-		GroundTrigger(mine);
+		mine.AddComponent<BoxCollider>().isTrigger = true;
 		tx.TX_Mine = mine.AddComponent<Mine>();
 		tx.TX_Mine.Mine_mine = Model(mine, "Mine_mine").transform;
 		tx.TX_Mine.Mine_PS = Child(mine, "PS", 0, 0, 0).AddComponent<ParticleSystem>();
@@ -372,7 +363,7 @@ public static class BattlePrefabs
 	{
 		var go = EngineHost.Prefab(name);
 		go.tag = tag;
-		GroundTrigger(go);
+		go.AddComponent<BoxCollider>().isTrigger = true;
 		if (tag == "Box_RW")
 		{
 			var t = go.AddComponent<Box_T>();

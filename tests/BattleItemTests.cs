@@ -63,9 +63,10 @@ public class BattleItemTests : BattleTest
 		// A loot box of a destroyed enemy: its goods go to the battle's takings.
 		var ui = War_UI.Instance;
 		int before = ui.Drop_Life + ui.Drop_Medal + ui.Drop_Money + ui.Drop_Gold;
+		var lying = Object.FindObjectsOfType<Box_Gold>();
 		TX_Manage.Instance.Drop_Box_Gold(AI.Instance.transform);
 		EngineHost.Step();
-		var loot = Object.FindObjectsOfType<Box_Gold>().Single();
+		var loot = Object.FindObjectsOfType<Box_Gold>().Single(b => !lying.Contains(b));
 		int goods = loot.Box_Gold_Kind == 2 ? 0 : loot.Box_Gold_Num;
 		loot.transform.position = player.transform.position;
 		EngineHost.Step(2);
@@ -123,8 +124,9 @@ public class BattleItemTests : BattleTest
 		Assert.Equal(1, AI.Instance.PaoTa_Blue_Num);
 		Assert.True(ui.Magic_Button1_BMP1.fillAmount < 1);
 
-		enemy = HoldEnemies(1)[0];
+		HoldEnemies(1);
 		EngineHost.Run(1.5f);
+		enemy = HoldEnemies(1).First(e => e.tank_life > 0 && !e.Tank_Dead_Boom_0);
 		player.transform.position = new Vector3(36, player.transform.position.y, 12);
 		ui.Magic_Button2.SendMessage("OnClick");
 		EngineHost.Step();
