@@ -77,6 +77,29 @@ public class BattleItemTests : BattleTest
 	}
 
 	[Fact]
+	public void Ammo_crates_stack_on_the_same_kind_and_replace_another_speed_lasts_ten_seconds()
+	{
+		var main = StartBattle(1);
+		HoldEnemies(1);
+		var player = main.Main_Player_Tank0;
+		var at = player.transform.position;
+		DropCrate(11, at);
+		EngineHost.Step(2);
+		DropCrate(11, at);
+		EngineHost.Step(2);
+		Assert.Equal(1, player.tank_bullet_kind);
+		Assert.Equal(30, player.tank_bullet_Num);
+		DropCrate(12, at);
+		DropCrate(1, at);
+		EngineHost.Step(2);
+		Assert.Equal(2, player.tank_bullet_kind);
+		Assert.Equal(30, player.tank_bullet_Num);
+		Assert.Equal(0.15f, player.tank_movespeed_0);
+		EngineHost.Run(10.5f);
+		Assert.Equal(0.1f, player.tank_movespeed_0);
+	}
+
+	[Fact]
 	public void J28_Item_slots_come_from_the_save_and_skills_place_a_turret_and_a_mine()
 	{
 		var main = StartBattle(1, save => { save.User_Bag_Num = 4; save.User_Bag_Box = new[] { 2, 6, 4, 0, 0, 0 }; });
@@ -256,6 +279,23 @@ public class BattleItemTests : BattleTest
 		EngineHost.Step(2);
 		Assert.Equal("Load", EngineHost.LoadedScenes.Last());
 		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void On_the_desktop_escape_pauses_and_a_second_escape_gives_the_mission_up()
+	{
+		StartBattle(1);
+		EngineHost.SetPlatform(RuntimePlatform.WindowsPlayer);
+		EngineHost.PressKey(KeyCode.Escape);
+		EngineHost.Step();
+		EngineHost.ReleaseKey(KeyCode.Escape);
+		Assert.True(ExitGame.Instance.Exit_transform.gameObject.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		EngineHost.Step();
+		EngineHost.PressKey(KeyCode.Escape);
+		EngineHost.Step();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("lost", War_UI.Instance.Result_result.spriteName);
 	}
 
 	/// <summary>The minimap marker of an object.</summary>
