@@ -295,6 +295,24 @@ public static class BattlePrefabs
 		return box0;
 	}
 
+	/// <summary>The supply helicopter: two rotors, and the falling crate BOX_F it drops, with its shadow; on landing
+	/// the crate spawner BOX0 makes the crate. It leaves after ten seconds.</summary>
+	public static Copter Copter()
+	{
+		var go = EngineHost.Prefab("Copter");
+		var copter = go.AddComponent<Copter>();
+		copter.Copter2 = Model(go, "Rotor1").transform;
+		copter.Copter3 = Model(go, "Rotor2").transform;
+		var fall = EngineHost.Prefab("BOX_F");
+		var shadow = Model(fall, "Ying").transform;
+		var f = fall.AddComponent<BOX_F>();
+		f.BOX_F_BOX0 = Box0().transform;
+		f.BOX_F_YING = shadow;
+		copter.Copter_BOX_F = fall.transform;
+		go.AddComponent<DIS_10S>();
+		return copter;
+	}
+
 	/// <summary>The effect bank's prefabs that carry the project's scripts: pickups, skills, banners, boss
 	/// weapons, mission crates.</summary>
 	public static void Bank(TX_Manage tx)
