@@ -45,7 +45,7 @@ public static class BattlePrefabs
 				EngineHost.RegisterResource("Build/BuildingDsty" + no + "/Build" + no + "_0" + s, Model("Build" + no + "_0" + s));
 			EngineHost.RegisterResource("Build/BuildingDsty" + no + "/BuildBang_" + no, Model("BuildBang_" + no));
 		}
-		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(TankPath(n), TankModel(n, 0));
+		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(TankPath(n), n == 31 ? DeputyGuns(TankModel(n, 0)) : TankModel(n, 0));
 		EngineHost.RegisterResource(TankPath(71), TankModel(71, 0));
 		EngineHost.RegisterResource(TankPath(100), TankModel(100, 1));
 		EngineHost.RegisterResource(TankPath(101), TankModel(101, 0));
@@ -142,6 +142,20 @@ public static class BattlePrefabs
 		box.size = new Vector3(1, 0.6f, 1.4f);
 		box.center = new Vector3(0, 0.3f, 0);
 		return root;
+	}
+
+	/// <summary>The boss model (31, tank kind 30) carries its two rear guns (DeputyWeapon, kinds 1 and 2) on the hull.</summary>
+	static GameObject DeputyGuns(GameObject model)
+	{
+		var hull = model.transform.GetChild(0).GetChild(0).gameObject;
+		for (int k = 1; k <= 2; k++)
+		{
+			var gun = Child(hull, "DeputyWeapon" + k, 0, 0.5f, 0);
+			var dw = gun.AddComponent<DeputyWeapon>();
+			dw.DW_kind = k;
+			dw.DeputyWeapon_PK = Child(gun, "PK", 0, 0, 1).transform;
+		}
+		return model;
 	}
 
 	// ---- prefabs the scene points at ----
@@ -335,7 +349,11 @@ public static class BattlePrefabs
 		beam.Guang = Model(beam.gameObject, "Guang").transform;
 		beam.Hui = Effect("DW4_Hui");
 		tx.Boss_DW6 = EngineHost.Prefab("Boss_DW6").transform;
-		Child(tx.Boss_DW6.gameObject, "Shield", 0, 0, 0).AddComponent<DeputyWeapon6>();
+		var shield = Child(tx.Boss_DW6.gameObject, "Shield", 0, 0, 1);
+		var wall = shield.AddComponent<BoxCollider>();
+		wall.isTrigger = true;
+		wall.size = new Vector3(2, 1, 0.2f);
+		shield.AddComponent<DeputyWeapon6>();
 		tx.Boss_DW7 = EngineHost.Prefab("Boss_DW7").transform;
 	}
 

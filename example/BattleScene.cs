@@ -423,6 +423,9 @@ public static class BattleScene
 	static Boss_Begin BossMarker()
 	{
 		var go = EngineHost.Prefab("Boss_Begin");
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(3, 6, 3);
 		return go.AddComponent<Boss_Begin>();
 	}
 

@@ -164,6 +164,7 @@ public class Enemy1 : Tank {
 				if (enemy == null) {
 					AI.Instance.BOSS[num] = transform.GetComponent<Enemy1>();
 					boss_num = num;
+					break;
 				} else {
 					num++;
 				}

@@ -1,0 +1,83 @@
+// J36 boss fight, J37 mission crates and the flag, J38 scripted training missions, J39 effects and small visual
+// scripts; then the rules they rest on.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+public class BattleModeTests : BattleTest
+{
+	readonly ITestOutputHelper o;
+	public BattleModeTests(ITestOutputHelper o) { this.o = o; }
+
+	static void Kill(Tank t) { t.tank_Killer = 1; t.tank_life = 0; }
+
+	[Fact]
+	public void J36_Boss_arrives_runs_its_phases_and_deputy_weapons_and_its_death_wins()
+	{
+		StartBattle(20);
+		Assert.True(EngineHost.RunUntil(() => AI.Instance.BOSS_0, 5f));
+		var boss = AI.Instance.BOSS_0;
+		Assert.Equal("【敌军BOSS】碾压者", boss.Tank_Name);
+		Assert.Same(boss, AI.Instance.BOSS[0]);
+		Assert.Equal("歼灭敌军BOSS获得胜利", Boss_TS1.Instance.Text1.text);
+		var kinds = new HashSet<int>();
+		bool swept = false, rearGuns = false, beam = false, missile = false;
+		for (float t = 0; t < 60 && !missile; t += 0.25f)
+		{
+			EngineHost.Run(0.25f);
+			kinds.Add(boss.tank_bullet_kind);
+			swept |= boss.tank_bullet_Num == 9000;
+			// Before the first sweep the main gun fires kinds 1-3 only: plain shells are the rear guns'.
+			rearGuns |= !swept && Object.FindObjectsOfType<Bullet0>().Any(b => b.Bullet_Master == boss);
+			beam |= Object.FindObjectOfType<DeputyWeapon4>();
+			missile |= Object.FindObjectOfType<DeputyWeapon2>();
+		}
+		Assert.Superset(new HashSet<int> { 0, 1, 2 }, kinds);
+		Assert.True(rearGuns && beam && missile);
+		Assert.NotNull(Object.FindObjectOfType<DeputyWeapon6>());
+		Assert.NotEqual("win", War_UI.Instance.Result_result.spriteName);
+		Kill(boss);
+		EngineHost.Run(6f);
+		Assert.False(AI.Instance.BOSS_ON);
+		Assert.Equal("歼灭敌方BOSS(完成) ", Challenge.Instance.Challenge_Text[2].text);
+		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Boss_marker_clears_the_field_opens_the_boss_once_and_each_boss_keeps_its_own_slot()
+	{
+		var main = StartBattle(1);
+		Assert.True(EngineHost.RunUntil(() => main.m_EnemyList_Red.Count > 0, 40f));
+		var marker = (Boss_Begin)Object.Instantiate(Challenge.Instance.BB, NewBornManage.Instance.BOSS_OPEN.position, Quaternion.identity);
+		EngineHost.Step(2);
+		Assert.DoesNotContain(main.m_EnemyList_Red.Cast<Tank>(), e => e);
+		main.Main_Player_Tank0.transform.position = marker.transform.position;
+		EngineHost.Step(3);
+		Assert.False(marker);
+		var a = AI.Instance.BOSS[0];
+		Assert.True(a && a.Tank_Boss);
+		Assert.Single(Object.FindObjectsOfType<Enemy1>(), e => e.Tank_Boss);
+
+		AI.Instance.BOSS_ADD();
+		EngineHost.Step(2);
+		var b = AI.Instance.BOSS[1];
+		Kill(a);
+		EngineHost.Run(6f);
+		Assert.Null(AI.Instance.BOSS[0]);
+		AI.Instance.BOSS_ADD();
+		EngineHost.Step(2);
+		var c = AI.Instance.BOSS_0;
+		Assert.Same(c, AI.Instance.BOSS[0]);
+		Assert.Same(b, AI.Instance.BOSS[1]);
+		Kill(c);
+		EngineHost.Run(6f);
+		Assert.True(AI.Instance.BOSS_ON);
+		Assert.NotEqual("win", War_UI.Instance.Result_result.spriteName);
+		Kill(b);
+		EngineHost.Run(6f);
+		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
+	}
+}
