@@ -17,7 +17,7 @@ public static class BattlePrefabs
 		if (n == 5) { g.Kill = 0; g.Boss = 1; g.Time = 240; }
 		switch (minMission)
 		{
-			case 2: case 10: case 15: case 17: g.Kill = 5; g.Box = 3; break;
+			case 2: case 10: case 15: case 17: g.Kill = 5; g.Box = 3; g.Boss = 0; break;
 			case 4: case 6: case 11: case 12: case 18: g.Kill = 0; g.Build = 2; break;
 			case 16: g.Kill = 6; g.Home = 1; break;
 		}
@@ -89,6 +89,13 @@ public static class BattlePrefabs
 		for (int b = 0; b < g.Build; b++)
 			Building(Child(root, "BuildB00" + (b + 1) + "_0", 8 + 8 * b, 0, 22), "BuildB00" + (b + 1), mission == 10003 ? "70" : mission == 10002 ? "27" : "02", 2);
 		Building(Child(root, "House_0", 16, 0, 12), "House", "01", 0);
+		// Mission crate points: missions 2 and 15 place one crate a stage, 10 and 17 all at the first.
+		for (int b = 0; b < g.Box; b++)
+		{
+			var at = Model(root, "Box_RWBorn" + (b + 1));
+			at.transform.localPosition = new Vector3(10 + 6 * b, 0, 14);
+			at.AddComponent<Box_RWBorn>().Box_RWBorn_Time_kind = mission == 2 || mission == 15 ? b + 1 : 1;
+		}
 		return root;
 	}
 
@@ -361,7 +368,9 @@ public static class BattlePrefabs
 	{
 		var go = EngineHost.Prefab(name);
 		go.tag = tag;
-		go.AddComponent<BoxCollider>().isTrigger = true;
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(1.5f, 6, 1.5f);
 		if (tag == "Box_RW")
 		{
 			var t = go.AddComponent<Box_T>();

@@ -80,4 +80,70 @@ public class BattleModeTests : BattleTest
 		EngineHost.Run(6f);
 		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
 	}
+
+	static T OnField<T>() where T : Component
+	{
+		return Object.FindObjectsOfType<T>().FirstOrDefault(c => c.transform.position.x < 10000);
+	}
+
+	[Fact]
+	public void J37_Flags_appear_one_a_stage_are_taken_by_holding_and_win_with_the_kills()
+	{
+		var main = StartBattle(15);
+		var player = main.Main_Player_Tank0;
+		var home = player.transform.position;
+		for (int n = 0; n < 3; n++)
+		{
+			Box_RW_Flag flag = null;
+			Assert.True(EngineHost.RunUntil(() => (flag = OnField<Box_RW_Flag>()) != null, 3f));
+			Assert.Equal(n, Challenge.Instance.Challenge_Box_RW_Now);
+			player.transform.position = flag.transform.position;
+			EngineHost.Run(4f);
+			Assert.InRange(flag.flag.localPosition.y, -1.3f, -1f);
+			if (n == 0)
+			{
+				player.transform.position = home;
+				EngineHost.Run(2f);
+				Assert.Equal(100f, flag.y);
+				Assert.Equal(-0.4f, flag.flag.localPosition.y, 3);
+				player.transform.position = flag.transform.position;
+				EngineHost.Run(4f);
+			}
+			Assert.Equal(n, Challenge.Instance.Challenge_Box_RW_Now);
+			EngineHost.Run(5f);
+			Assert.Equal(n + 1, Challenge.Instance.Challenge_Box_RW_Now);
+		}
+		Assert.Equal("摘取3德军军旗(完成) ", Challenge.Instance.Challenge_Text[2].text);
+		Assert.NotEqual("win", War_UI.Instance.Result_result.spriteName);
+		Assert.True(EngineHost.RunUntil(() => main.m_EnemyList_Red.Count >= 5, 40f));
+		foreach (Tank e in main.m_EnemyList_Red.Cast<Tank>().Take(5)) Kill(e);
+		EngineHost.Step(2);
+		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	static Transform[] Crates(string tag)
+	{
+		return Object.FindObjectsOfType<Transform>().Where(c => c.tag == tag && c.position.x < 10000).ToArray();
+	}
+
+	[Theory]
+	[InlineData(2, "Box_RW", 1, "土质样本+1", "收集3份诺曼底海滩土质样本:1/3 ")]
+	[InlineData(10, "Box_RW_Man", 3, "解救士兵+1", "解救3位士兵:1/3 ")]
+	[InlineData(17, "Box_RW", 3, "资源箱+1", "收集3资源箱:1/3 ")]
+	public void Mission_crates_come_as_the_mission_stages_them_and_a_touch_counts_one(int mission, string tag, int first, string notice, string goal)
+	{
+		var main = StartBattle(mission);
+		EngineHost.Run(1f);
+		var crates = Crates(tag);
+		Assert.Equal(first, crates.Length);
+		main.Main_Player_Tank0.transform.position = crates[0].position;
+		EngineHost.Step(2);
+		Assert.Equal(1, Challenge.Instance.Challenge_Box_RW_Now);
+		Assert.Equal(10000f, crates[0].position.x);
+		Assert.Contains(Object.FindObjectsOfType<World_UI_HitTS>(), t => t.hitts_text == notice);
+		Assert.Equal(goal, Challenge.Instance.Challenge_Text[2].text);
+		EngineHost.Run(2f);
+		Assert.Equal(mission == 2 ? 1 : 2, Crates(tag).Length);
+	}
 }
