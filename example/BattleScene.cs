@@ -320,7 +320,7 @@ public static class BattleScene
 
 	/// <summary>Gives every unset widget field of a HUD script a blank child of that name, as the scene's HUD
 	/// holds one widget per field.</summary>
-	static void Fill(MonoBehaviour script)
+	public static void Fill(MonoBehaviour script)
 	{
 		foreach (var f in script.GetType().GetFields())
 		{

@@ -12,6 +12,7 @@ public static class GameScenes
 		// The garage shows tanks 0..13, models 1..14 (GameDictionary).
 		TankModels.Register(1, 14);
 		EngineHost.RegisterScene("Fight PVP 0", () => BattleScene.Build());
+		EngineHost.RegisterScene("Training", () => TrainingScene.Build());
 		BattlePrefabs.RegisterAll();
 	}
 

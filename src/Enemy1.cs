@@ -535,6 +535,7 @@ public class Enemy1 : Tank {
 					if (AI.Instance.AI_0 && !AI.Instance.BOSS_ON && Challenge.Instance.Challenge_Result != 2 && Tank_ID < 100) {
 						Main.Instance.kill_message(tank_Killer, Tank_ID);
 					}
+					if (MissionManage.Instance) MissionManage.Instance.Misssion_Message(1);
 					if (Tank_PaoTa) {
 						if (Tank_ID % 2 == 1) {
 							AI.Instance.PaoTa_Blue_Num -= 1;

@@ -1295,6 +1295,7 @@ public class Tank : MonoBehaviour
 			// instead.
 			other.transform.position = Mini_Map.Instance.Remove_Pos(other.transform);
 			Challenge.Instance.Challenge_Box_RW_Now++;
+			if (MissionManage.Instance) MissionManage.Instance.Misssion_Message(2);
 			if (Challenge.Instance.Challenge_Mission == 1 && Challenge.Instance.Challenge_MinMission == 2)
 			{
 				TX_Manage.Instance.Tank_Hit_TS(this.tank_Mass, "土质样本+1", 4);

@@ -146,4 +146,78 @@ public class BattleModeTests : BattleTest
 		EngineHost.Run(2f);
 		Assert.Equal(mission == 2 ? 1 : 2, Crates(tag).Length);
 	}
+
+	/// <summary>Opens the training scene directly, as the editor does, on a save with a tank (as the menu leaves
+	/// it) and the given training mission, and waits out the briefing.</summary>
+	static MissionManage StartTraining(int mission)
+	{
+		GameScenes.RegisterAll();
+		var data = new GameObject("GameDataManager") { tag = "GameDataManager" }.AddComponent<GameDataManager>();
+		data.Load();
+		data.gameData.Player_Tank_Kind = 1;
+		data.gameData.Game_Player_Tank_Life = 300;
+		data.gameData.Game_Player_Tank_Att = 30;
+		data.Save();
+		data.GM_Mission = mission;
+		EngineHost.StartScene("Training");
+		var mm = MissionManage.Instance;
+		Assert.True(EngineHost.RunUntil(() => mm.Mission_TS1.color.a == 1, 8f));
+		return mm;
+	}
+
+	[Fact]
+	public void J38_Training_mission_briefs_counts_the_crates_and_is_won()
+	{
+		var mm = StartTraining(1);
+		Assert.Equal(1, Main.Instance.Main_Stage_Kind);
+		Assert.Equal("任务1", mm.Mission_Text1.text);
+		Assert.Equal("收集三个物资箱", mm.Mission_Text2.text);
+		EngineHost.Run(1f);
+		Assert.True(mm.Mission_Text2.color.a < 0.1f);
+		var player = Main.Instance.Main_Player_Tank0;
+		var crates = Crates("Box_RW");
+		Assert.Equal(3, crates.Length);
+		player.transform.position = crates[0].position;
+		EngineHost.Step(2);
+		Assert.Equal("收集物资箱:1/3", mm.Mission_TS2.text);
+		Assert.False(mm.Mission_Success);
+		foreach (var c in crates.Skip(1)) { player.transform.position = c.position; EngineHost.Step(2); }
+		Assert.Equal("收集物资箱:完成", mm.Mission_TS2.text);
+		Assert.True(mm.Mission_Success);
+		EngineHost.Run(2f);
+		Assert.Equal("任务完成", mm.Mission_Text1.text);
+		Assert.Equal(2, GameDataManager.Instance.GM_Mission);
+		var go = mm.Mission_Button1.transform.position;
+		EngineHost.SetMouse(new Vector3(go.x * Screen.width, go.y * Screen.height, 0));
+		EngineHost.MouseButton(0, true);
+		EngineHost.Step(2);
+		Assert.False(mm);
+		Assert.Equal("Fight PVP 0", Screen_QH.Instance.loadName);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
+	public void Training_kills_count_down_to_the_win_and_the_clock_mission_is_won_by_lasting()
+	{
+		var mm = StartTraining(2);
+		var enemies = Object.FindObjectsOfType<Enemy1>();
+		Assert.Equal(3, enemies.Length);
+		foreach (var e in enemies) { e.tank_movespeed_0 = 0; e.Cannot_Fire = true; }
+		Kill(enemies[0]);
+		EngineHost.Step(2);
+		Assert.Equal("击毁敌人:1/3", mm.Mission_TS2.text);
+		Kill(enemies[1]);
+		Kill(enemies[2]);
+		EngineHost.Step(2);
+		Assert.True(mm.Mission_Success);
+
+		EngineHost.Reset();
+		mm = StartTraining(4);
+		EngineHost.Run(40f);
+		Assert.False(mm.Mission_Success);
+		Assert.StartsWith("剩余时间:", mm.Mission_TS2.text);
+		EngineHost.Run(12f);
+		Assert.True(mm.Mission_Success);
+		Assert.Equal("限时存活：完成", mm.Mission_TS2.text);
+	}
 }
