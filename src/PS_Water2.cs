@@ -20,14 +20,14 @@ public class PS_Water2 : MonoBehaviour {
         time1 += 0.1f * Time.deltaTime;
         if (time1 >= time0) {
             time1 = 0;
-            // Steps through elements 1 to 15, then returns to element 0. The array needs at least
-            // 16 entries.
+            // Steps through elements 1 to 14, then returns to element 0. The array needs at least
+            // 15 entries.
             if (mm < 14) {
                 this_transform.renderer.material = PS_Water2_Material[mm + 1];
                 mm += 1;
                 }else{
                     this_transform.renderer.material = PS_Water2_Material[0];
-                    mm = 1;
+                    mm = 0;
                 }
             }
         }

@@ -30,8 +30,8 @@ public class Patrol : MonoBehaviour {
 				Patrol_MB_Pos[i]=new Vector3(Patrol_Transform[i].position.x,Patrol_Transform[i].position.y,Patrol_Transform[i].position.z);
 			}
 		}
-		// A next slot equal to (0,0,0) ends the route; the object then heads back to slot 0.
-		if(Patrol_MB_Pos[Patrol_ZT+1]!=new Vector3(0f,0f,0f)){
+		// A next slot equal to (0,0,0), or none past the last, ends the route; the object then heads back to slot 0.
+		if(Patrol_ZT+1<Patrol_MB_Pos.Length&&Patrol_MB_Pos[Patrol_ZT+1]!=new Vector3(0f,0f,0f)){
 			transform.position=new Vector3(Mathf.MoveTowards(transform.position.x,Patrol_MB_Pos[Patrol_ZT+1].x,Patrol_speed*Time.deltaTime),
 				                               Mathf.MoveTowards(transform.position.y,Patrol_MB_Pos[Patrol_ZT+1].y,Patrol_speed*Time.deltaTime),
 				                               Mathf.MoveTowards(transform.position.z,Patrol_MB_Pos[Patrol_ZT+1].z,Patrol_speed*Time.deltaTime));
@@ -40,7 +40,7 @@ public class Patrol : MonoBehaviour {
 				                               Mathf.MoveTowards(transform.position.y,Patrol_MB_Pos[0].y,Patrol_speed*Time.deltaTime),
 				                               Mathf.MoveTowards(transform.position.z,Patrol_MB_Pos[0].z,Patrol_speed*Time.deltaTime));
 		}
-		if(transform.position==new Vector3(Patrol_MB_Pos[Patrol_ZT+1].x,Patrol_MB_Pos[Patrol_ZT+1].y,Patrol_MB_Pos[Patrol_ZT+1].z)){
+		if(Patrol_ZT+1<Patrol_MB_Pos.Length&&transform.position==new Vector3(Patrol_MB_Pos[Patrol_ZT+1].x,Patrol_MB_Pos[Patrol_ZT+1].y,Patrol_MB_Pos[Patrol_ZT+1].z)){
 			Patrol_ZT=Patrol_ZT+1;
 		}
 		// Checked after advancing, so arriving at slot 0 restarts the route from the first leg.

@@ -6,7 +6,7 @@ public class Tu1 : MonoBehaviour {
 	void Start ()
     {
         // Uses the first element of tu1, so the array needs at least one entry or Start throws.
-        transform.renderer.material.SetTexture("",tu1[0]);
+        transform.renderer.material.mainTexture = tu1[0];
 	}
 	
 	// Update is called once per frame

@@ -220,4 +220,148 @@ public class BattleModeTests : BattleTest
 		Assert.True(mm.Mission_Success);
 		Assert.Equal("限时存活：完成", mm.Mission_TS2.text);
 	}
+
+	static GameObject Spawn(GameObject prefab, Vector3 at)
+	{
+		return (GameObject)Object.Instantiate(prefab, at, prefab.transform.rotation);
+	}
+
+	static float Tint(GameObject go) { return go.GetComponent<MeshRenderer>().material.GetColor("_TintColor").a; }
+
+	[Fact]
+	public void J39_Effects_spawned_in_a_battle_run_and_move_fade_or_end_themselves()
+	{
+		var main = StartBattle(1);
+		var tank = main.Main_Player_Tank0;
+		var at = tank.transform.position + new Vector3(0, 0, 6);
+		var water = new GameObject("Water") { tag = "Water" };
+		water.transform.position = at + new Vector3(6, 0, 0);
+		water.AddComponent<BoxCollider>().isTrigger = true;
+		var checks = new List<(string what, float t, System.Func<bool> ok)>();
+		void Check(string what, float t, System.Func<bool> ok) { checks.Add((what, t, ok)); }
+		void Gone(string what, GameObject go, float alive, float gone) { Check(what + " stays", alive, () => go); Check(what + " ends itself", gone, () => !go); }
+
+		var ps001 = Spawn(EffectPrefabs.PS_001(), at);
+		Check("PS_001 flies forward", 1, () => ps001.transform.position.z > at.z + 3);
+		var ps2 = Spawn(EffectPrefabs.PS_Bullet2(), at);
+		Check("PS_Bullet2 rises, leaves its spark and ends", 1, () => !ps2 && GameObject.Find("PS_Bullet2_Spark(Clone)"));
+		var fire = Spawn(EffectPrefabs.PS_Fire001(), at).GetComponent<PS_Fire001>();
+		Check("PS_Fire001 flame runs out and grows", 0.5f, () => fire.PS_fire1.transform.localPosition.z > 10 && fire.PS_fire1.startSize > 2);
+		var fire2 = Spawn(EffectPrefabs.PS_Fire002c(), at).GetComponent<PS_Fire002c>();
+		fire2.gameObject.SendMessage("Fire002c_Close");
+		Check("PS_Fire002c goes out", 0.2f, () => !fire2.PS_fire002_light.enabled && fire2.PS_fire002c.All(p => !p.enableEmission) && Do(() => fire2.gameObject.SendMessage("Fire002c_Open")));
+		Check("PS_Fire002c lights up", 0.4f, () => fire2.PS_fire002_light.enabled && fire2.PS_fire002c.All(p => p.enableEmission));
+		Spawn(EffectPrefabs.PS_HZ(), at);
+		Check("PS_HZ leaves its trail", 0.3f, () => GameObject.Find("HZ_Trail(Clone)"));
+		var jd = (GameObject)Object.Instantiate(EffectPrefabs.PS_JD(), at, Quaternion.Euler(new Vector3(0, 270, 0)));
+		Check("PS_JD throws the shell sideways", 0.1f, () => Mathf.Abs(jd.GetComponent<ParticleSystem>().startRotation - Mathf.PI) < 0.01f);
+		var light = Spawn(EffectPrefabs.PS_Light(), at).GetComponent<Light>();
+		Check("PS_Light fades", 0.2f, () => light.intensity <= 0);
+		var dust = Spawn(EffectPrefabs.PS_Tu(), at);
+		var wet = Spawn(EffectPrefabs.PS_Tu(), water.transform.position);
+		Check("PS_Tu dusts on land, splashes in water", 0.2f, () => dust.GetComponent<ParticleSystem>().emissionRate == 50 && wet.GetComponent<ParticleSystem>().emissionRate == 80
+			&& !dust.transform.GetChild(0).GetComponent<ParticleSystem>().enableEmission && wet.transform.GetChild(0).GetComponent<ParticleSystem>().enableEmission);
+		var w = Spawn(EffectPrefabs.PS_Water(), at).GetComponent<MeshRenderer>();
+		Check("PS_Water scrolls", 1, () => w.material.mainTextureOffset.x > 0.3f && w.material.mainTextureScale.x == 15);
+		var w1 = Spawn(EffectPrefabs.PS_Water1(), at).GetComponent<MeshRenderer>();
+		Check("PS_Water1 scrolls", 1, () => w1.material.mainTextureOffset.x < -0.4f && w1.material.mainTextureOffset.y < -0.1f);
+		var smoke = Spawn(EffectPrefabs.PS_Yan000(), at);
+		Check("PS_Yan000 puffs twenty smokes", 0.3f, () => smoke.transform.childCount == 20);
+		Check("PS_Yan0 smokes drop away and end", 2.5f, () => smoke.transform.childCount == 0);
+		Spawn(EffectPrefabs.Boom(), at);
+		Check("Boom leaves its scorch and debris", 0.2f, () => GameObject.Find("Hui(Clone)") && Object.FindObjectOfType<Bang>());
+		Check("Bang throws its pieces with smoke", 0.5f, () => Object.FindObjectOfType<Bang>().Bang_1[0].localPosition != Vector3.zero && Object.FindObjectsOfType<MX>().Count(m => m.tag == "MX" && m.transform.parent.name == "Spin") == 8);
+		var sparks = Spawn(EffectPrefabs.Boom_Z(), at);
+		Check("Boom_Z throws five sparks", 0.5f, () => sparks.transform.childCount == 5 && sparks.transform.GetChild(0).localPosition != Vector3.zero);
+		Check("Boom_Z1 sparks leave", 6, () => sparks.GetComponentsInChildren<Boom_Z1>().All(z => z.transform.position.x > 9000));
+		Check("Boom_Z1 sparks end", 11, () => sparks.transform.childCount == 0);
+		var ring = Spawn(EffectPrefabs.Quan(), at);
+		Check("quan grows and fades", 0.5f, () => ring.transform.localScale.x > 1 && Tint(ring) < 1);
+		var hz1 = Spawn(EffectPrefabs.HZ1(), at).GetComponent<HZ1>();
+		Check("HZ1 drops in", 0.3f, () => hz1.HZ1_1.transform.position.y == 0.85f && hz1.HZ1_2.transform.localScale.x == 1.2f);
+		Check("HZ1 fades out", 2.5f, () => !hz1);
+		TX_Manage.Instance.Set_HZ2();
+		var hz2 = Object.FindObjectOfType<HZ2>();
+		Check("HZ2 shows the banner", 0.1f, () => hz2.HZ2_1.text == "空投补给即将到达！" && hz2.HZ2_2.text == hz2.HZ2_1.text && hz2.HZ2_1.transform.position.y > 0.25f);
+		Check("HZ2 rises and fades out", 14, () => !hz2);
+		var hz3 = Spawn(EffectPrefabs.HZ3(), at).GetComponent<HZ3>();
+		Check("HZ3 fades", 1, () => Mathf.Abs(hz3.HZ3_1.color.a - 0.5f) < 0.05f && hz3.HZ3_0.color.a == hz3.HZ3_1.color.a);
+		var flick = Spawn(EffectPrefabs.Flicker(), at);
+		Check("Flicker brightens", 0.4f, () => Mathf.Abs(Tint(flick) - 0.8f) < 0.01f);
+		Check("Flicker dims", 0.9f, () => Mathf.Abs(Tint(flick) - 0.2f) < 0.01f);
+		var huxi = Spawn(EffectPrefabs.HuXi(), at);
+		Check("HuXi breathes in", 0.4f, () => huxi.transform.localScale.x == 0.5f);
+		Check("HuXi breathes out", 0.9f, () => huxi.transform.localScale.x > 1);
+		var tm = Spawn(EffectPrefabs.TouMing(), at);
+		Check("TouMing fades", 1, () => Tint(tm) < 0.45f);
+		var shields = Object.FindObjectsOfType<Tank_Dun>();
+		TX_Manage.Instance.Get_Tank_Dun(tank.transform, 2);
+		var dun = Object.FindObjectsOfType<Tank_Dun>().Except(shields).Single();
+		Check("Tank_Dun wraps the tank and shrinks", 0.3f, () => dun.transform.parent == tank.transform && dun.transform.localScale.x < 200 && dun.transform.localScale.x > 120);
+		Check("Tank_Dun ends after its time", 2.5f, () => !dun);
+		TX_Manage.Instance.Get_UseItem(tank.tank_Mass, 5);
+		var icon = Object.FindObjectOfType<Item_Message>();
+		Check("Item_Message spins over the tank", 0.2f, () => icon.transform.parent == tank.tank_Mass && icon.x > 0);
+		Check("Item_Message rises away", 3, () => !icon);
+		var hd = EffectPrefabs.Tank_HD3();
+		hd.HD3_Tank = tank;
+		hd = (Tank_HD3)Object.Instantiate(hd, tank.transform.position, Quaternion.identity);
+		Check("Tank_HD3 closes over the tank", 1, () => hd.transform.parent == tank.transform && hd.PS1.gameObject.activeSelf && hd.PS3.gameObject.activeSelf);
+		Check("Tank_HD3 sinks and ends", 4.5f, () => !hd);
+		var tu = Spawn(EffectPrefabs.Tu1(), at);
+		Check("Tu1 shows its picture", 0.1f, () => tu.GetComponent<MeshRenderer>().material.mainTexture.name == "Tu1_0");
+		foreach (var (type, life) in new[] { (typeof(DIS_0_1S), 0.15f), (typeof(DIS_0_5S), 0.5f), (typeof(DIS_1S), 1f), (typeof(DIS_3S), 3f), (typeof(DIS_5S), 5f), (typeof(DIS_10S), 10f) })
+			Gone(type.Name, Spawn(EffectPrefabs.DIS(type), at), life - 0.1f, life + 0.2f);
+		var yan = Spawn(EffectPrefabs.Yan(), at);
+		Check("Yan drifts", 0.5f, () => yan.transform.position.x > at.x + 0.5f && yan.transform.position.y > at.y);
+		var xz1 = Spawn(EffectPrefabs.XZ1(), at);
+		var xz = Spawn(EffectPrefabs.XuanZhuan(), at);
+		Check("XZ1 and XuanZhuan turn", 1, () => Mathf.Abs(xz1.transform.eulerAngles.y - 50) < 3 && Mathf.Abs(xz.transform.eulerAngles.y - 90) < 4);
+		var ufo = Spawn(EffectPrefabs.UFO(), at);
+		Check("UFO glides", 1, () => ufo.transform.position.z < at.z - 0.2f);
+		var by = (GameObject)Object.Instantiate(EffectPrefabs.Build_Yan(), at, Quaternion.Euler(new Vector3(0, 45, 0)));
+		Check("Build_Yan smoke stays upright", 0.1f, () => by.transform.eulerAngles == Vector3.zero);
+		var ying = Spawn(EffectPrefabs.Build_Ying(), at);
+		Check("Build_Ying lies on the ground", 0.1f, () => ying.transform.position.y == -0.2f && ying.transform.localScale.x == 2);
+		var ps = Spawn(EffectPrefabs.PS(), at);
+		Check("PS scales with its holder", 0.1f, () => ps.GetComponent<ParticleSystem>().startSize == 2 && ps.GetComponent<Light>().range == 20);
+		var gun = Spawn(EffectPrefabs.PS110(), at).GetComponent<PS110>();
+		Check("PS110 turns and fires", 1.2f, () => GameObject.Find("PS110_Shot(Clone)") && gun.ps110_PT.localEulerAngles.y > 1);
+
+		float start = Time.time;
+		foreach (var c in checks.OrderBy(c => c.t))
+		{
+			while (Time.time < start + c.t - 1e-4f) EngineHost.Step();
+			Assert.True(c.ok(), c.what);
+		}
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	static bool Do(System.Action a) { a(); return true; }
+
+	[Fact]
+	public void Water_frames_wrap_to_the_first_frame_and_a_full_patrol_route_returns_to_its_start()
+	{
+		var main = StartBattle(1);
+		var water = Spawn(EffectPrefabs.PS_Water2(), Vector3.zero).GetComponent<MeshRenderer>();
+		var frames = new List<string>();
+		while (frames.Count < 18)
+		{
+			EngineHost.Step();
+			var name = water.material.name.Replace(" (Instance)", "");
+			if (frames.Count == 0 || frames[frames.Count - 1] != name) frames.Add(name);
+		}
+		Assert.Equal(Enumerable.Range(0, 18).Select(i => "Water" + i % 15), frames);
+
+		var patrol = EffectPrefabs.Patrol();
+		for (int i = 0; i < 10; i++) patrol.Patrol_Transform[i] = BattlePrefabs.Child(main.gameObject, "Marker" + i, 20 + i, 0, 20).transform;
+		patrol = (Patrol)Object.Instantiate(patrol, patrol.Patrol_Transform[0].position, Quaternion.identity);
+		int farthest = 0;
+		Assert.True(EngineHost.RunUntil(() => (farthest = Mathf.Max(farthest, patrol.Patrol_ZT)) == 9, 3f));
+		Assert.True(EngineHost.RunUntil(() => patrol.transform.position == patrol.Patrol_MB_Pos[0], 3f));
+		Assert.Equal(0, patrol.Patrol_ZT);
+		EngineHost.Run(0.2f);
+		Assert.True(patrol.transform.position.x > 20);
+		Assert.Empty(EngineHost.Exceptions);
+	}
 }
