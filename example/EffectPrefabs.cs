@@ -269,4 +269,44 @@ public static class EffectPrefabs
 		g.time0 = 0.5f;
 		return go;
 	}
+
+	/// <summary>Level-up ring: grows and fades.</summary>
+	public static GameObject Tank_UP_TX()
+	{
+		var go = P("Tank_UP_TX");
+		go.AddComponent<Tank_UP_TX>().qq = Quad(C(go, "Ring"), 1).transform;
+		return go;
+	}
+
+	/// <summary>A text's shadow: copies the text it shades.</summary>
+	public static GameObject Text_Ying(GUIText shaded)
+	{
+		var go = P("Text_Ying");
+		go.AddComponent<GUIText>();
+		go.AddComponent<Text_Ying>().Text_Ying_0 = shaded;
+		return go;
+	}
+
+	/// <summary>Machine-gun fire: runs out along its local z, slower and longer-lived close in.</summary>
+	public static GameObject MG() { var go = P("MG"); go.AddComponent<ParticleSystem>(); go.AddComponent<MG>(); return go; }
+
+	/// <summary>Smoke over a damaged tank's screen: the lower the life, the thicker.</summary>
+	public static GameObject HuaPing(Player1 player)
+	{
+		var go = P("HuaPing");
+		var h = go.AddComponent<HuaPing>();
+		h.player1 = player;
+		h.HuaPing1 = C(go, "Smoke1").AddComponent<ParticleSystem>();
+		h.HuaPing2 = C(go, "Smoke2").AddComponent<ParticleSystem>();
+		return go;
+	}
+
+	/// <summary>A shadow that follows its holder at ground height.</summary>
+	public static GameObject Ying() { var go = P("Ying"); go.AddComponent<Ying>(); return go; }
+
+	/// <summary>A building's notice, gone once the building is destroyed.</summary>
+	public static GameObject Build_Notice() { var go = P("Build_Notice"); go.AddComponent<Build_Notice>(); return go; }
+
+	/// <summary>A tree that falls away below the ground and removes its trunk.</summary>
+	public static GameObject Tree1() { var go = P("Tree1"); go.AddComponent<Tree1>().Tree_0 = C(go, "Trunk").transform; return go; }
 }

@@ -327,6 +327,26 @@ public class BattleModeTests : BattleTest
 		Check("PS scales with its holder", 0.1f, () => ps.GetComponent<ParticleSystem>().startSize == 2 && ps.GetComponent<Light>().range == 20);
 		var gun = Spawn(EffectPrefabs.PS110(), at).GetComponent<PS110>();
 		Check("PS110 turns and fires", 1.2f, () => GameObject.Find("PS110_Shot(Clone)") && gun.ps110_PT.localEulerAngles.y > 1);
+		var up = Spawn(EffectPrefabs.Tank_UP_TX(), at).GetComponent<Tank_UP_TX>();
+		Check("Tank_UP_TX ring grows and fades", 0.4f, () => up.qq.localScale.x > 2 && Tint(up.qq.gameObject) < 0.3f);
+		var shade = Spawn(EffectPrefabs.Text_Ying(WarTime.Instance.guitext), at).GetComponent<GUIText>();
+		Check("Text_Ying follows its text", 1.5f, () => shade.text == WarTime.Instance.guitext.text && shade.text != "");
+		var mg = Spawn(EffectPrefabs.MG(), Vector3.zero);
+		Check("MG fire runs out and speeds up", 0.5f, () => mg.transform.localPosition.z > 4 && mg.GetComponent<ParticleSystem>().startSpeed == 8);
+		tank.tank_life = tank.tank_life_0 / 4;
+		var hp = Spawn(EffectPrefabs.HuaPing(tank as Player1), at).GetComponent<HuaPing>();
+		Check("HuaPing smokes as the tank is hurt", 3, () => hp.HuaPing2.emissionRate > 2 && Do(() => tank.tank_life = tank.tank_life_0));
+		var shadow = Spawn(EffectPrefabs.Ying(), at);
+		shadow.transform.parent = tank.transform;
+		Check("Ying shadows its holder on the ground", 0.2f, () => Mathf.Abs(shadow.transform.position.y - 0.2f) < 0.001f && Mathf.Abs(shadow.transform.position.x - tank.transform.position.x) < 0.01f);
+		var notice = EffectPrefabs.Build_Notice();
+		var house = Object.FindObjectsOfType<Build>().First();
+		notice.GetComponent<Build_Notice>().Build_Notice_Master = house;
+		notice = Spawn(notice, at);
+		Check("Build_Notice stays while its building stands", 0.2f, () => notice && Do(() => house.BuildDestroy = BuildState.FiveDestroy));
+		Check("Build_Notice goes with its building", 0.4f, () => !notice);
+		var tree = Spawn(EffectPrefabs.Tree1(), at - new Vector3(0, 1, 0));
+		Check("Tree1 sunk below ground drops its trunk", 0.2f, () => tree.transform.childCount == 0);
 
 		float start = Time.time;
 		foreach (var c in checks.OrderBy(c => c.t))
