@@ -20,8 +20,8 @@ public class PS_Water2 : MonoBehaviour {
         time1 += 0.1f * Time.deltaTime;
         if (time1 >= time0) {
             time1 = 0;
-            // Steps through elements 1 to 14, then returns to element 0. The array needs at least
-            // 15 entries.
+            // Steps through elements 1 to 15, then returns to element 0. The array needs at least
+            // 16 entries.
             if (mm < 14) {
                 this_transform.renderer.material = PS_Water2_Material[mm + 1];
                 mm += 1;

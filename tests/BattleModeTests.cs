@@ -4,13 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class BattleModeTests : BattleTest
 {
-	readonly ITestOutputHelper o;
-	public BattleModeTests(ITestOutputHelper o) { this.o = o; }
-
 	static void Kill(Tank t) { t.tank_Killer = 1; t.tank_life = 0; }
 
 	[Fact]
