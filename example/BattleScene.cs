@@ -319,7 +319,7 @@ public static class BattleScene
 
 	/// <summary>Gives every unset widget field of a HUD script a blank child of that name, as the scene's HUD
 	/// holds one widget per field.</summary>
-	static void Fill(MonoBehaviour script)
+	public static void Fill(MonoBehaviour script)
 	{
 		foreach (var f in script.GetType().GetFields())
 		{
@@ -422,6 +422,9 @@ public static class BattleScene
 	static Boss_Begin BossMarker()
 	{
 		var go = EngineHost.Prefab("Boss_Begin");
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(3, 6, 3);
 		return go.AddComponent<Boss_Begin>();
 	}
 

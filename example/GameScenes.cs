@@ -11,6 +11,7 @@ public static class GameScenes
 		EngineHost.RegisterScene("NewPanel", () => MenuScene.Build());
 		TankModels.Register();
 		EngineHost.RegisterScene("Fight PVP 0", () => BattleScene.Build());
+		EngineHost.RegisterScene("Training", () => TrainingScene.Build());
 		BattlePrefabs.RegisterAll();
 	}
 

@@ -9,7 +9,7 @@ public static class TankModels
 	/// <summary>Player and enemy models 1..31, the resource truck 71 and the turrets 100, 101, 105.</summary>
 	public static void Register()
 	{
-		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(Path(n), Build(n, 0));
+		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(Path(n), n == 31 ? BattlePrefabs.DeputyGuns(Build(n, 0)) : Build(n, 0));
 		EngineHost.RegisterResource(Path(71), Build(71, 0));
 		EngineHost.RegisterResource(Path(100), Build(100, 1));
 		EngineHost.RegisterResource(Path(101), Build(101, 0));

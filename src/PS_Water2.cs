@@ -27,7 +27,7 @@ public class PS_Water2 : MonoBehaviour {
                 mm += 1;
                 }else{
                     this_transform.renderer.material = PS_Water2_Material[0];
-                    mm = 1;
+                    mm = 0;
                 }
             }
         }
