@@ -1,6 +1,6 @@
-// The prefabs of the battle scene, as the project's assets would hold them: every Resources path the battle loads
-// (mission layouts, building damage stages, tank models) and the prefabs the scene's fields point at (shells,
-// enemy tank, effects, pickups, overlay templates). Art is a blank placeholder with the components and child shape
+// The prefabs of the battle scene, as the project's assets would hold them: the Resources paths the battle loads
+// (mission layouts, building damage stages; the tank models are in TankModels.cs) and the prefabs the scene's fields
+// point at (shells, enemy tank, effects, pickups, overlay templates). Art is a blank placeholder with the components and child shape
 // the code expects. The engine's part, shared by the start and the tests.
 using UnityEngine;
 
@@ -17,7 +17,7 @@ public static class BattlePrefabs
 		if (n == 5) { g.Kill = 0; g.Boss = 1; g.Time = 240; }
 		switch (minMission)
 		{
-			case 2: case 10: case 15: case 17: g.Kill = 5; g.Box = 3; break;
+			case 2: case 10: case 15: case 17: g.Kill = 5; g.Box = 3; g.Boss = 0; break;
 			case 4: case 6: case 11: case 12: case 18: g.Kill = 0; g.Build = 2; break;
 			case 16: g.Kill = 6; g.Home = 1; break;
 		}
@@ -45,14 +45,7 @@ public static class BattlePrefabs
 				EngineHost.RegisterResource("Build/BuildingDsty" + no + "/Build" + no + "_0" + s, Model("Build" + no + "_0" + s));
 			EngineHost.RegisterResource("Build/BuildingDsty" + no + "/BuildBang_" + no, Model("BuildBang_" + no));
 		}
-		for (int n = 1; n <= 31; n++) EngineHost.RegisterResource(TankPath(n), TankModel(n, 0));
-		EngineHost.RegisterResource(TankPath(71), TankModel(71, 0));
-		EngineHost.RegisterResource(TankPath(100), TankModel(100, 1));
-		EngineHost.RegisterResource(TankPath(101), TankModel(101, 0));
-		EngineHost.RegisterResource(TankPath(105), TankModel(105, 0));
 	}
-
-	public static string TankPath(int n) { return n < 10 ? "Tank/Tank0" + n : "Tank/Tank" + n; }
 
 	// ---- Resources ----
 
@@ -89,6 +82,14 @@ public static class BattlePrefabs
 		for (int b = 0; b < g.Build; b++)
 			Building(Child(root, "BuildB00" + (b + 1) + "_0", 8 + 8 * b, 0, 22), "BuildB00" + (b + 1), mission == 10003 ? "70" : mission == 10002 ? "27" : "02", 2);
 		Building(Child(root, "House_0", 16, 0, 12), "House", "01", 0);
+		if (mission > 0 && mission < 10000 && mission % 5 == 3) Props(Child(root, "Props", 0, 0, -20));
+		// Mission crate points: missions 2 and 15 place one crate a stage, 10 and 17 all at the first.
+		for (int b = 0; b < g.Box; b++)
+		{
+			var at = Model(root, "Box_RWBorn" + (b + 1));
+			at.transform.localPosition = new Vector3(10 + 6 * b, 0, 14);
+			at.AddComponent<Box_RWBorn>().Box_RWBorn_Time_kind = mission == 2 || mission == 15 ? b + 1 : 1;
+		}
 		if (mission == 10002 || mission == 10003) Route(spawns);
 		return root;
 	}
@@ -110,6 +111,43 @@ public static class BattlePrefabs
 			nav.destination = next ? next.transform : null;
 			next = nav;
 		}
+	}
+
+	/// <summary>The field's props in a row 6 apart: chest, oil can, tree, the player's spinning box, wall (NewBuild), hut
+	/// (Building1) and an enemy depot of the older kind (Build_new, side 2, its holder's footprint collider).</summary>
+	static void Props(GameObject row)
+	{
+		var chest = Prop(row, "Chest1", "Chest", 0);
+		chest.AddComponent<Chest>().Chest_Boom = Effect("Chest_Boom");
+		var can = Prop(row, "Can1", "Can", 6).AddComponent<Can>();
+		can.Can_Boom = (Bullet5_5)Blast("Can_Boom");
+		can.Boom_time = 0.5f;
+		var tree = Prop(row, "Tree1", "Untagged", 12);
+		tree.AddComponent<AudioSource>();
+		tree.AddComponent<L_Tree>().L_Tree0 = Child(tree, "ES", 0, 0, 0).transform;
+		Prop(row, "M_BOX5", "Untagged", 18).AddComponent<M_BOX5>().m_box5_belongto = 1;
+		Prop(row, "Wall1", "Untagged", 24).AddComponent<NewBuild>();
+		var hut = Prop(row, "Hut1", "Untagged", 30).AddComponent<Building1>();
+		hut.Build_HIT = Effect("Hit");
+		hut.Build_FIRE1 = hut.Build_FIRE2 = Effect("Fire");
+		hut.Build_BOOM = Effect("Build_Des");
+		var holder = Child(row, "Depot_0", 36, 0, 0);
+		holder.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+		var depot = Prop(holder, "Depot", "Untagged", 0).AddComponent<Build_new>();
+		depot.BuildNo = "01";
+		depot.BuildKind = 1;
+		depot.BuildZY = 2;
+		depot.Build_HIT1 = Effect("Hit");
+	}
+
+	/// <summary>A prop: tagged, a collider, child 0 its model.</summary>
+	static GameObject Prop(GameObject row, string name, string tag, float x)
+	{
+		var go = Child(row, name, x, 0, 0);
+		go.tag = tag;
+		go.AddComponent<BoxCollider>();
+		Model(go, "Model");
+		return go;
 	}
 
 	static void SpawnPoint(GameObject parent, string name, Vector3 at)
@@ -151,18 +189,18 @@ public static class BattlePrefabs
 		return go;
 	}
 
-	/// <summary>Tank model n: root, child 0 the turret, its child `hull` the hull (Tank.MX_Start).</summary>
-	static GameObject TankModel(int n, int hull)
+	/// <summary>The boss model (31, tank kind 30) carries its two rear guns (DeputyWeapon, kinds 1 and 2) on the hull.</summary>
+	public static GameObject DeputyGuns(GameObject model)
 	{
-		var root = EngineHost.Prefab("Tank" + n);
-		var turret = Model(root, "Turret");
-		if (hull == 1) Child(turret, "Gun", 0, 0, 0);
-		// Hulls are named S_<model>; the resource truck's (model 71) is "S_31", the name Navigation looks for.
-		var h = Model(turret, n == 71 ? "S_31" : "S_" + n);
-		var box = h.AddComponent<BoxCollider>();
-		box.size = new Vector3(1, 0.6f, 1.4f);
-		box.center = new Vector3(0, 0.3f, 0);
-		return root;
+		var hull = model.transform.GetChild(0).GetChild(0).gameObject;
+		for (int k = 1; k <= 2; k++)
+		{
+			var gun = Child(hull, "DeputyWeapon" + k, 0, 0.5f, 0);
+			var dw = gun.AddComponent<DeputyWeapon>();
+			dw.DW_kind = k;
+			dw.DeputyWeapon_PK = Child(gun, "PK", 0, 0, 1).transform;
+		}
+		return model;
 	}
 
 	// ---- prefabs the scene points at ----
@@ -263,8 +301,6 @@ public static class BattlePrefabs
 		enemy.Enemy1_JC_1 = jcs;
 		enemy.Enemy_JC = jc.transform;
 		enemy.Enemy1_Box = Box0().transform;
-		// Enemies drive from the start: the resource truck (kind 71) never gets the wander cycle that sets it.
-		enemy.YG_1 = true;
 		var e0 = go.AddComponent<Enemy0>();
 		enemy.Enemy1_enemy0 = e0;
 		e0.Enemy0_Tank_Speed = 0.07f;
@@ -298,6 +334,24 @@ public static class BattlePrefabs
 		box0.BOX0_BOX1 = box0.BOX0_BOX2 = box0.BOX0_BOX3 = box0.BOX0_BOX4 = box0.BOX0_BOX5 = box0.BOX0_BOX6 = box0.BOX0_BOX7 = box0.BOX0_BOX0.transform;
 		box0.BOX0_BOXW1 = box0.BOX0_BOXW2 = box0.BOX0_BOXW3 = box0.BOX0_BOXW4 = box0.BOX0_BOXW5 = box0.BOX0_BOXW6 = box0.BOX0_BOX0.transform;
 		return box0;
+	}
+
+	/// <summary>The supply helicopter: two rotors, and the falling crate BOX_F it drops, with its shadow; on landing
+	/// the crate spawner BOX0 makes the crate. It leaves after ten seconds.</summary>
+	public static Copter Copter()
+	{
+		var go = EngineHost.Prefab("Copter");
+		var copter = go.AddComponent<Copter>();
+		copter.Copter2 = Model(go, "Rotor1").transform;
+		copter.Copter3 = Model(go, "Rotor2").transform;
+		var fall = EngineHost.Prefab("BOX_F");
+		var shadow = Model(fall, "Ying").transform;
+		var f = fall.AddComponent<BOX_F>();
+		f.BOX_F_BOX0 = Box0().transform;
+		f.BOX_F_YING = shadow;
+		copter.Copter_BOX_F = fall.transform;
+		go.AddComponent<DIS_10S>();
+		return copter;
 	}
 
 	/// <summary>The effect bank's prefabs that carry the project's scripts: pickups, skills, banners, boss
@@ -361,7 +415,11 @@ public static class BattlePrefabs
 		beam.Guang = Model(beam.gameObject, "Guang").transform;
 		beam.Hui = Effect("DW4_Hui");
 		tx.Boss_DW6 = EngineHost.Prefab("Boss_DW6").transform;
-		Child(tx.Boss_DW6.gameObject, "Shield", 0, 0, 0).AddComponent<DeputyWeapon6>();
+		var shield = Child(tx.Boss_DW6.gameObject, "Shield", 0, 0, 1);
+		var wall = shield.AddComponent<BoxCollider>();
+		wall.isTrigger = true;
+		wall.size = new Vector3(2, 1, 0.2f);
+		shield.AddComponent<DeputyWeapon6>();
 		tx.Boss_DW7 = EngineHost.Prefab("Boss_DW7").transform;
 	}
 
@@ -369,7 +427,9 @@ public static class BattlePrefabs
 	{
 		var go = EngineHost.Prefab(name);
 		go.tag = tag;
-		go.AddComponent<BoxCollider>().isTrigger = true;
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.size = new Vector3(1.5f, 6, 1.5f);
 		if (tag == "Box_RW")
 		{
 			var t = go.AddComponent<Box_T>();
