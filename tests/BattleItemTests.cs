@@ -341,19 +341,15 @@ public class BattleItemTests : BattleTest
 		EngineHost.Run(3f);
 		Assert.False(hit);
 
-		// A mission crate (as a layout's crate point drops it): marker and name, both gone once taken.
-		var point = new GameObject("Box_RWBorn");
-		point.AddComponent<MeshRenderer>();
-		point.transform.position = new Vector3(18, 0, 4);
-		point.AddComponent<Box_RWBorn>().Box_RWBorn_Time_kind = Challenge.Instance.Challenge_Box_RW_time_kind;
-		EngineHost.Step(2);
+		// The mission crate that mission 2's layout dropped at its first crate point (x 28.5, z 18): marker and name,
+		// both gone once taken.
 		var crate = Object.FindObjectsOfType<Box_T>().Single();
 		var crateMark = Marker(crate);
 		Assert.Equal("Box2", crateMark.GetComponent<GUITexture>().texture.name);
-		Assert.Equal(new Vector3(0.1196f, 0.4063f, 1), crateMark.transform.localPosition, new Vec(1e-3f));
+		Assert.Equal(new Vector3(0.2207f, 0.3151f, 1), crateMark.transform.localPosition, new Vec(1e-3f));
 		var label = Object.FindObjectsOfType<World_Name>().Single();
 		Assert.Equal("诺曼底海滩土质样本", label.GetComponent<UILabel>().text);
-		Assert.Equal(new Vector3(18, 0.8f, 4), label.transform.position, new Vec(1e-3f));
+		Assert.Equal(new Vector3(28.5045f, 0.8f, 17.9559f), label.transform.position, new Vec(1e-3f));
 		crate.transform.position = player.transform.position;
 		EngineHost.Step(3);
 		Assert.Equal(1, Challenge.Instance.Challenge_Box_RW_Now);

@@ -12,7 +12,8 @@ public class BattleModeTests : BattleTest
 	[Fact]
 	public void J36_Boss_arrives_runs_its_phases_and_deputy_weapons_and_its_death_wins()
 	{
-		StartBattle(20);
+		// The boss's shells hit the player's tank on the ground: it gets the life to outlast the watch.
+		StartBattle(20, save => save.Game_Player_Tank_Life = 100000);
 		Assert.True(EngineHost.RunUntil(() => AI.Instance.BOSS_0, 5f));
 		var boss = AI.Instance.BOSS_0;
 		Assert.Equal("【敌军BOSS】碾压者", boss.Tank_Name);
@@ -273,7 +274,8 @@ public class BattleModeTests : BattleTest
 		Check("Boom_Z1 sparks end", 11, () => sparks.transform.childCount == 0);
 		var ring = Spawn(EffectPrefabs.Quan(), at);
 		Check("quan grows and fades", 0.5f, () => ring.transform.localScale.x > 1 && Tint(ring) < 1);
-		var hz1 = Spawn(EffectPrefabs.HZ1(), at).GetComponent<HZ1>();
+		// A screen overlay: its badge starts at the top of the screen (y 1), not over a place on the field.
+		var hz1 = Spawn(EffectPrefabs.HZ1(), Vector3.zero).GetComponent<HZ1>();
 		Check("HZ1 drops in", 0.3f, () => hz1.HZ1_1.transform.position.y == 0.85f && hz1.HZ1_2.transform.localScale.x == 1.2f);
 		Check("HZ1 fades out", 2.5f, () => !hz1);
 		TX_Manage.Instance.Set_HZ2();

@@ -94,7 +94,9 @@ public class BattleTests : BattleTest
 		Shoot(player, enemy.transform);
 		Assert.True(enemy.tank_life < life);
 
+		// The tank raises its shield in its next frame.
 		enemy.tank_dun_time = 5;
+		EngineHost.Step();
 		life = enemy.tank_life;
 		Shoot(player, enemy.transform);
 		Assert.Equal(life, enemy.tank_life);
@@ -103,9 +105,17 @@ public class BattleTests : BattleTest
 		EngineHost.Step();
 
 		enemy.Bullet_Out = 1;
+		life = enemy.tank_life;
+		var shown = Object.FindObjectsOfType<World_UI_HitTS>();
 		Shoot(player, enemy.transform);
-		Assert.Contains(HitTexts(), t => t.EndsWith("(弹开)"));
-		Assert.InRange(life - enemy.tank_life, 1, (int)(player.tank_power * 0.3f) * 13 / 10);
+		// A glanced shell flies on turned 10..39 degrees and may meet the tank again: each glance takes 30% of the power.
+		var glances = Object.FindObjectsOfType<World_UI_HitTS>().Except(shown)
+			.Where(h => Vector3.Distance(h.transform.position, enemy.tank_Mass.position) < 2).Select(h => h.hitts_text).ToArray();
+		Assert.NotEmpty(glances);
+		Assert.All(glances, t => Assert.EndsWith("(弹开)", t));
+		var taken = glances.Select(t => -int.Parse(t.Substring(0, t.IndexOf('(')))).ToArray();
+		Assert.All(taken, d => Assert.InRange(d, 1, (int)(player.tank_power * 0.3f) * 13 / 10));
+		Assert.Equal(life - enemy.tank_life, taken.Sum());
 		enemy.Bullet_Out = 0;
 		for (int i = 0; i < 40 && !HitTexts().Any(t => t.EndsWith("(击穿!)")); i++)
 		{
