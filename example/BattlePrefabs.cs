@@ -94,11 +94,12 @@ public static class BattlePrefabs
 		return root;
 	}
 
-	/// <summary>The resource trucks' road: waypoints from their spawn point B3 across the field to the exit
-	/// ("end"), each a tall trigger with Navigation pointing at the next.</summary>
+	/// <summary>The resource trucks' road: waypoints from their spawn point B3 along the field's far side, clear of
+	/// the shared spawn points and the buildings, to the exit ("end", which points at itself), each a tall trigger
+	/// with Navigation pointing at the next.</summary>
 	static void Route(GameObject spawns)
 	{
-		Vector3[] at = { new Vector3(17, 0, 28), new Vector3(17, 0, 16), new Vector3(6, 0, 16), new Vector3(6, 0, -2) };
+		Vector3[] at = { new Vector3(17, 0, 28), new Vector3(28, 0, 28), new Vector3(28, 0, -2), new Vector3(14, 0, -2) };
 		Navigation next = null;
 		for (int i = at.Length - 1; i >= 0; i--)
 		{
@@ -108,7 +109,7 @@ public static class BattlePrefabs
 			box.size = new Vector3(2, 8, 2);
 			var nav = p.AddComponent<Navigation>();
 			nav.number = i + 1;
-			nav.destination = next ? next.transform : null;
+			nav.destination = next ? next.transform : p.transform;
 			next = nav;
 		}
 	}
@@ -283,18 +284,20 @@ public static class BattlePrefabs
 		body.useGravity = false;
 	}
 
-	/// <summary>The enemy prefab AI clones (Enemy0 for its numbers, Enemy1 the tank); child "Enemy1/FOOT1" and the
-	/// extra hit box Enemy1_JC.</summary>
+	/// <summary>The enemy prefab AI clones: the root holds Enemy0 (the numbers AI writes before each clone), its
+	/// child "Enemy1" the tank (tagged "Enemy1", the whole prefab its Tank_0), whose track particles are "FOOT1" (AI
+	/// lowers them for the trucks through "Enemy1/FOOT1"), and the extra hit box Enemy1_JC.</summary>
 	public static Enemy0 Enemy()
 	{
 		var go = EngineHost.Prefab("Enemy");
-		go.tag = "Enemy1";
-		var holder = Child(go, "Enemy1", 0, 0, 0);
-		Child(holder, "FOOT1", 0, 0, 0);
-		var jc = Child(go, "JC", 0, 0, 0);
+		var body = Child(go, "Enemy1", 0, 0, 0);
+		body.tag = "Enemy1";
+		var enemy = body.AddComponent<Enemy1>();
+		TankParts(body, enemy);
+		enemy.Tank_0 = go;
+		enemy.tank_foot.name = "FOOT1";
+		var jc = Child(body, "JC", 0, 0, 0);
 		jc.AddComponent<BoxCollider>().isTrigger = true;
-		var enemy = go.AddComponent<Enemy1>();
-		TankParts(go, enemy);
 		var jcs = jc.AddComponent<Enemy1_JC>();
 		jcs.Enemy1_JC_0 = enemy;
 		jcs.boxcollider = jc.GetComponent<BoxCollider>();

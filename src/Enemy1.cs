@@ -225,6 +225,7 @@ public class Enemy1 : Tank {
 		if (Tank_MX == 71) {
 			tank_bullet_kind = -1;
 			get_item_time = -1e9f;
+			YG_1 = true;
 		}
 		tank_life_0 = 1;
 		tank_life_0 = Enemy1_enemy0.Enemy0_Tank_Life;

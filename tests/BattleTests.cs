@@ -87,6 +87,8 @@ public class BattleTests : BattleTest
 	{
 		var main = StartBattle(1);
 		var enemy = HoldEnemies(1)[0];
+		// Its probe box (Enemy1_JC, which reports to the tank too) is kept out of the shells' way: each shell meets the hull alone.
+		enemy.Enemy1_JC_1.boxcollider.enabled = false;
 		var player = main.Main_Player_Tank0;
 		player.transform.position = enemy.transform.position + new Vector3(0, 0, 4);
 		EngineHost.Run(2f);

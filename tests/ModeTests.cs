@@ -1,6 +1,7 @@
 // J33 tutorial (mission 0), J34 survival (10001), J35 resource rob (10002 gold, 10003 oil): each played from the
 // menu against the server stand-in, then the rules of those modes.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
@@ -283,9 +284,34 @@ public class ModeTests : BattleTest
 			Assert.True(War_UI.Instance.resSp[4].activeSelf);
 			Assert.True(EngineHost.RunUntil(() => Trucks().Length > 0, 15f));
 			var truck = Trucks()[0];
-			EngineHost.Run(3f);
-			Assert.Equal("Nav2", truck.AI_Move_MB.name);
+			var rule = CreateResourceEnemyRule._instance;
+			// The first truck drives its road (the other tanks hold their fire): each waypoint it reaches hands it
+			// the next, and at "Nav_end" it leaves the field and both truck counters drop.
+			var road = UnityEngine.Object.FindObjectsOfType<Navigation>();
+			var all = new HashSet<Enemy1>();
+			var hops = new List<string>();
+			Assert.True(EngineHost.RunUntil(() =>
+			{
+				foreach (var e in UnityEngine.Object.FindObjectsOfType<Enemy1>()) e.Cannot_Fire = true;
+				all.UnionWith(Trucks());
+				if (!truck) return true;
+				var next = truck.AI_Move_MB;
+				if (next && (hops.Count == 0 || hops[hops.Count - 1] != next.name))
+				{
+					// Handed on where it stands: at a waypoint that leads to its new target.
+					Assert.InRange(road.Where(n => n.destination == next).Min(n => Vector3.Distance(n.transform.position, truck.transform.position)), 0f, 3f);
+					hops.Add(next.name);
+				}
+				return false;
+			}, 120f));
+			Assert.Equal("Nav2 Nav3 Nav_end", string.Join(" ", hops.Distinct()));
+			EngineHost.Step();
+			all.UnionWith(Trucks());
+			int gone = all.Count(t => !t);
+			Assert.Equal(10 - gone, rule.resourceEnemyNum);
+			Assert.Equal(all.Count - gone, rule.resEnemyNumNow);
 
+			truck = Trucks()[0];
 			Kill(truck);
 			Assert.True(EngineHost.RunUntil(() => !truck, 5f));
 			// The wreck leaves a box of 4-7 gold bars (kind 5); the tank drives over it unless it stands there.
@@ -299,7 +325,7 @@ public class ModeTests : BattleTest
 			Assert.InRange(bars, 4, 7);
 			Assert.Equal("" + bars, Challenge.Instance.robNum.text);
 
-			// The other nine trucks, one every eleven seconds, each destroyed as it comes: the rob is won.
+			// The other eight trucks, one every eleven seconds, each destroyed as it comes: the rob is won.
 			EngineHost.FrameTime = 0.2f;
 			try { Assert.True(EngineHost.RunUntil(() => { foreach (var t in Trucks()) Kill(t); return War_UI.Instance.Result_ZT != 0; }, 150f)); }
 			finally { EngineHost.FrameTime = 1f / 30f; }
