@@ -35,7 +35,8 @@ public class BattleItemTests : BattleTest
 	public void J27_Crates_change_the_tank_and_loot_boxes_add_to_the_takings()
 	{
 		var main = StartBattle(1);
-		HoldEnemies(1);
+		// No new tanks: one driving onto the copter's crate takes it unseen, one killed drops a second loot box.
+		BattleTests.HoldEnemies(1);
 		var player = main.Main_Player_Tank0;
 		player.tank_life = 10;
 		DropCrate(3, player.transform.position);

@@ -279,6 +279,8 @@ public class BattleModeTests : BattleTest
 		Check("HZ1 drops in", 0.3f, () => hz1.HZ1_1.transform.position.y == 0.85f && hz1.HZ1_2.transform.localScale.x == 1.2f);
 		Check("HZ1 fades out", 2.5f, () => !hz1);
 		TX_Manage.Instance.Set_HZ2();
+		// Its supply plane drops a crate of a random kind on the tank; a life crate would heal it before HuaPing's check.
+		foreach (var plane in Object.FindObjectsOfType<HongZha>()) Object.Destroy(plane.gameObject);
 		var hz2 = Object.FindObjectOfType<HZ2>();
 		Check("HZ2 shows the banner", 0.1f, () => hz2.HZ2_1.text == "空投补给即将到达！" && hz2.HZ2_2.text == hz2.HZ2_1.text && hz2.HZ2_1.transform.position.y > 0.25f);
 		Check("HZ2 rises and fades out", 14, () => !hz2);
