@@ -234,13 +234,18 @@ public class BattleTests : BattleTest
 	public void J26_Enemies_spawn_and_a_kill_drops_loot_and_writes_the_feed()
 	{
 		var main = StartBattle(1);
-		var enemies = HoldEnemies(3);
+		Assert.True(EngineHost.RunUntil(() => Enemies().Length > 0, 40f));
+		var first = Enemies()[0].transform.position;
 		var spawns = NewBornManage.Instance.NewBorn_Place.Take(3).Select(p => p.transform.position).ToArray();
-		Assert.Contains(spawns, p => Vector2.Distance(new Vector2(p.x, p.z), new Vector2(enemies[0].transform.position.x, enemies[0].transform.position.z)) < 8f);
+		Assert.Contains(spawns, p => Vector2.Distance(new Vector2(p.x, p.z), new Vector2(first.x, first.z)) < 8f);
+		var enemies = HoldEnemies(3);
+		// A kill drops a loot box, or on 2 % of kills a supply crate instead (Enemy1.cs:526-533).
+		System.Func<int> loot = () => Object.FindObjectsOfType<Box_Gold>().Length + Object.FindObjectsOfType<BOX0>().Length;
+		int before = loot();
 		enemies[0].tank_Killer = 1;
 		enemies[0].tank_life = 0;
 		EngineHost.Step(2);
-		Assert.Contains(Object.FindObjectsOfType<Box_Gold>(), b => true);
+		Assert.Equal(before + 1, loot());
 		Assert.Contains("击毁了" + enemies[0].Tank_Name, Kill_Message.Instance.KM_GUIText[0].text);
 		Assert.Equal("摧毁5个敌军:1/5 ", Challenge.Instance.Challenge_Text[1].text);
 	}
