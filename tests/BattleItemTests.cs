@@ -187,18 +187,6 @@ public class BattleItemTests : BattleTest
 		Assert.False(player.player_LIFE);
 	}
 
-	/// <summary>Clicks a legacy GUI button (MY_Button) with the mouse.</summary>
-	static void Press(MY_Button button)
-	{
-		var p = button.transform.position;
-		EngineHost.SetMouse(new Vector3(p.x * Screen.width, p.y * Screen.height, 0));
-		EngineHost.MouseButton(0, true);
-		EngineHost.Step(2);
-		EngineHost.MouseButton(0, false);
-		EngineHost.SetMouse(new Vector3(-1, -1, 0));
-		EngineHost.Step();
-	}
-
 	[Fact]
 	public void J30_Spare_tanks_bring_the_player_back_then_a_revive_coin_does()
 	{

@@ -31,4 +31,16 @@ public abstract class GameTest : IDisposable
 		reader.Load();
 		return reader.gameData;
 	}
+
+	/// <summary>Clicks a legacy GUI button (MY_Button) with the mouse.</summary>
+	protected static void Press(MY_Button button)
+	{
+		var p = button.transform.position;
+		EngineHost.SetMouse(new Vector3(p.x * Screen.width, p.y * Screen.height, 0));
+		EngineHost.MouseButton(0, true);
+		EngineHost.Step(2);
+		EngineHost.MouseButton(0, false);
+		EngineHost.SetMouse(new Vector3(-1, -1, 0));
+		EngineHost.Step();
+	}
 }

@@ -43,24 +43,20 @@ public class StartTests : GameTest
 		logo.Logo_GameData.gameData.User_Money = 70;
 		logo.Logo_GameData.Save();
 
-		Press(logo.Logo_Button2);
+		PressUntilGone(logo.Logo_Button2);
 		Assert.Equal(0, Stored().User_Money);
-		Press(logo.Logo_Button3);
+		PressUntilGone(logo.Logo_Button3);
 		Assert.Single(EngineHost.OpenedUrls);
-		Press(logo.Logo_Button1);
+		PressUntilGone(logo.Logo_Button1);
 		Assert.True(EngineHost.RunUntil(() => EngineHost.LoadedScenes.Contains("Load"), 1f));
 		Assert.Equal("NewPanel", Screen_QH.Instance.loadName);
 	}
 
-	static void Press(MY_Button button)
+	/// <summary>A click on a Logo button, which removes itself afterwards.</summary>
+	static void PressUntilGone(MY_Button button)
 	{
-		var p = button.transform.position;
-		EngineHost.SetMouse(new Vector3(p.x * Screen.width, p.y * Screen.height, 0));
-		EngineHost.MouseButton(0, true);
-		EngineHost.Step(2);
-		EngineHost.MouseButton(0, false);
-		EngineHost.SetMouse(new Vector3(-1, -1, 0));
-		EngineHost.Step(12);
+		Press(button);
+		EngineHost.Step(11);
 		Assert.False(button);
 	}
 
