@@ -388,6 +388,7 @@ public class MessageManager : MonoBehaviour, NetListener
 		NewPanel.Instance.NewPanel_GameData.gameData.Survive_MaxMission = net_User.Live_MaxMission;
 	    NewPanel.Instance.NewPanel_GameData.gameData.Survive_Num = net_User.Live_Num;
 		NewPanel.Instance.NewPanel_GameData.gameData.Mission_Life = net_User.user_life;
+		NewPanel.Instance.NewPanel_GameData.gameData.Mission_Life_time = 900f - (net_User.user_net_time - net_User.user_life_time) / 1000f;
 		NewPanel.Instance.NewPanel_GameData.gameData.ReBorn_Coin = net_User.user_reborn_coin;
 		NewPanel.Instance.NewPanel_GameData.gameData.User_Medal = net_User.user_medal;
 		NewPanel.Instance.NewPanel_GameData.gameData.User_Money = net_User.user_money;

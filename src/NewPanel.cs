@@ -1510,6 +1510,7 @@ public class NewPanel : MonoBehaviour
         }
         MessageManager.Instance.Get_user_tank_there(NewPanel_Tank).barnum++;
 
+        OpenLockManage.Instance.All_Check();
         Tank_Show(NewPanel_Tank);
         NewPanel_GameData.Save();
 

@@ -20,7 +20,6 @@ public class LoginTests : ServerTest
 		m.gameData.NewPlayer_Present_Get = true;
 		m.gameData.PlayerName = "老玩家";
 		m.gameData.UI_Learn_Pass = -1;
-		m.gameData.Mission_Life_time = 900;
 		m.Save();
 	}
 
@@ -59,6 +58,9 @@ public class LoginTests : ServerTest
 		Assert.Equal(1234, data.User_Money);
 		Assert.Equal(56, data.User_Gold);
 		Assert.Equal(77, data.Mission_Life);
+		// The countdown is the server's, so the frame after the log-in adds no point the server has not.
+		EngineHost.Step();
+		Assert.Equal(77, Stored().Mission_Life);
 		int kind = a.Tanks[0].TankId - 1;
 		Assert.Equal(1, data.Player_Tank_LockOpen[kind]);
 		Assert.Equal(3, data.Player_Tank_Level[kind]);

@@ -21,7 +21,7 @@ public class ShopTests : ServerTest
 
 	/// <summary>A returning player: registered once, the server's account seeded, then the game closed and started
 	/// again (the save and the server stay) and logged in from the account the save holds; the title tapped, so the
-	/// main menu shows. The local stamina countdown stands at 15 minutes, so no point regenerates during a test.</summary>
+	/// main menu shows.</summary>
 	NewPanel Player(Action<Account> seed)
 	{
 		Register(User);
@@ -35,7 +35,6 @@ public class ShopTests : ServerTest
 		save.Load();
 		save.gameData.NewPlayer_Present_Get = true;
 		save.gameData.UI_Learn_Pass = -1;
-		save.gameData.Mission_Life_time = 900;
 		save.Save();
 		var panel = OpenMenu();
 		Click(Net_Login.Instance.Logon_Button1);
@@ -91,7 +90,7 @@ public class ShopTests : ServerTest
 	[Fact]
 	public void J08_Item_slot_and_tank_bought_in_the_garage_unlock_on_the_server_and_in_the_save()
 	{
-		var panel = Player(a => { a.Money = 1500; a.Gold = 150; a.Stars.AddRange(Enumerable.Repeat(1, 20)); });
+		var panel = Player(a => { a.Money = 1500; a.Gold = 150; a.Stars.AddRange(Enumerable.Repeat(1, 20)); a.Tanks[9].Grade = 5; });
 		var account = server.FindAccount(User);
 		var garage = NewUI_Tank.Instance;
 		Click(NewUI_MainMenu.Instance.MainMenu_TankButton);
@@ -109,6 +108,9 @@ public class ShopTests : ServerTest
 		Assert.Equal(500, Stored().User_Money);
 		Assert.Equal(0, MessageManager.Instance.Get_user_tank_there(10).bar1);
 		Assert.False(panel.Tank_Bar_Buy_PNG[0].activeSelf);
+		// At level 5 the second slot is for sale at once, as the server sells it.
+		Click(panel.Panel12_Tank_Box[1]);
+		Assert.Equal("消耗钞票:5000", panel.Tank_Bar_Buy_TS_Label.text);
 
 		// Tank 9, open after mission 20, costs 100 gold.
 		Click(garage.NewUI_TankLeft);
