@@ -48,8 +48,12 @@ public class Touch1 : MonoBehaviour {
         YG1 = false;
         if (Input.touchCount > 0)
         {
+            // A lifted finger drops out of the touches the frame after its Ended, and an owner behind
+            // it moves down to the last index.
+            if (j != 4 && j >= Input.touchCount)
+                j = Input.touchCount - 1;
             // Only touch indices 0 and 1 are examined.
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < 2 && i < Input.touchCount; i++)
             {
                 if (SS == false)
                 {
@@ -95,6 +99,8 @@ public class Touch1 : MonoBehaviour {
                         }
 
                     }
+                    if (j == 4)
+                        continue;
                     // Uses j, not i, so these phase checks always follow the owning touch.
                     if (Input.touches[j].phase == TouchPhase.Moved)
                     {

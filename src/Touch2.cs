@@ -44,7 +44,11 @@ public class Touch2 : MonoBehaviour {
         YG2 = false;
         if (Input.touchCount > 0)
         {
-            for (int i = 0; i < 2; i++)
+            // A lifted finger drops out of the touches the frame after its Ended, and an owner behind
+            // it moves down to the last index.
+            if (j != 4 && j >= Input.touchCount)
+                j = Input.touchCount - 1;
+            for (int i = 0; i < 2 && i < Input.touchCount; i++)
             {
                 // Any beginning touch re-runs ownership, even while SS is set.
                 if (Input.touches[i].phase == TouchPhase.Began)
@@ -55,10 +59,12 @@ public class Touch2 : MonoBehaviour {
                     {
                         j = 0;
                     }
-                    if (Vector2.Distance(new Vector2(pos1.x, pos1.y), new Vector2(Input.touches[1].position.x / Screen.width - m_2.x, (Input.touches[1].position.y / Screen.height - m_2.y) * Main.Instance.Main_BL)) <= 0.25f)
+                    if (Input.touchCount > 1 && Vector2.Distance(new Vector2(pos1.x, pos1.y), new Vector2(Input.touches[1].position.x / Screen.width - m_2.x, (Input.touches[1].position.y / Screen.height - m_2.y) * Main.Instance.Main_BL)) <= 0.25f)
                     {
                         j = 1;
                     }
+                    if (j == 4)
+                        continue;
 
                     // Within 0.1 the knob follows the finger, clamped. Beyond that it sits on the
                     // 0.1 rim.
@@ -86,7 +92,7 @@ public class Touch2 : MonoBehaviour {
                         YG2_0 = false;
                     }
                 }
-                else if (SS == false)
+                else if (SS == false && j != 4)
                 {
                     // The later phases follow the owning touch j and are skipped while SS is
                     // latched.
@@ -157,7 +163,7 @@ public class Touch2 : MonoBehaviour {
                     }
                 }
                 // Releasing the tracked touch clears the latch and ownership.
-                if ( Input.touches[j].phase == TouchPhase.Ended && Input.touches[j].phase != TouchPhase.Canceled )  
+                if (j != 4 && Input.touches[j].phase == TouchPhase.Ended && Input.touches[j].phase != TouchPhase.Canceled )  
                 {
                     if (YG2 == false)
                     {

@@ -479,8 +479,6 @@ public class ToolTests : GameTest
 		Assert.Equal(new[] { "j1:0False", "j2:1False" }, EngineHost.Labels);
 		Assert.Empty(EngineHost.Exceptions);
 
-		// The release frame goes on to read touches[4] (no owner) and logs an IndexOutOfRange after the knobs are home
-		// (Touch1.cs:99, Touch2.cs:93), as the code has it.
 		EngineHost.SetTouches(new Touch(rightFinger, TouchPhase.Ended), new Touch(leftFinger, TouchPhase.Ended));
 		EngineHost.Step();
 		EngineHost.SetTouches();
@@ -489,5 +487,22 @@ public class ToolTests : GameTest
 		Assert.Equal(new Vector3(0.17f, 0.25f, 30), left.transform.position);
 		Assert.True(rightLight.color.a <= 0);
 		Assert.Equal(Vector3.zero, glow.localScale);
+
+		// The other order: the right stick's finger is the second touch, then touch 0 once the left finger has lifted.
+		EngineHost.SetTouches(new Touch(leftFinger, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(leftFinger, TouchPhase.Stationary), new Touch(rightFinger, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.SetTouches(new Touch(leftFinger, TouchPhase.Ended), new Touch(rightFinger, TouchPhase.Stationary));
+		EngineHost.Step();
+		Vector2 rightMoved = new Vector2(0.8f * Screen.width, 0.22f * Screen.height);
+		EngineHost.SetTouches(new Touch(rightMoved, TouchPhase.Moved));
+		EngineHost.Step();
+		Assert.True(Vector3.Distance(new Vector3(0.8f, 0.22f, 30), right.transform.position) < 1e-4f);
+		Assert.Equal(new Vector3(0.17f, 0.25f, 30), left.transform.position);
+		EngineHost.SetTouches(new Touch(rightMoved, TouchPhase.Ended));
+		EngineHost.Step();
+		Assert.Equal(new Vector3(0.83f, 0.25f, 30), right.transform.position);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }
