@@ -320,6 +320,7 @@ public class Player1 : Tank
             Dead_Boom();
             player_LIFE = false;
             Challenge.Instance.Player_Dead = true;
+            if (MissionManage.Instance) MissionManage.Instance.Mission_Player = false;
             JD1 = 0;
             JD2 = 0;
 

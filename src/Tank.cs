@@ -1344,8 +1344,6 @@ public class Tank : MonoBehaviour
 				War_UI.Instance.Drop_Gold += this.bg.Box_Gold_Num;
 				Challenge.Instance.refreshDropGold();
 			}
-			// Gold drops are saved right away, so a pickup is kept even if the match is left
-			// afterwards.
 			Main.Instance.Main_Gamedata.Save();
 			TX_Manage.Instance.Tank_Hit_TS(this.tank_Mass, this.bgname + this.bg.Box_Gold_Num, 4);
 			UnityEngine.Object.Destroy(other.gameObject);

@@ -191,6 +191,14 @@ public class BattleModeTests : BattleTest
 		Assert.False(mm);
 		Assert.Equal("Fight PVP 0", Screen_QH.Instance.loadName);
 		Assert.Empty(EngineHost.Exceptions);
+
+		// A destroyed player fails the mission.
+		EngineHost.Reset();
+		mm = StartTraining(2);
+		Main.Instance.Main_Player_Tank0.tank_life = 0;
+		EngineHost.Step(3);
+		Assert.True(mm.Mission_Over);
+		Assert.Equal("任务失败", mm.Mission_Text1.text);
 	}
 
 	[Fact]
