@@ -308,6 +308,9 @@ public static class BattleScene
 			exit.warn.AddComponent<TweenAlpha>();
 			var buy = Obj("ServivalBuyItem", null).AddComponent<ServivalBuyItem>();
 			Fill(buy);
+			// + and - go by "Add" and "Minus" in their names (ServivalBuyItem.addRoMinusNum).
+			buy.addButton.name = "AddButton";
+			buy.minusButton.name = "MinusButton";
 			var change = Obj("ChangeItem", null).AddComponent<ChangeItem>();
 			Fill(change);
 			change.BuyItemPanel = buy.gameObject;
@@ -374,7 +377,8 @@ public static class BattleScene
 		if (!MessageManager.Instance)
 		{
 			var m = new GameObject("MessageManager") { tag = "Message" };
-			m.AddComponent<MessageManager>();
+			// The survival stage NewUI_Survive would have chosen: the first.
+			m.AddComponent<MessageManager>().choose_mission = 1;
 			m.AddComponent<NetManager>();
 			var wait = new GameObject("Net_wait").AddComponent<Net_wait>();
 			wait.Net_wait_gameobject = Sprite(wait.gameObject, "Wait").gameObject;

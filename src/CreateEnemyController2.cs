@@ -28,6 +28,8 @@ public class CreateEnemyController2 : ServivalBattleController
 
         // Set to 3 so the first wave's size comes from the three-wave table.
         wavesTotal = 3;
+        // One below the stage chosen in NewUI_Survive: the briefing's nextPhase steps it up.
+        phaseNum = MessageManager.Instance.choose_mission - 1;
         nextWaveEnemyLabel.text = "00:00";
         IntervalScale = nextWaveEnemyLabel.GetComponent<TweenScale>();
         
@@ -348,8 +350,8 @@ public class CreateEnemyController2 : ServivalBattleController
         waves += 1;
         LV += 1;
         wavesTotal -= 1;
-        // waves is already increased here, so the first wave gives 500 EXP and 300 money, and the
-        // second 515 and 310.
+        // waves is already increased here, so the first wave gives 515 EXP and 310 money, and the
+        // second 530 and 320.
         EXP += 500 + (waves - 1) * 15;
         money += 300 + (waves - 1) * 10;
         getAward();

@@ -160,9 +160,15 @@ public class ModeTests : BattleTest
 	static CreateEnemyController2 StartSurvival(GameServer server)
 	{
 		NewPlayer(server);
+		return Survive(1);
+	}
+
+	/// <summary>Survival stage n chosen on the main menu and confirmed on the server (20/2, 11/1).</summary>
+	static CreateEnemyController2 Survive(int n)
+	{
 		NewUI_MainMenu.Instance.MainMenu_MainButton[1].SendMessage("OnClick");
 		EngineHost.Step();
-		NewUI_Survive.Instance.Suivive_Button[0].SendMessage("OnClick");
+		NewUI_Survive.Instance.Suivive_Button[n - 1].SendMessage("OnClick");
 		EngineHost.Step();
 		NewUI_Survive.Instance.Suivive_BreakOut_PVPButton.SendMessage("OnClick");
 		Assert.True(Net(() => CreateEnemyController2._instance && Main.Instance && Main.Instance.Main_Camera, 30f));
@@ -196,7 +202,7 @@ public class ModeTests : BattleTest
 			guide.next_Button.SendMessage("OnClick");
 			Assert.True(Net(() => Stored().User_Money > money, 10f));
 			var account = server.FindAccount(Stored().Player_ID);
-			Assert.Equal(300 + 310 + 320, Stored().User_Money - money);
+			Assert.Equal(310 + 320 + 330, Stored().User_Money - money);
 			Assert.Equal(account.Money, Stored().User_Money);
 			Assert.Equal(1, Stored().Survive_MaxMission);
 			Assert.Equal("win", ExitGame.Instance.victoryROdefeat.spriteName);
@@ -214,6 +220,11 @@ public class ModeTests : BattleTest
 			var buy = change.BuyItemPanel.GetComponent<ServivalBuyItem>();
 			Assert.True(buy.gameObject.activeSelf);
 			Assert.Equal("花费2200钞票", buy.buyExpense.text);
+			// + and - change the count and the price.
+			buy.addButton.SendMessage("OnClick");
+			Assert.Equal("2 花费4400钞票", buy.buyNum.text + " " + buy.buyExpense.text);
+			buy.minusButton.SendMessage("OnClick");
+			Assert.Equal("1 花费2200钞票", buy.buyNum.text + " " + buy.buyExpense.text);
 			buy.buyBn.SendMessage("OnClick");
 			Assert.Equal(5000 - 2200, Main.Instance.Main_Gamedata.gameData.User_Money);
 			Assert.Equal("1", change.itemLabel[4].text);
@@ -232,6 +243,25 @@ public class ModeTests : BattleTest
 			EngineHost.Step(2);
 			Assert.Equal(2, waves.phaseNum);
 			Assert.Equal(5, AI.Instance.AI_RED);
+			// The run's second stage (waves 4-6: 340 + 350 + 360) is paid as its settlement shows it, on the server and in
+			// the save.
+			Assert.True(EngineHost.RunUntil(() => { KillField(); return waves.progress == succeeROfail.SUCCEED; }, 60f));
+			EngineHost.Run(3f);
+			money = Main.Instance.Main_Gamedata.gameData.User_Money;
+			int paid = account.Money;
+			guide.next_Button.SendMessage("OnClick");
+			Assert.True(Net(() => Stored().User_Money > money, 10f));
+			Assert.Equal(new[] { 1050, 1050, 1050 }, new[] { int.Parse(waves.moneyLabel.text), Stored().User_Money - money, account.Money - paid });
+			Assert.Equal(new[] { 2, 2 }, new[] { account.SurviveBest, Stored().Survive_MaxMission });
+			// Left for the menu, a new run at stage 2 plays stage 2: its first wave is 5.
+			exit.backNewPanel_bn.SendMessage("OnClick");
+			Assert.True(Net(() => !CreateEnemyController2._instance && NewUI_Survive.Instance, 30f));
+			EngineHost.Run(2f);
+			waves = Survive(2);
+			EngineHost.Step();
+			Servival_Guider._instance.next_Button.SendMessage("OnClick");
+			EngineHost.Step(2);
+			Assert.Equal(new[] { 2, 5 }, new[] { waves.phaseNum, AI.Instance.AI_RED });
 			Assert.Empty(EngineHost.Exceptions);
 		}
 	}
@@ -378,7 +408,7 @@ public class ModeTests : BattleTest
 			Assert.Equal("lost", ExitGame.Instance.victoryROdefeat.spriteName);
 			Assert.False(ExitGame.Instance.nextWaveEnemy.activeSelf);
 			// Three waves came: the loss reports waves - 1 = 3 of them.
-			Assert.Equal(300 + 310 + 320, Stored().User_Money - money);
+			Assert.Equal(310 + 320 + 330, Stored().User_Money - money);
 			Assert.Empty(EngineHost.Exceptions);
 		}
 	}

@@ -218,6 +218,12 @@ public class ShopTests : ServerTest
 		Assert.Equal(1, account.Event);
 		Assert.Equal(10003, Stored().Data_Challenge_MinMission);
 		AssertBattleAsked();
+		// The raid's takings as War_UI reports the oil rob's (15/2): the fuel stops at 100 on the server.
+		Assert.True(WaitFor(() => Main.Instance && Main.Instance.Main_Camera, 15f));
+		MessageManager.Instance.ADD_ColTime_Gold(1, 0, 5);
+		MessageManager.Instance.ColTime_WarEnd();
+		Assert.True(WaitFor(() => account.Event == 0));
+		Assert.Equal(100, account.Stamina);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

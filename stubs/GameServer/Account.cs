@@ -26,7 +26,8 @@ public class Account
 	public int[] TreasureOpened = new int[6];     // boxes taken in chapter i + 1, taken in order
 	public int Session;
 	public int Mission;            // story mission started by 12/1, 0 when none
-	public int SurviveStage;       // survival stage started by 11/1, 0 when none
+	public int SurviveStage;       // survival stage the open run started at (11/1), 0 when none
+	public int SurviveWaves;       // waves of the open run paid by 11/2
 	public int Event;              // event started by 15/1, 0 when none
 	public int BattleTank;         // tank record of the battle started last
 	public int[] Loaded = new int[4];             // prop ids 20/2 loaded into the tank (0 none), used up at the start

@@ -410,26 +410,34 @@ public class GameServer : IDisposable
 		a.SurviveNum++;
 		a.SurviveDay = Ms(Now);
 		a.SurviveStage = stage;
+		a.SurviveWaves = 0;
 		a.BattleTank = tank;
 		return 0;
 	}
 
-	/// <summary>11/2: int stage reached, int waves cleared. Reply: int result, int money, int exp, int level, int 0.</summary>
+	/// <summary>
+	/// 11/2, sent for every stage of a run: int stage, int waves: 3 for a stage won, for a stage lost (or left) the
+	/// waves the run has seen, which ends the run (a first stage lost after its three waves reads as won: the same
+	/// pay, and the game can only leave). Wave k of the run pays 300 + 10·k money and 500 + 15·k exp, as the game's
+	/// settlement counts them. Reply: int result, int money, int exp, int level, int 0.
+	/// </summary>
 	void SurviveEnd(Account a, int stage, int waves, Writer w)
 	{
 		int money = 0, exp = 0;
 		bool started = a.SurviveStage != 0;
 		if (started)
 		{
-			for (int i = 1; i <= waves; i++)
+			int last = waves == 3 ? a.SurviveWaves + 3 : waves;
+			for (int k = a.SurviveWaves + 1; k <= last; k++)
 			{
-				money += 300 + (i - 1) * 10;
-				exp += 500 + (i - 1) * 15;
+				money += 300 + k * 10;
+				exp += 500 + k * 15;
 			}
+			a.SurviveWaves = last;
 			a.Money += money;
 			a.SurviveBest = Math.Max(a.SurviveBest, stage);
 			AddExp(a, exp);
-			a.SurviveStage = 0;
+			if (waves != 3) a.SurviveStage = 0;
 		}
 		var t = a.Tanks.Find(x => x.Id == a.BattleTank);
 		w.Int(started ? 0 : 1);
@@ -490,6 +498,8 @@ public class GameServer : IDisposable
 			{
 				if (g.Type == type) Grant(a, new[] { new Reward(type, item, Math.Min(amount, g.Num)) });
 			}
+			// the oil raid's fuel (type 1) stops at 100, as the game's stamina does
+			if (type == 1) a.Stamina = Math.Min(100, a.Stamina);
 		}
 		return 0;
 	}
