@@ -10,17 +10,37 @@ public static class BattlePrefabs
 	// Kill target, time limit (s), crates, boss, own building to guard, enemy buildings to destroy.
 	public struct Goal { public int Kill; public float Time; public int Box, Boss, Home, Build; }
 
+	// Missions 1..20 as the menu's mission detail (NewPanel) and Challenge's goal texts and star rules read them.
+	static readonly Goal[] Story =
+	{
+		new Goal { Kill = 10, Time = 180 },           // 1-1 歼灭敌军战车10辆
+		new Goal { Box = 5, Time = 180 },             // 1-2 收集5分土质样本, one a stage
+		new Goal { Kill = 10, Time = 180 },           // 1-3 摧毁德军的飞机10架
+		new Goal { Build = 4, Time = 180 },           // 1-4 摧毁4个敌方岸防炮
+		new Goal { Kill = 15, Time = 180 },           // 1-5 歼灭敌军战车15辆
+		new Goal { Build = 1, Time = 180 },           // 2-1 摧毁敌军堡垒
+		new Goal { Boss = 1, Time = 240 },            // 2-2 消灭敌军boss虎式坦克
+		new Goal { Home = 1, Time = 90 },             // 2-3 保护指挥部1分30秒 (star 3: its life)
+		new Goal { Kill = 15, Time = 180 },           // 2-4 歼灭敌军战车15辆
+		new Goal { Box = 10, Time = 180 },            // 2-5 集合伞兵10人, three a stage
+		new Goal { Build = 5, Time = 180 },           // 3-1 摧毁5个高炮阵地
+		new Goal { Build = 1, Time = 180 },           // 3-2 摧毁敌军桥梁
+		new Goal { Kill = 100, Time = 90 },           // 3-3 生存1分30秒 (a kill goal of 100 or more is survival)
+		new Goal { Kill = 15, Time = 60 },            // 3-4 1分钟内歼灭敌军战车15辆
+		new Goal { Box = 5, Time = 180 },             // 3-5 在5个地点摘除德军军旗, one a stage
+		new Goal { Kill = 20, Home = 1, Time = 180 }, // 4-1 保护野战医院并消灭20个敌军 (star 3: its life)
+		new Goal { Box = 15, Time = 180 },            // 4-2 收集资源箱15个, three a stage
+		new Goal { Kill = 10, Time = 180 },           // 4-3 摧毁火车10辆 (kills: Challenge holds at most 6 buildings)
+		new Goal { Kill = 20, Time = 180 },           // 4-4 消灭敌军战车20辆
+		new Goal { Boss = 1, Time = 240 },            // 4-5 消灭敌军boss T28坦克
+	};
+
+	/// <summary>Missions 21..40 have no mission detail: kill 5 + (chapter - 1), the fifth of a chapter a boss.</summary>
 	public static Goal MissionGoal(int minMission)
 	{
-		int n = (minMission - 1) % 5 + 1;
+		if (minMission <= Story.Length) return Story[minMission - 1];
 		var g = new Goal { Kill = 5 + (minMission - 1) / 5, Time = 180 };
-		if (n == 5) { g.Kill = 0; g.Boss = 1; g.Time = 240; }
-		switch (minMission)
-		{
-			case 2: case 10: case 15: case 17: g.Kill = 5; g.Box = 3; g.Boss = 0; break;
-			case 4: case 6: case 11: case 12: case 18: g.Kill = 0; g.Build = 2; break;
-			case 16: g.Kill = 6; g.Home = 1; break;
-		}
+		if (minMission % 5 == 0) { g.Kill = 0; g.Boss = 1; g.Time = 240; }
 		return g;
 	}
 
@@ -66,7 +86,7 @@ public static class BattlePrefabs
 		if (mission > 0 && mission < 10000)
 		{
 			rw.Girl_talk_text1 = "指挥官，任务" + mission + "开始！";
-			rw.Girl_talk_text2 = g.Boss > 0 ? "击败敌军首领！" : g.Kill > 0 ? "消灭" + g.Kill + "个敌军！" : "完成任务目标！";
+			rw.Girl_talk_text2 = g.Boss > 0 ? "击败敌军首领！" : g.Kill > 0 && g.Kill < 100 ? "消灭" + g.Kill + "个敌军！" : "完成任务目标！";
 		}
 		var spawns = Child(root, "A_NewBornS", 0, 0, 0);
 		Vector3[] shared = { new Vector3(6, 0, 5), new Vector3(17, 0, 26), new Vector3(6, 0, 26) };
@@ -83,12 +103,13 @@ public static class BattlePrefabs
 			Building(Child(root, "BuildB00" + (b + 1) + "_0", 8 + 8 * b, 0, 22), "BuildB00" + (b + 1), mission == 10003 ? "70" : mission == 10002 ? "27" : "02", 2);
 		Building(Child(root, "House_0", 16, 0, 12), "House", "01", 0);
 		if (mission > 0 && mission < 10000 && mission % 5 == 3) Props(Child(root, "Props", 0, 0, -20));
-		// Mission crate points: missions 2 and 15 place one crate a stage, 10 and 17 all at the first.
+		// Mission crate points, five a row 6 apart: missions 2 and 15 place one crate a stage, 10 and 17 three (their
+		// stages open once three are taken).
 		for (int b = 0; b < g.Box; b++)
 		{
 			var at = Model(root, "Box_RWBorn" + (b + 1));
-			at.transform.localPosition = new Vector3(10 + 6 * b, 0, 14);
-			at.AddComponent<Box_RWBorn>().Box_RWBorn_Time_kind = mission == 2 || mission == 15 ? b + 1 : 1;
+			at.transform.localPosition = new Vector3(10 + 6 * (b % 5), 0, 14 + 3 * (b / 5));
+			at.AddComponent<Box_RWBorn>().Box_RWBorn_Time_kind = mission == 2 || mission == 15 ? b + 1 : b / 3 + 1;
 		}
 		if (mission == 10002 || mission == 10003) Route(spawns);
 		return root;

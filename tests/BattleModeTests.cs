@@ -84,12 +84,13 @@ public class BattleModeTests : BattleTest
 	}
 
 	[Fact]
-	public void J37_Flags_appear_one_a_stage_are_taken_by_holding_and_win_with_the_kills()
+	public void J37_Flags_appear_one_a_stage_are_taken_by_holding_and_the_fifth_wins()
 	{
-		var main = StartBattle(15);
+		// The player gets the life to outlast the enemies' fire while it holds the flags.
+		var main = StartBattle(15, save => save.Game_Player_Tank_Life = 100000);
 		var player = main.Main_Player_Tank0;
 		var home = player.transform.position;
-		for (int n = 0; n < 3; n++)
+		for (int n = 0; n < 5; n++)
 		{
 			Box_RW_Flag flag = null;
 			Assert.True(EngineHost.RunUntil(() => (flag = OnField<Box_RW_Flag>()) != null, 3f));
@@ -110,11 +111,7 @@ public class BattleModeTests : BattleTest
 			EngineHost.Run(5f);
 			Assert.Equal(n + 1, Challenge.Instance.Challenge_Box_RW_Now);
 		}
-		Assert.Equal("摘取3德军军旗(完成) ", Challenge.Instance.Challenge_Text[2].text);
-		Assert.NotEqual("win", War_UI.Instance.Result_result.spriteName);
-		Assert.True(EngineHost.RunUntil(() => main.m_EnemyList_Red.Count >= 5, 40f));
-		foreach (Tank e in main.m_EnemyList_Red.Cast<Tank>().Take(5)) Kill(e);
-		EngineHost.Step(2);
+		Assert.Equal("摘取5德军军旗(完成) ", Challenge.Instance.Challenge_Text[2].text);
 		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
 		Assert.Empty(EngineHost.Exceptions);
 	}
@@ -125,9 +122,9 @@ public class BattleModeTests : BattleTest
 	}
 
 	[Theory]
-	[InlineData(2, "Box_RW", 1, "土质样本+1", "收集3份诺曼底海滩土质样本:1/3 ")]
-	[InlineData(10, "Box_RW_Man", 3, "解救士兵+1", "解救3位士兵:1/3 ")]
-	[InlineData(17, "Box_RW", 3, "资源箱+1", "收集3资源箱:1/3 ")]
+	[InlineData(2, "Box_RW", 1, "土质样本+1", "收集5份诺曼底海滩土质样本:1/5 ")]
+	[InlineData(10, "Box_RW_Man", 3, "解救士兵+1", "解救10位士兵:1/10 ")]
+	[InlineData(17, "Box_RW", 3, "资源箱+1", "收集15资源箱:1/15 ")]
 	public void Mission_crates_come_as_the_mission_stages_them_and_a_touch_counts_one(int mission, string tag, int first, string notice, string goal)
 	{
 		var main = StartBattle(mission);

@@ -20,20 +20,35 @@ public class BattleTests : BattleTest
 		return Enemies();
 	}
 
+	/// <summary>Destroys the enemies as they arrive, as the player would, until count are down. The player first
+	/// moves 8 off its start (a spawn point), so it picks up none of their loot.</summary>
+	internal static void KillEnemies(int count)
+	{
+		Main.Instance.Main_Player_Tank0.transform.position += new Vector3(0, 0, -8);
+		for (int n = 0; n < count; n++)
+		{
+			Enemy1 enemy = null;
+			Assert.True(EngineHost.RunUntil(() => (enemy = Enemies().FirstOrDefault(e => e.tank_life > 0)) != null, 40f));
+			enemy.tank_Killer = 1;
+			enemy.tank_life = 0;
+		}
+		EngineHost.Step(2);
+	}
+
 	[Fact]
 	public void J23_Mission_layout_goals_spawn_points_and_goal_texts()
 	{
-		StartBattle(7);
+		StartBattle(9);
 		EngineHost.Run(1f);
 		var rw = Challenge.Instance.Challenge_Map_RW;
-		Assert.Equal("PlaceNew7(Clone)", rw.name);
+		Assert.Equal("PlaceNew9(Clone)", rw.name);
 		Assert.Equal(new Vector3(18.50449f, -0.16f, 3.955857f), rw.transform.position);
-		Assert.Equal(6, Challenge.Instance.Challenge_Kill);
+		Assert.Equal(15, Challenge.Instance.Challenge_Kill);
 		Assert.Equal(180f, Challenge.Instance.time_Max);
 		Assert.InRange(WarTime.Instance.WarTime_time1, 170f, 180f);
 		Assert.True(NewBornManage.Instance.NewBorn_OK);
 		Assert.Equal("NewBornB8", NewBornManage.Instance.NewBorn_Place[15].name);
-		Assert.Equal("摧毁6个敌军:0/6 ", Challenge.Instance.Challenge_Text[1].text);
+		Assert.Equal("摧毁15个敌军:0/15 ", Challenge.Instance.Challenge_Text[1].text);
 		Assert.Equal("X2", Challenge.Instance.Challenge_Text[3].text);
 		Assert.Equal("02:5", WarTime.Instance.guitext.text.Substring(0, 4));
 		Assert.Empty(EngineHost.Exceptions);
@@ -247,16 +262,14 @@ public class BattleTests : BattleTest
 		EngineHost.Step(2);
 		Assert.Equal(before + 1, loot());
 		Assert.Contains("击毁了" + enemies[0].Tank_Name, Kill_Message.Instance.KM_GUIText[0].text);
-		Assert.Equal("摧毁5个敌军:1/5 ", Challenge.Instance.Challenge_Text[1].text);
+		Assert.Equal("摧毁10个敌军:1/10 ", Challenge.Instance.Challenge_Text[1].text);
 	}
 
 	[Fact]
 	public void J29_Meeting_the_goal_wins_rates_stars_saves_and_returns_to_the_menu()
 	{
 		var main = StartBattle(1);
-		var enemies = HoldEnemies(5);
-		foreach (var e in enemies) { e.tank_Killer = 1; e.tank_life = 0; }
-		EngineHost.Step(2);
+		KillEnemies(10);
 		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
 		Assert.Equal(3, Challenge.Instance.star);
 		var saved = Stored();
@@ -269,6 +282,14 @@ public class BattleTests : BattleTest
 		EngineHost.Step(2);
 		Assert.Equal("NewPanel", Screen_QH.Instance.loadName);
 		Assert.Contains("Load", EngineHost.LoadedScenes.Skip(2));
+
+		// A guard mission (2-3) is won by holding its headquarters to the end of the clock, rated on its life.
+		StartBattle(8);
+		Assert.True(EngineHost.RunUntil(() => !Girl_Talk.Instance.Girl_Talk_0, 12f));
+		WarTime.Instance.WarTime_time1 = 0.1f;
+		Assert.True(EngineHost.RunUntil(() => War_UI.Instance.Result_ZT == 11, 20f));
+		Assert.Equal("  ■ 指挥部血量50%以上(完成)", War_UI.Instance.Result_Star_Label[2].text);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }
 
@@ -294,7 +315,7 @@ public class StoryMissionTests : ServerTest
 		Assert.Equal(1, account.Mission);
 		Assert.Equal(99, Stored().Mission_Life);
 
-		foreach (var e in BattleTests.HoldEnemies(5)) { e.tank_Killer = 1; e.tank_life = 0; }
+		BattleTests.KillEnemies(10);
 		Assert.True(WaitFor(() => account.Stars.Count == 1));
 		Assert.Equal(3, account.Stars[0]);
 		var tank = account.Tanks.Find(t => t.TankId == 11);
