@@ -597,7 +597,7 @@ public class AI : MonoBehaviour
         }
         AI_Enemy1.Enemy0_Tank_BOSS = false;
 
-        AI_Enemy1.Enemy0_Tank_Life = (int)(master.tank_life * 0.6f);
+        AI_Enemy1.Enemy0_Tank_Life = (int)(master.tank_life_0 * 0.6f);
         AI_Enemy1.Enemy0_Tank_Power = (int)(master.tank_power * 0.2f);
         AI_Enemy1.Enemy0_Tank_Buttle = 0;
 

@@ -41,13 +41,14 @@ public class Bullet : MonoBehaviour {
 	
 	/// <summary>
 	/// Power is copied from the tank at the moment of the call, so a later change to the tank's
-	/// power does not affect this shell.
+	/// power does not affect this shell. A tank destroyed since it fired still gives its id and
+	/// power (the engine's null check counts it as null, so the object itself is tested).
 	/// </summary>
 	public void Master_Set(Tank Tank)
 	{
 	    Bullet_Master=null;
 	    Bullet_Master=Tank;
-	    if(Bullet_Master!=null)
+	    if((object)Bullet_Master!=null)
 	    {
 	        bullet_belongto_tank=Bullet_Master.Tank_ID; 
 	        bullet_power=Bullet_Master.tank_power;

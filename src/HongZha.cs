@@ -14,6 +14,7 @@ public class HongZha : MonoBehaviour {
 	public int HZ_Power;
 	public bool KT = false ;
 	public Transform KT_Box;
+	public int KT_X;
 	private bool kt0 = false;
 	public bool isPlayerCall = false ;
 	private Transform this_transform;
@@ -76,6 +77,11 @@ public class HongZha : MonoBehaviour {
 					// kt0 makes sure only one crate is dropped per run.
 					if (!kt0){
 						kt0 = true;
+						// The crate spawner is a shared prefab: this plane's kind goes onto it as it is cloned.
+						BOX0 box0 = KT_Box.GetComponent<BOX0> ();
+						box0.X = KT_X;
+						box0.Y = 0;
+						box0.isPlayerCall = isPlayerCall;
 						Instantiate (KT_Box , new Vector3 (this_transform.position.x , this_transform.position.y + 2f , this_transform.position.z)  ,KT_Box.rotation);
 					}
 				}

@@ -112,17 +112,14 @@ public class TX_Manage : MonoBehaviour {
 
 	/// <summary>
 	/// Crate-mode plane. The crate spawner (BOX0) is a prefab the plane clones when it passes the
-	/// tank, so its kind is set on the prefab. A call not made by the player lets BOX0 draw the
-	/// kind and lets the plane give up on a run along the x axis.
+	/// tank, so the plane keeps the kind and sets it on the prefab then. A call not made by the
+	/// player lets BOX0 draw the kind and lets the plane give up on a run along the x axis.
 	/// </summary>
 	void KT_Set (int code, bool player) {
 		HongZha plane = Instantiate (TX_HongZha_KT, TX_HongZha_KT.transform.position, TX_HongZha_KT.transform.rotation) as HongZha;
 		plane.KT = true;
 		plane.isPlayerCall = player;
-		BOX0 box0 = plane.KT_Box.GetComponent<BOX0> ();
-		box0.X = code;
-		box0.Y = 0;
-		box0.isPlayerCall = player;
+		plane.KT_X = code;
 	}
 
 	/// <summary>

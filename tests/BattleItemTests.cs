@@ -127,7 +127,13 @@ public class BattleItemTests : BattleTest
 		// Air support: a plane passes over the tank and drops a crate of the slot's kind.
 		item.Item_Button[0].SendMessage("OnClick");
 		Assert.Equal(0, item.Item_Box[0]);
+		// A supply banner meanwhile sends a plane of its own (removed); the player's is held on its line over the
+		// tank, which its side shift (Random.Range(-1, 4)) could carry past the drop window.
+		TX_Manage.Instance.Set_HZ2();
 		EngineHost.Step();
+		foreach (var plane in Object.FindObjectsOfType<HongZha>())
+			if (!plane.isPlayerCall) Object.Destroy(plane.gameObject);
+			else plane.transform.position = new Vector3(player.transform.position.x, plane.transform.position.y, player.transform.position.z) - plane.transform.forward * 10;
 		Assert.False(item.Item_Button[2].GetComponent<BoxCollider>().enabled);
 		Assert.True(EngineHost.RunUntil(() => player.tank_fireup_time > 0 || Object.FindObjectsOfType<Box>().Length > 0, 10f));
 		foreach (var crate in Object.FindObjectsOfType<Box>()) crate.transform.position = player.transform.position;
@@ -138,9 +144,12 @@ public class BattleItemTests : BattleTest
 		// Skill 1 builds a friendly turret at the muzzle; skill 2 lays a mine. Both then cool down.
 		var ui = War_UI.Instance;
 		int tanks = Object.FindObjectsOfType<Enemy1>().Length;
+		// Built at the player's last point of life, the turret stands (it died at once, with no killer for the feed).
+		player.tank_life = 1;
 		ui.Magic_Button1.SendMessage("OnClick");
 		EngineHost.Step(2);
-		var turret = Object.FindObjectsOfType<Enemy1>().Single(e => e.Tank_PaoTa);
+		player.tank_life = player.tank_life_0;
+		var turret = Object.FindObjectsOfType<Enemy1>().Single(e => e.Tank_PaoTa && e.tank_life > 0);
 		Assert.Equal(1, turret.Tank_ID % 2);
 		Assert.Equal(1, AI.Instance.PaoTa_Blue_Num);
 		ui.Magic_Button1.SendMessage("OnClick");

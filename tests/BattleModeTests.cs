@@ -35,9 +35,15 @@ public class BattleModeTests : BattleTest
 		Assert.True(rearGuns && beam && missile);
 		Assert.NotNull(Object.FindObjectOfType<DeputyWeapon6>());
 		Assert.NotEqual("win", War_UI.Instance.Result_result.spriteName);
+		// A missile held aloft until the boss is gone: its blast is still the boss's.
+		var dw2 = Object.FindObjectOfType<DeputyWeapon2>();
+		dw2.Fire_0 = 100;
 		Kill(boss);
 		EngineHost.Run(6f);
 		Assert.False(AI.Instance.BOSS_ON);
+		dw2.Fire_0 = 0;
+		Assert.True(EngineHost.RunUntil(() => !dw2, 5f));
+		Assert.Contains(Object.FindObjectsOfType<Bullet5_5>(), b => b.bullet_belongto_tank == boss.Tank_ID);
 		Assert.Equal("歼灭敌方BOSS(完成) ", Challenge.Instance.Challenge_Text[2].text);
 		Assert.Equal("win", War_UI.Instance.Result_result.spriteName);
 		Assert.Empty(EngineHost.Exceptions);
