@@ -182,13 +182,14 @@ public class War_UI : MonoBehaviour
             }
         }
 
-        // A story mission's pickups go into the save with its reward, won or lost, as
+        // A story mission's pickups (energy too) go into the save with its reward, won or lost, as
         // Send_FightEnd reports them to the server with it.
         if (MessageManager.Instance.PVP_kind == "Normal")
         {
             Main.Instance.Main_Gamedata.gameData.User_Medal += Drop_Medal;
             Main.Instance.Main_Gamedata.gameData.User_Money += Drop_Money;
             Main.Instance.Main_Gamedata.gameData.User_Gold += Drop_Gold;
+            Main.Instance.Main_Gamedata.gameData.Mission_Life += Drop_Life;
         }
         Result_result.spriteName = result;
         if (result == "win")

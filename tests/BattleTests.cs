@@ -315,8 +315,8 @@ public class StoryMissionTests : ServerTest
 		Assert.Equal(1, account.Mission);
 		Assert.Equal(99, Stored().Mission_Life);
 
-		// Loot boxes picked up on the way: 5 medals, 5 money and 5 gold go to the save as to the server.
-		var loot = new[] { 3, 4, 5 }.Select(k => { var b = Object.Instantiate(TX_Manage.Instance.TX_Box_Gold, AI.Instance.transform.position, Quaternion.identity); b.Box_Gold_Kind = k; return b; }).ToArray();
+		// Loot boxes picked up on the way: 5 energy, 5 medals, 5 money and 5 gold go to the save as to the server.
+		var loot = new[] { 1, 3, 4, 5 }.Select(k => { var b = Object.Instantiate(TX_Manage.Instance.TX_Box_Gold, AI.Instance.transform.position, Quaternion.identity); b.Box_Gold_Kind = k; return b; }).ToArray();
 		EngineHost.Step();
 		foreach (var b in loot) { b.Box_Gold_Num = 5; b.transform.position = Main.Instance.Main_Player_Tank0.transform.position; }
 		EngineHost.Step(2);
@@ -336,7 +336,9 @@ public class StoryMissionTests : ServerTest
 		Assert.Equal(new[] { "NewPanel", "Load", "Fight PVP 0", "Load", "NewPanel" }, EngineHost.LoadedScenes);
 		Assert.Equal(new Vector3(0, -65, 700), panel.KH_transform.localPosition);
 		Assert.Equal(205, account.Money);
-		Assert.Equal(new[] { account.Medal, account.Money, account.Gold }, new[] { Stored().User_Medal, Stored().User_Money, Stored().User_Gold });
+		Assert.Equal(new[] { account.Medal, account.Money, account.Gold, account.Stamina }, new[] { Stored().User_Medal, Stored().User_Money, Stored().User_Gold, Stored().Mission_Life });
+		Assert.Equal(99, account.Stamina);
+		Assert.Equal("" + account.Stamina, panel.PiLao_label.text);
 		Assert.Equal("" + account.Money, panel.Money_label.text);
 		Assert.Equal("3/60", MissionBoxManager.Instance.All_Star.text);
 		var next = MissionBoxManager.Instance.mmc.kh_mission[0].kh_mission_button[1];
