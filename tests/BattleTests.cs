@@ -254,8 +254,9 @@ public class BattleTests : BattleTest
 		var spawns = NewBornManage.Instance.NewBorn_Place.Take(3).Select(p => p.transform.position).ToArray();
 		Assert.Contains(spawns, p => Vector2.Distance(new Vector2(p.x, p.z), new Vector2(first.x, first.z)) < 8f);
 		var enemies = HoldEnemies(3);
-		// A kill drops a loot box, or on 2 % of kills a supply crate instead (Enemy1.cs:526-533).
-		System.Func<int> loot = () => Object.FindObjectsOfType<Box_Gold>().Length + Object.FindObjectsOfType<BOX0>().Length;
+		// A kill drops a loot box, or on 2 % of kills a crate spawner (BOX0) that leaves a supply crate (Box) instead
+		// (Enemy1.cs:526-533).
+		System.Func<int> loot = () => Object.FindObjectsOfType<Box_Gold>().Length + Object.FindObjectsOfType<Box>().Length;
 		int before = loot();
 		enemies[0].tank_Killer = 1;
 		enemies[0].tank_life = 0;
