@@ -1,7 +1,9 @@
 // Each test starts on an empty engine with its own save folder; the engine and the game's singletons are static,
 // so tests run one at a time.
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -20,8 +22,24 @@ public abstract class GameTest : IDisposable
 
 	public virtual void Dispose()
 	{
+		// Requests still queued or on the way, replies not yet handled and a pending failure prompt would reach the
+		// next test's menu (NetManager's queues and flags are static), so the test's own scene handles them first.
+		WaitFor(() => NetManager.httpNum == 0 && !NetManager.sureNeting && !NetManager.sureShowPrompt, 5f);
 		EngineHost.Reset();
 		Directory.Delete(saves, true);
+	}
+
+	/// <summary>Steps frames, pausing a little between them, until the condition holds or the real time runs out.</summary>
+	protected static bool WaitFor(Func<bool> condition, float seconds = 10f)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!condition())
+		{
+			if (clock.Elapsed.TotalSeconds > seconds) return false;
+			EngineHost.Step();
+			Thread.Sleep(5);
+		}
+		return true;
 	}
 
 	/// <summary>The profile as the file holds it, read by a GameDataManager of its own.</summary>
