@@ -135,8 +135,9 @@ public class BattleItemTests : BattleTest
 			if (!plane.isPlayerCall) Object.Destroy(plane.gameObject);
 			else plane.transform.position = new Vector3(player.transform.position.x, plane.transform.position.y, player.transform.position.z) - plane.transform.forward * 10;
 		Assert.False(item.Item_Button[2].GetComponent<BoxCollider>().enabled);
-		Assert.True(EngineHost.RunUntil(() => player.tank_fireup_time > 0 || Object.FindObjectsOfType<Box>().Length > 0, 10f));
-		foreach (var crate in Object.FindObjectsOfType<Box>()) crate.transform.position = player.transform.position;
+		// A bomb that kills the enemy may leave a crate of its own (2 % of kills); only the slot's kind is taken.
+		Assert.True(EngineHost.RunUntil(() => player.tank_fireup_time > 0 || Object.FindObjectsOfType<Box>().Any(b => b.box_kind == 2), 10f));
+		foreach (var crate in Object.FindObjectsOfType<Box>().Where(b => b.box_kind == 2)) crate.transform.position = player.transform.position;
 		EngineHost.Step(2);
 		Assert.True(player.tank_fireup_time > 0);
 		Assert.True(EngineHost.RunUntil(() => item.Item_Button[2].GetComponent<BoxCollider>().enabled, 10f));
@@ -160,6 +161,8 @@ public class BattleItemTests : BattleTest
 		HoldEnemies(1);
 		EngineHost.Run(1.5f);
 		enemy = HoldEnemies(1).First(e => e.tank_life > 0 && !e.Tank_Dead_Boom_0);
+		// A tank that has just come in carries a one-second shield (Enemy1.Start's GetBox(0)); the mine waits it out.
+		Assert.True(EngineHost.RunUntil(() => !enemy.tank_dun_0, 2f));
 		player.transform.position = new Vector3(36, player.transform.position.y, 12);
 		ui.Magic_Button2.SendMessage("OnClick");
 		EngineHost.Step();
