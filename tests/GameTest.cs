@@ -24,10 +24,13 @@ public abstract class GameTest : IDisposable
 	{
 		// Requests still queued or on the way, replies not yet handled and a pending failure prompt would reach the
 		// next test's menu (NetManager's queues and flags are static), so the test's own scene handles them first.
-		WaitFor(() => NetManager.httpNum == 0 && !NetManager.sureNeting && !NetManager.sureShowPrompt, 5f);
+		WaitFor(() => Idle() && !NetManager.sureShowPrompt, 5f);
 		EngineHost.Reset();
 		Directory.Delete(saves, true);
 	}
+
+	/// <summary>No request is queued or on the way and no reply waits to be handled.</summary>
+	protected static bool Idle() { return NetManager.httpNum == 0 && !NetManager.sureNeting; }
 
 	/// <summary>Steps frames, pausing a little between them, until the condition holds or the real time runs out.</summary>
 	protected static bool WaitFor(Func<bool> condition, float seconds = 10f)

@@ -10,8 +10,6 @@ public class ShopTests : ServerTest
 {
 	const string User = "tanker7";
 
-	static bool Idle() { return NetManager.httpNum == 0 && !NetManager.sureNeting; }
-
 	/// <summary>Waits until every request sent has its reply handled, and the frame after it.</summary>
 	static void Replied()
 	{
