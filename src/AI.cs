@@ -391,7 +391,7 @@ public class AI : MonoBehaviour
         }
         else if (x % 2 == 1)
         {
-            if (AI_RED <= AI_RED_MAX + 1)
+            if (AI_RED < AI_RED_MAX)
             {
                 AI_RED++;
                 this.bronEnemy = Instantiate(this.AI_Enemy1, AI_Get_Place(AI_Enemy1.Enemy0_No), AI_Enemy1.transform.rotation);
