@@ -484,8 +484,8 @@ public class Enemy1 : Tank {
 	}
 
 	private void Update() {
+		boos_born_time += Time.deltaTime;
 		if (Tank_Boss) {
-			boos_born_time += Time.deltaTime;
 			if (Challenge.Instance.Challenge_MinMission == 20) {
 				BOSS_Update();
 			} else {
