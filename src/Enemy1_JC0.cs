@@ -12,8 +12,7 @@ public class Enemy1_JC0 : MonoBehaviour
     public Enemy1_JC Enemy1_JC0_right;
 
     /// <summary>
-    /// Room for 1000 steps. YD_Num is never reset here, so the 1001st call to YD indexes past the
-    /// end and throws.
+    /// Room for 1000 steps. When full, the oldest step is dropped so the latest ones are kept.
     /// </summary>
     public Vector3[] JC0_Pos = new Vector3[1000];
     public int[] JC0_YD = new int[1000];
@@ -123,6 +122,12 @@ public class Enemy1_JC0 : MonoBehaviour
     }
     public void Pos_Save()
     {
+        if (YD_Num >= JC0_Pos.Length || YD_Num >= JC0_YD.Length)
+        {
+            System.Array.Copy(JC0_Pos, 1, JC0_Pos, 0, JC0_Pos.Length - 1);
+            System.Array.Copy(JC0_YD, 1, JC0_YD, 0, JC0_YD.Length - 1);
+            YD_Num--;
+        }
         JC0_Pos[YD_Num] = this_transform.position;
 
     }
