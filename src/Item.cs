@@ -143,22 +143,22 @@ public class Item : MonoBehaviour {
 	void Update () {
 		//点击键盘‘1.2.3.4’按键时  可以直接调用对应道具
 		if(Input.GetKeyDown(KeyCode.Alpha1)){  //道具A按键
-			// Keyboard shortcuts call the plane but do not empty the slot or start the cooldown,
-			// and they still work while the buttons are cooling down.
-			if(Item_Box[0]!=0){
-				TX_Manage.Instance.CallPlane(Item_Box[0]);  //调用道具所需飞机  
+			// Keyboard shortcuts act like clicking the matching button, and are ignored while
+			// the buttons are cooling down.
+			if(!isCold){
+				Item_Button_Call(Item_Button[0]);  //调用道具所需飞机  
 			}
 		}else if(Input.GetKeyDown(KeyCode.Alpha2)){         //道具B按键
-			if(Item_Box[1]!=0){
-				TX_Manage.Instance.CallPlane(Item_Box[1]);  //调用道具所需飞机
+			if(!isCold){
+				Item_Button_Call(Item_Button[1]); //调用道具所需飞机
 			}
 		}else if(Input.GetKeyDown(KeyCode.Alpha3)){         //道具C按键
-			if(Item_Box[2]!=0){
-				TX_Manage.Instance.CallPlane(Item_Box[2]);  //调用道具所需飞机
+			if(!isCold){
+				Item_Button_Call(Item_Button[2]); //调用道具所需飞机
 			}
 		}else if(Input.GetKeyDown(KeyCode.Alpha4)){         //道具D按键
-			if(Item_Box[3]!=0){
-				TX_Manage.Instance.CallPlane(Item_Box[3]);  //调用道具所需飞机
+			if(!isCold){
+				Item_Button_Call(Item_Button[3]);  //调用道具所需飞机
 			}
 		}
 

@@ -135,6 +135,12 @@ public class BattleItemTests : BattleTest
 			if (!plane.isPlayerCall) Object.Destroy(plane.gameObject);
 			else plane.transform.position = new Vector3(player.transform.position.x, plane.transform.position.y, player.transform.position.z) - plane.transform.forward * 10;
 		Assert.False(item.Item_Button[2].GetComponent<BoxCollider>().enabled);
+		// The number keys act as the buttons: while the bar cools down, key 3 calls no plane.
+		EngineHost.PressKey(KeyCode.Alpha3);
+		EngineHost.Step();
+		EngineHost.ReleaseKey(KeyCode.Alpha3);
+		Assert.Equal(5, item.Item_Box[2]);
+		Assert.Single(Object.FindObjectsOfType<HongZha>(), p => p.isPlayerCall);
 		// A bomb that kills the enemy may leave a crate of its own (2 % of kills); only the slot's kind is taken.
 		Assert.True(EngineHost.RunUntil(() => player.tank_fireup_time > 0 || Object.FindObjectsOfType<Box>().Any(b => b.box_kind == 2), 10f));
 		foreach (var crate in Object.FindObjectsOfType<Box>().Where(b => b.box_kind == 2)) crate.transform.position = player.transform.position;
