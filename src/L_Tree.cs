@@ -40,8 +40,9 @@ public class L_Tree : MonoBehaviour {
 			// like gravity.
 			speedx += 98 * Time.deltaTime;
 			//树倒角度
-			this_transform.eulerAngles = new Vector3(Mathf.Min(90,this_transform.eulerAngles.x + speedx*Time.deltaTime), this_transform.eulerAngles.y, this_transform.eulerAngles.z);	
-			if(this_transform.eulerAngles.x == 90){
+			float tiltx = Mathf.Min(90,this_transform.eulerAngles.x + speedx*Time.deltaTime);
+			this_transform.eulerAngles = new Vector3(tiltx, this_transform.eulerAngles.y, this_transform.eulerAngles.z);	
+			if(tiltx == 90){
 				// Once flat, the tree sinks 0.5 units per second and is destroyed after 2 seconds.
 				this_transform.position = new Vector3(this_transform.position.x,this_transform.position.y - 0.5f*Time.deltaTime,this_transform.position.z);  //树倒下后‘洗’入地层
 				time1 += Time.deltaTime;
