@@ -93,9 +93,6 @@ public class Logo : MonoBehaviour
 			Logo_GameData.gameData.Game_Version = VERSION;
 			 Logo_GameData.Save();
 			}
-		// Runs on every start, whether or not the version matches, so saved progress is always
-		// reset here.
-		Data_Restart();
 	}
 	
 	

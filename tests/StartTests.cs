@@ -36,10 +36,17 @@ public class StartTests : GameTest
 	[Fact]
 	public void J01_Logo_buttons_go_now_reset_and_open_the_web_page()
 	{
+		// A save of this version is kept at the start; only the reset button clears it.
+		var current = new GameDataManager();
+		current.Load();
+		current.gameData.Game_Version = LogoScene.VERSION;
+		current.gameData.User_Money = 500;
+		current.Save();
 		EngineHost.RegisterScene("Logo", () => LogoScene.Build());
 		EngineHost.StartScene("Logo");
 		EngineHost.Step();
 		var logo = Logo.Instance;
+		Assert.Equal(500, Stored().User_Money);
 		logo.Logo_GameData.gameData.User_Money = 70;
 		logo.Logo_GameData.Save();
 
