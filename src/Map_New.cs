@@ -103,7 +103,7 @@ public class Map_New : MonoBehaviour {
 
 		// The values 10001, 10002 and 10003 select special layouts; 0 selects layout "1-0";
 		// anything else selects a numbered layout.
-		if (Challenge.Instance.Challenge_MinMission == 10001) {
+		if (Map_MinMission == 10001) {
 			GameObject gameobject00 = Resources.Load ("BuildS/PlaceNewRobSurvival")
 				as GameObject;
 			place01 = (GameObject)GameObject.Instantiate (gameobject00, gameobject00.transform.position, gameobject00.transform.rotation);
@@ -115,7 +115,7 @@ public class Map_New : MonoBehaviour {
 			
 			gameobject00 = null;
 			place01 = null;
-		} else if (Challenge.Instance.Challenge_MinMission == 10002) {
+		} else if (Map_MinMission == 10002) {
 			GameObject gameobject00 = Resources.Load ("BuildS/PlaceNewRobGold")
 				as GameObject;
 			place01 = (GameObject)GameObject.Instantiate (gameobject00, gameobject00.transform.position, gameobject00.transform.rotation);
@@ -126,7 +126,7 @@ public class Map_New : MonoBehaviour {
 			
 			gameobject00 = null;
 			place01 = null;
-		} else if (Challenge.Instance.Challenge_MinMission == 10003) {
+		} else if (Map_MinMission == 10003) {
 			GameObject gameobject00 = Resources.Load ("BuildS/PlaceNewRobEnergy")
 				as GameObject;
 			place01 = (GameObject)GameObject.Instantiate (gameobject00, gameobject00.transform.position, gameobject00.transform.rotation);
@@ -137,7 +137,7 @@ public class Map_New : MonoBehaviour {
 			
 			gameobject00 = null;
 			place01 = null;
-		} else if (Challenge.Instance.Challenge_MinMission == 0) {
+		} else if (Map_MinMission == 0) {
 			GameObject gameobject00 = Resources.Load ("BuildS/PlaceNew" + 1 + "-" + 0)
 				as GameObject;
 			place01 = (GameObject)GameObject.Instantiate (gameobject00, gameobject00.transform.position, gameobject00.transform.rotation);
@@ -151,7 +151,7 @@ public class Map_New : MonoBehaviour {
 		} else {
 			// Sub-missions cycle through five layouts per mission, so 6 gives 1, 10 gives 5 and 11
 			// gives 1 again.
-			int map_min = Challenge.Instance.Challenge_MinMission % 5;
+			int map_min = Map_MinMission % 5;
 			if(map_min == 0){
 				map_min = 5;
 			}
