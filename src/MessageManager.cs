@@ -1109,7 +1109,8 @@ void Find_ColTime(){
 		int mission_no = m;
 		choose_tank_id = t;
 		
-		ColTime_WarEnd_coltime = ColTime_s[mission_no];
+		ColTime_WarEnd_coltime = new ColTime();
+		ColTime_WarEnd_coltime.id = ColTime_s[mission_no].id;
 		
 		mission_no = ColTime_s[mission_no].id;
 		
@@ -1342,6 +1343,11 @@ void Find_ColTime(){
 						}
 					 TDGAMission.OnBegin(PVP_kind + "_" + choose_mission);
 					}
+					else
+					{
+						Net_wait.Instance.Wait_End();
+						NewPanel.Instance.SetMessage("装填道具失败！");
+					}
 				break;
 			}
 		
@@ -1571,6 +1577,7 @@ void Find_ColTime(){
 				case 0:
 					result = np.content.readInt();
 					Debug.Log("获取全部用户生存关卡结果：" + result);
+					Net_wait.Instance.Wait_End();
 					break;
 				
 			}
@@ -1582,6 +1589,7 @@ void Find_ColTime(){
 				case 0:
 						result = np.content.readInt();
 						Debug.Log("获取全部生存关卡结果：" + result);
+						Net_wait.Instance.Wait_End();
 						
 					break;
 				

@@ -373,6 +373,32 @@ public class ModeTests : BattleTest
 	}
 
 	[Fact]
+	public void A_rob_given_up_twice_in_one_session_is_settled_on_the_server_each_time()
+	{
+		using (var server = GameServer.Start())
+		{
+			StartRob(server, 20);
+			var account = server.FindAccount(Stored().Player_ID);
+			for (int run = 1; run <= 2; run++)
+			{
+				if (run == 2)
+				{
+					Assert.True(EngineHost.RunUntil(() => EngineHost.LoadedScenes.Last() == "NewPanel" && NewUI_MainMenu.Instance, 40f));
+					NewUI_MainMenu.Instance.MainMenu_HuoDongButton.SendMessage("OnClick");
+					EngineHost.Step();
+					NewUI_MainMenu.Instance.MainMenu_Acticity_QR.SendMessage("OnClick");
+					Assert.True(Net(() => CreateResourceEnemyRule._instance && Main.Instance && Main.Instance.Main_Camera, 30f));
+				}
+				Assert.Equal(2, account.Event);
+				PauseGame.Instance.gameObject.SendMessage("OnClick");
+				ExitGame.Instance.Button1.SendMessage("OnClick");
+				Assert.True(Net(() => account.Event == 0, 5f));
+			}
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
+
+	[Fact]
 	public void Oil_rob_waypoints_reroute_wanderers_but_leave_a_tank_chasing_the_player()
 	{
 		var main = StartBattle(10003);
