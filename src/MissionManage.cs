@@ -404,11 +404,11 @@ public class MissionManage : MonoBehaviour {
 				Mission_Button_0.localPosition = new Vector3(100,0,0);
 				
 				
-				// Fade-out has no lower clamp, so alpha keeps going negative each frame.
-				Mission_Quad.color = new Color(Mission_Quad.color.r,Mission_Quad.color.g,Mission_Quad.color.b,Mission_Quad.color.a-0.2f*Time.deltaTime);
-				Mission_Text1.color = new Color(Mission_Text1.color.r,Mission_Text1.color.g,Mission_Text1.color.b,Mission_Text1.color.a-1.5f*Time.deltaTime);
-				Mission_Text2.color = new Color(Mission_Text2.color.r,Mission_Text2.color.g,Mission_Text2.color.b,Mission_Text2.color.a-1.5f*Time.deltaTime);
-				Mission_Text3.color = new Color(Mission_Text3.color.r,Mission_Text3.color.g,Mission_Text3.color.b,Mission_Text3.color.a-1.5f*Time.deltaTime);
+				// Fade-out is clamped at zero, so alpha never goes negative.
+				Mission_Quad.color = new Color(Mission_Quad.color.r,Mission_Quad.color.g,Mission_Quad.color.b,Mathf.Max(Mission_Quad.color.a-0.2f*Time.deltaTime,0f));
+				Mission_Text1.color = new Color(Mission_Text1.color.r,Mission_Text1.color.g,Mission_Text1.color.b,Mathf.Max(Mission_Text1.color.a-1.5f*Time.deltaTime,0f));
+				Mission_Text2.color = new Color(Mission_Text2.color.r,Mission_Text2.color.g,Mission_Text2.color.b,Mathf.Max(Mission_Text2.color.a-1.5f*Time.deltaTime,0f));
+				Mission_Text3.color = new Color(Mission_Text3.color.r,Mission_Text3.color.g,Mission_Text3.color.b,Mathf.Max(Mission_Text3.color.a-1.5f*Time.deltaTime,0f));
 				Mission_Text_TS(Mission_0);
 			}
 			
