@@ -29,8 +29,6 @@ public class Mouse_Move : MonoBehaviour {
 		}
 		if(Input.GetKey(KeyCode.A)){
 			this_transform.Translate(new Vector3(-1*MM_speed1*Time.deltaTime,0,0));	
-			// Strafing left also turns the camera 10 degrees per second; D has no matching turn.
-			this_transform.Rotate(0,10*Time.deltaTime,0);
 		}
 		if(Input.GetKey(KeyCode.D)){
 			this_transform.Translate(new Vector3(1*MM_speed1*Time.deltaTime,0,0));	
