@@ -39,6 +39,7 @@ public class NetHttpHeartbeat :  NetListener
 			   NetProtocol np = getNP();
 			   byte[] bytes = NetHttp.createNPBytes (np);
 			   WebRequest webRequest = WebRequest.Create (NetConfig.URL_NOW);
+			   webRequest.Method = NetConfig.METHOD_HTTP;
 			   webRequest.Credentials = CredentialCache.DefaultCredentials;
 			   webRequest.Timeout = 2000;
 			   Stream tmpStream = webRequest.GetRequestStream ();
