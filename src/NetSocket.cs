@@ -17,6 +17,8 @@ public class NetSocket
 	
 	private int readAllLength = 0;
 	
+	private int readLengthCount = 0;
+	
 	public NetSocket()
 	{
 		init();
@@ -128,6 +130,7 @@ public class NetSocket
 			try 
 			{
 				dataLength = new byte[4];
+				readLengthCount = 0;
 				socket.BeginReceive (dataLength, 0, dataLength.Length,
 				                     SocketFlags.None, new AsyncCallback (callback_length), this);
 			} 
@@ -146,6 +149,22 @@ public class NetSocket
 	{
 
 		 int readed = socket.EndReceive (ar);
+		if (readed == 0)
+		{
+			NetManager.sureLoadingfast = 1;
+			NetManager.sureShowPrompt = true;
+			Debug.Log ("ERROR: NetSocket callback_length closed");
+			return;
+		}
+		readLengthCount += readed;
+		if (readLengthCount < dataLength.Length)
+		{
+			socket.BeginReceive (dataLength, readLengthCount, dataLength.Length - readLengthCount,
+			                     SocketFlags.None, new AsyncCallback (callback_length), this);
+			return;
+		}
+		readed = readLengthCount;
+		readLengthCount = 0;
 		
 		if (readed == 4) 
 		{
