@@ -86,8 +86,8 @@ public class Net_Login : MonoBehaviour {
 		else if(button==Title_Button3)
 		{
 			NewUI_Music.Instance.Sound_Play(1);
-			// Guest login with a random name and a fixed password.
-			MessageManager.Instance.User_Login1(AI_GetName(),"123456");
+			// Guest login with a random name and a random password.
+			MessageManager.Instance.User_Login1(AI_GetName(),System.Guid.NewGuid().ToString("N"));
 		}
 		else if (button == Logon_Button1) {
 			NewUI_Music.Instance.Sound_Play(1);

@@ -90,8 +90,10 @@ public class LoginTests : ServerTest
 		Click(login.Title_Button3);
 		Assert.True(WaitFor(() => MessageManager.Instance.ColTime_s.Count == 2));
 		string guest = login.logon_input1.value.Replace("(游客账号)", "");
-		Assert.Equal("123456", server.FindAccount(guest).Password);
-		Assert.Equal("123456(游客密码，仅显示一次)", login.Password.text);
+		// The password shown once is the guest's own, not one that every guest shares.
+		string password = server.FindAccount(guest).Password;
+		Assert.Equal(password + "(游客密码，仅显示一次)", login.Password.text);
+		Assert.NotEqual("123456", password);
 		Assert.True(MessageManager.Instance.ZD_Login_suc);
 
 		// From the guest's panel to the account: register form, back, log in.
