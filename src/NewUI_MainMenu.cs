@@ -229,6 +229,9 @@ private float sca1;
 			MainMenu_Acticity.alpha =Mathf.Min(1,MainMenu_Acticity.alpha+3*Time.deltaTime);
 		}else{
 			MainMenu_Acticity.alpha =Mathf.Max(0,MainMenu_Acticity.alpha-3*Time.deltaTime);
+			if(MainMenu_Acticity.alpha<=0 && MainMenu_Acticity.gameObject.activeSelf){
+				MainMenu_Acticity.gameObject.SetActive(false);
+			}
 		}
 		// Scale goes from 1.05 at alpha 0 to 1.0 at alpha 1, giving a slight zoom-in as the panel
 		// appears.
