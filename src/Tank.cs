@@ -720,7 +720,7 @@ public class Tank : MonoBehaviour
 		}
 		// Special ammo that has run dry falls back to kind 0. This check runs before the pause
 		// check, so it applies even while paused.
-		if (this.tank_bullet_kind > 0 && this.tank_bullet_Num == 0)
+		if (this.tank_bullet_kind > 0 && this.tank_bullet_Num <= 0)
 		{
 			this.tank_bullet_kind = 0;
 		}
