@@ -247,7 +247,7 @@ public class Touch0 : MonoBehaviour {
 				}
 				else
 				{
-					if(Input.touches[touch_2].phase == TouchPhase.Ended && Input.touches[touch_2].phase != TouchPhase.Canceled)
+					if(touch_2 < Input.touchCount && Input.touches[touch_2].phase == TouchPhase.Ended && Input.touches[touch_2].phase != TouchPhase.Canceled)
 					{
 						YG_B.transform.position = m_2;
 						YG2_Light_0 = false;
