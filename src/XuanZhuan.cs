@@ -4,8 +4,10 @@ public class XuanZhuan : MonoBehaviour {
 	public float XZ_Speed_X;
 	public float XZ_Speed_Y;
 	public float XZ_Speed_Z;
+	private Vector3 xzAngles;
 
 	void Start () {
+		xzAngles = transform.eulerAngles;
 
 	}
 	
@@ -13,8 +15,9 @@ public class XuanZhuan : MonoBehaviour {
 	/// Speeds are degrees per second per axis; Y at 90 gives a quarter turn each second.
 	/// </summary>
 	void Update () {
-		transform.eulerAngles=new Vector3(transform.eulerAngles.x+XZ_Speed_X*Time.deltaTime,
-			                                  transform.eulerAngles.y+XZ_Speed_Y*Time.deltaTime,
-			                                  transform.eulerAngles.z+XZ_Speed_Z*Time.deltaTime);
+		xzAngles=new Vector3(xzAngles.x+XZ_Speed_X*Time.deltaTime,
+			                                  xzAngles.y+XZ_Speed_Y*Time.deltaTime,
+			                                  xzAngles.z+XZ_Speed_Z*Time.deltaTime);
+		transform.eulerAngles=xzAngles;
 	}
 }
