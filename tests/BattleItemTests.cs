@@ -1,4 +1,4 @@
-// J27 pickups, J28 item bar and skills, J30 revive, J31 pause and exit, J32 camera, minimap and overlays.
+// Pickups, the item bar and skills, revive, pause and exit, the camera, minimap and overlays.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -32,7 +32,7 @@ public class BattleItemTests : BattleTest
 	}
 
 	[Fact]
-	public void J27_Crates_change_the_tank_and_loot_boxes_add_to_the_takings()
+	public void Crates_change_the_tank_and_loot_boxes_add_to_the_takings()
 	{
 		var main = StartBattle(1);
 		// No new tanks: one driving onto the copter's crate takes it unseen, one killed drops a second loot box.
@@ -101,7 +101,7 @@ public class BattleItemTests : BattleTest
 	}
 
 	[Fact]
-	public void J28_Item_slots_come_from_the_save_and_skills_place_a_turret_and_a_mine()
+	public void Item_slots_come_from_the_save_and_skills_place_a_turret_and_a_mine()
 	{
 		var main = StartBattle(1, save => { save.User_Bag_Num = 4; save.User_Bag_Box = new[] { 2, 6, 4, 0, 0, 0 }; });
 		var enemy = HoldEnemies(1)[0];
@@ -206,7 +206,7 @@ public class BattleItemTests : BattleTest
 	}
 
 	[Fact]
-	public void J30_Spare_tanks_bring_the_player_back_then_a_revive_coin_does()
+	public void Spare_tanks_bring_the_player_back_then_a_revive_coin_does()
 	{
 		var main = StartBattle(1, save => save.ReBorn_Coin = 1);
 		HoldEnemies(1);
@@ -250,7 +250,7 @@ public class BattleItemTests : BattleTest
 	}
 
 	[Fact]
-	public void J31_Pause_stops_the_clock_and_the_tanks_resume_goes_on_leaving_returns_to_the_menu()
+	public void Pause_stops_the_clock_and_the_tanks_resume_goes_on_leaving_returns_to_the_menu()
 	{
 		var main = StartBattle(1);
 		var enemy = HoldEnemies(1)[0];
@@ -312,7 +312,7 @@ public class BattleItemTests : BattleTest
 	}
 
 	[Fact]
-	public void J32_Camera_follows_and_shakes_minimap_and_overlays_track_their_objects()
+	public void Camera_follows_and_shakes_minimap_and_overlays_track_their_objects()
 	{
 		var main = StartBattle(2);
 		var enemy = HoldEnemies(1)[0];

@@ -1,5 +1,5 @@
-// J36 boss fight, J37 mission crates and the flag, J38 scripted training missions, J39 effects and small visual
-// scripts; then the rules they rest on.
+// The boss fight, mission crates and the flag, scripted training missions, effects and small visual scripts; then
+// the rules they rest on.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -10,7 +10,7 @@ public class BattleModeTests : BattleTest
 	static void Kill(Tank t) { t.tank_Killer = 1; t.tank_life = 0; }
 
 	[Fact]
-	public void J36_Boss_arrives_runs_its_phases_and_deputy_weapons_and_its_death_wins()
+	public void Boss_arrives_runs_its_phases_and_deputy_weapons_and_its_death_wins()
 	{
 		// The boss's shells hit the player's tank on the ground: it gets the life to outlast the watch.
 		StartBattle(20, save => save.Game_Player_Tank_Life = 100000);
@@ -90,7 +90,7 @@ public class BattleModeTests : BattleTest
 	}
 
 	[Fact]
-	public void J37_Flags_appear_one_a_stage_are_taken_by_holding_and_the_fifth_wins()
+	public void Flags_appear_one_a_stage_are_taken_by_holding_and_the_fifth_wins()
 	{
 		// The player gets the life to outlast the enemies' fire while it holds the flags.
 		var main = StartBattle(15, save => save.Game_Player_Tank_Life = 100000);
@@ -166,7 +166,7 @@ public class BattleModeTests : BattleTest
 	}
 
 	[Fact]
-	public void J38_Training_mission_briefs_counts_the_crates_and_is_won()
+	public void Training_mission_briefs_counts_the_crates_and_is_won()
 	{
 		var mm = StartTraining(1);
 		Assert.Equal(1, Main.Instance.Main_Stage_Kind);
@@ -237,7 +237,7 @@ public class BattleModeTests : BattleTest
 	static float Tint(GameObject go) { return go.GetComponent<MeshRenderer>().material.GetColor("_TintColor").a; }
 
 	[Fact]
-	public void J39_Effects_spawned_in_a_battle_run_and_move_fade_or_end_themselves()
+	public void Effects_spawned_in_a_battle_run_and_move_fade_or_end_themselves()
 	{
 		var main = StartBattle(1);
 		var tank = main.Main_Player_Tank0;

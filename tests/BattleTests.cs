@@ -1,5 +1,5 @@
-// J23 battle set-up, J24 player tank, J25 shells and damage, J26 enemy AI, J29 objectives and the end of a mission;
-// J09 a story mission from the menu to the battle and back, with the server.
+// Battle set-up, the player's tank, shells and damage, enemy AI, objectives and the end of a mission;
+// a story mission from the menu to the battle and back, with the server.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -36,7 +36,7 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
-	public void J23_Mission_layout_goals_spawn_points_and_goal_texts()
+	public void Mission_layout_goals_spawn_points_and_goal_texts()
 	{
 		StartBattle(9);
 		EngineHost.Run(1f);
@@ -55,7 +55,7 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
-	public void J24_Pads_drive_and_turn_the_tank_fire_and_show_the_reload()
+	public void Pads_drive_and_turn_the_tank_fire_and_show_the_reload()
 	{
 		var main = StartBattle(1);
 		EngineHost.Run(2f);
@@ -98,7 +98,7 @@ public class BattleTests : BattleTest
 	static int Spawned(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name + "(Clone)"); }
 
 	[Fact]
-	public void J25_A_shell_damages_the_enemy_it_hits_a_shield_stops_it_some_glance_off_or_crit()
+	public void A_shell_damages_the_enemy_it_hits_a_shield_stops_it_some_glance_off_or_crit()
 	{
 		var main = StartBattle(1);
 		var enemy = HoldEnemies(1)[0];
@@ -145,7 +145,7 @@ public class BattleTests : BattleTest
 	static string[] HitTexts() { return Object.FindObjectsOfType<World_UI_HitTS>().Select(h => h.hitts_text).ToArray(); }
 
 	[Fact]
-	public void J25_Shells_hit_chests_oil_cans_trees_boxes_and_the_older_buildings()
+	public void Shells_hit_chests_oil_cans_trees_boxes_and_the_older_buildings()
 	{
 		var main = StartBattle(3);
 		var enemy = HoldEnemies(1)[0];
@@ -194,7 +194,7 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
-	public void J25_Shells_take_a_building_through_its_damage_stages_to_destroyed()
+	public void Shells_take_a_building_through_its_damage_stages_to_destroyed()
 	{
 		var main = StartBattle(4);
 		EngineHost.Run(1f);
@@ -246,7 +246,7 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
-	public void J26_Enemies_spawn_and_a_kill_drops_loot_and_writes_the_feed()
+	public void Enemies_spawn_and_a_kill_drops_loot_and_writes_the_feed()
 	{
 		var main = StartBattle(1);
 		Assert.True(EngineHost.RunUntil(() => Enemies().Length > 0, 40f));
@@ -267,7 +267,7 @@ public class BattleTests : BattleTest
 	}
 
 	[Fact]
-	public void J29_Meeting_the_goal_wins_rates_stars_saves_and_returns_to_the_menu()
+	public void Meeting_the_goal_wins_rates_stars_saves_and_returns_to_the_menu()
 	{
 		var main = StartBattle(1);
 		KillEnemies(10);
@@ -294,11 +294,11 @@ public class BattleTests : BattleTest
 	}
 }
 
-// J09 against the server stand-in: a story mission started from the menu, won, reported and back to the menu.
+// Against the server stand-in: a story mission started from the menu, won, reported and back to the menu.
 public class StoryMissionTests : ServerTest
 {
 	[Fact]
-	public void J09_A_won_mission_is_reported_gives_tank_exp_and_the_menu_shows_the_next_mission()
+	public void A_won_mission_is_reported_gives_tank_exp_and_the_menu_shows_the_next_mission()
 	{
 		var panel = Register("rookie");
 		var account = server.FindAccount("rookie");

@@ -1,4 +1,4 @@
-// J04-J06, J13: register, log-in, commander name, daily sign-in and the network's wait, retries and failure prompt,
+// Register, log-in, commander name, daily sign-in and the network's wait, retries and failure prompt,
 // played from the menu scene against the server stand-in; then the refusals and error paths they rest on.
 using System;
 using System.Linq;
@@ -40,7 +40,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J04_Register_then_log_in_loads_the_profile_and_the_lists()
+	public void Register_then_log_in_loads_the_profile_and_the_lists()
 	{
 		Returning();
 		Register("tanker01");
@@ -81,7 +81,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J04_Guest_log_in_then_an_account_log_in_reloads_the_profile()
+	public void Guest_log_in_then_an_account_log_in_reloads_the_profile()
 	{
 		Register("tanker02");
 		server.FindAccount("tanker02").Money = 500;
@@ -111,7 +111,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J04_Input_checks_refuse_before_sending()
+	public void Input_checks_refuse_before_sending()
 	{
 		OpenMenu();
 		var login = Net_Login.Instance;
@@ -144,7 +144,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J04_Server_refusals_show_their_messages()
+	public void Server_refusals_show_their_messages()
 	{
 		Register("tanker04");
 		OpenMenu();
@@ -168,7 +168,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J05_Fresh_account_opens_the_name_panel_and_stores_a_free_name()
+	public void Fresh_account_opens_the_name_panel_and_stores_a_free_name()
 	{
 		Returning();
 		var panel = OpenMenu();
@@ -185,7 +185,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J05_Short_long_and_taken_names_are_refused()
+	public void Short_long_and_taken_names_are_refused()
 	{
 		Returning();
 		Register("tanker06");
@@ -206,7 +206,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J06_Sign_in_on_a_new_day_gives_that_days_reward()
+	public void Sign_in_on_a_new_day_gives_that_days_reward()
 	{
 		Returning();
 		Register("tanker08");
@@ -228,7 +228,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J06_Sign_in_is_offered_once_a_day_and_the_next_day_gives_the_next_reward()
+	public void Sign_in_is_offered_once_a_day_and_the_next_day_gives_the_next_reward()
 	{
 		Returning();
 		Register("tanker09");
@@ -254,7 +254,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J13_Wait_shows_while_waiting_and_a_failed_request_is_sent_again_on_retry()
+	public void Wait_shows_while_waiting_and_a_failed_request_is_sent_again_on_retry()
 	{
 		Returning();
 		OpenMenu();
@@ -285,7 +285,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J13_Log_in_gives_up_at_once_other_requests_try_three_times()
+	public void Log_in_gives_up_at_once_other_requests_try_three_times()
 	{
 		// A port that takes each connection and drops it unanswered, counting them.
 		var port = new TcpListener(IPAddress.Loopback, 0);
@@ -323,7 +323,7 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
-	public void J13_Lists_lost_after_a_relogin_leave_the_event_clock_quiet()
+	public void Lists_lost_after_a_relogin_leave_the_event_clock_quiet()
 	{
 		Register("tanker12");
 		OpenMenu();

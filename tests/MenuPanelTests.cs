@@ -1,4 +1,4 @@
-// J19-J22: the menu's own jobs without the server (newcomer gift and GM key, stamina countdown, menu tutorial,
+// The menu's own jobs without the server (newcomer gift and GM key, stamina countdown, menu tutorial,
 // toasts and the queued pop-up), started from the example's menu scene; then the rules they rest on.
 using System;
 using System.Linq;
@@ -36,7 +36,7 @@ public class MenuPanelTests : MenuTest
 		finally { EngineHost.FrameTime = 1f / 30f; Time.fixedDeltaTime = fixedStep; }
 	}
 
-	/// <summary>The switch to a battle, as the server's go-ahead (J09) makes it; the battle scene is left blank.</summary>
+	/// <summary>The switch to a battle, as the server's go-ahead for a story mission makes it; the battle scene is left blank.</summary>
 	static void IntoBattle()
 	{
 		EngineHost.RegisterScene("Fight PVP 0", () => new GameObject("Battle"));
@@ -59,7 +59,7 @@ public class MenuPanelTests : MenuTest
 	}
 
 	[Fact]
-	public void J19_Newcomer_gift_shows_until_taken_and_is_added_once()
+	public void Newcomer_gift_shows_until_taken_and_is_added_once()
 	{
 		var panel = OpenMenu();
 		Assert.Equal(Vector3.zero, panel.NewPlayer_Present.localPosition);
@@ -79,7 +79,7 @@ public class MenuPanelTests : MenuTest
 	}
 
 	[Fact]
-	public void J19_GM_key_on_the_bag_slots_offers_the_gift_again_and_only_in_its_order()
+	public void GM_key_on_the_bag_slots_offers_the_gift_again_and_only_in_its_order()
 	{
 		Returning();
 		var panel = OpenBag(OpenMenu());
@@ -102,7 +102,7 @@ public class MenuPanelTests : MenuTest
 	}
 
 	[Fact]
-	public void J20_Below_the_maximum_the_menu_countdown_adds_a_stamina_every_900_s_shows_and_saves_it()
+	public void Below_the_maximum_the_menu_countdown_adds_a_stamina_every_900_s_shows_and_saves_it()
 	{
 		Returning(d => { d.Mission_Life = 40; d.Mission_Life_time = 3; });
 		var panel = OpenMenu();
@@ -137,7 +137,7 @@ public class MenuPanelTests : MenuTest
 	}
 
 	[Fact]
-	public void J21_Menu_tutorial_walks_steps_1_to_13_as_the_highlighted_buttons_are_pressed()
+	public void Menu_tutorial_walks_steps_1_to_13_as_the_highlighted_buttons_are_pressed()
 	{
 		Returning(d => { d.UI_Learn_Pass = -2; d.Data_Challenge_MinMission_Max = 1; });
 		var panel = OpenMenu();
@@ -234,7 +234,7 @@ public class MenuPanelTests : MenuTest
 	}
 
 	[Fact]
-	public void J22_Toasts_alternate_in_two_slots_and_fade_and_the_queued_popup_shows_each_text_in_turn()
+	public void Toasts_alternate_in_two_slots_and_fade_and_the_queued_popup_shows_each_text_in_turn()
 	{
 		Returning();
 		var panel = OpenBag(OpenMenu());

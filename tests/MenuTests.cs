@@ -1,4 +1,4 @@
-// J14-J18: the menu without the server, started from the example's menu scene; then the rules and mended slips the
+// The menu without the server, started from the example's menu scene; then the rules and mended slips the
 // menu rests on.
 using System;
 using System.Linq;
@@ -22,7 +22,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J14_Title_opens_the_main_menu_whose_screens_open_and_close()
+	public void Title_opens_the_main_menu_whose_screens_open_and_close()
 	{
 		Returning();
 		var panel = OpenMenu();
@@ -61,7 +61,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J14_Chapter_select_fans_out_and_each_map_shows_its_stars_and_locks()
+	public void Chapter_select_fans_out_and_each_map_shows_its_stars_and_locks()
 	{
 		Returning(d =>
 		{
@@ -102,7 +102,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J14_Back_from_a_mission_the_menu_keeps_the_session_and_opens_the_mission_map()
+	public void Back_from_a_mission_the_menu_keeps_the_session_and_opens_the_mission_map()
 	{
 		Returning();
 		var panel = OpenMenu();
@@ -127,7 +127,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J15_Garage_arrows_step_through_the_tanks_and_show_model_and_stats()
+	public void Garage_arrows_step_through_the_tanks_and_show_model_and_stats()
 	{
 		Returning();
 		var panel = OpenMenu();
@@ -166,7 +166,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J16_Items_move_from_the_bag_into_free_tank_slots_and_back_and_are_saved()
+	public void Items_move_from_the_bag_into_free_tank_slots_and_back_and_are_saved()
 	{
 		Returning(d => { d.User_Bag_Box_Num[0] = 3; d.User_Bag_Box_Num[6] = 1; });
 		var panel = OpenMenu();
@@ -206,7 +206,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J17_Four_random_helpers_and_the_chosen_one_is_saved()
+	public void Four_random_helpers_and_the_chosen_one_is_saved()
 	{
 		Returning(d => { for (int i = 0; i < 20; i++) d.Player_Tank_Level[i] = 1; });
 		var panel = OpenMenu();
@@ -232,7 +232,7 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void J18_Mission_list_difficulty_and_detail_with_rewards_and_star_conditions()
+	public void Mission_list_difficulty_and_detail_with_rewards_and_star_conditions()
 	{
 		Returning(d => d.Data_Challenge_MinMission_Max = 3);
 		new GameObject("Screen_QH") { tag = "Screen_QH" }.AddComponent<Screen_QH>().Mission_Pass = true;

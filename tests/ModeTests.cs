@@ -1,4 +1,4 @@
-// J33 tutorial (mission 0), J34 survival (10001), J35 resource rob (10002 gold, 10003 oil): each played from the
+// The tutorial (mission 0), survival (10001), the resource rob (10002 gold, 10003 oil): each played from the
 // menu against the server stand-in, then the rules of those modes.
 using System;
 using System.Collections.Generic;
@@ -69,7 +69,7 @@ public class ModeTests : BattleTest
 		return ok;
 	}
 
-	/// <summary>Destroys a tank as the player's shell does (J25 checks the shells themselves).</summary>
+	/// <summary>Destroys a tank as the player's shell does (BattleTests check the shells themselves).</summary>
 	static void Kill(Tank t)
 	{
 		t.tank_Killer = 1;
@@ -78,7 +78,7 @@ public class ModeTests : BattleTest
 	}
 
 	[Fact]
-	public void J33_Tutorial_walks_its_steps_and_ends_in_the_first_mission_passed()
+	public void Tutorial_walks_its_steps_and_ends_in_the_first_mission_passed()
 	{
 		using (var server = GameServer.Start())
 		{
@@ -176,7 +176,7 @@ public class ModeTests : BattleTest
 	}
 
 	[Fact]
-	public void J34_Survival_briefing_waves_settlement_on_the_server_and_items_for_the_next_stage()
+	public void Survival_briefing_waves_settlement_on_the_server_and_items_for_the_next_stage()
 	{
 		using (var server = GameServer.Start())
 		{
@@ -305,7 +305,7 @@ public class ModeTests : BattleTest
 	static Enemy1[] Trucks() { return UnityEngine.Object.FindObjectsOfType<Enemy1>().Where(e => e.Tank_MX == 71 && e.tank_life > 0).ToArray(); }
 
 	[Fact]
-	public void J35_Gold_rob_trucks_on_their_road_drop_gold_the_panel_counts_and_the_event_pays_it()
+	public void Gold_rob_trucks_on_their_road_drop_gold_the_panel_counts_and_the_event_pays_it()
 	{
 		using (var server = GameServer.Start())
 		{

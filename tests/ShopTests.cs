@@ -1,4 +1,4 @@
-// J07-J12: the menu's server jobs played through the menu against the server stand-in (shops, unlocks, the starts of
+// The menu's server jobs played through the menu against the server stand-in (shops, unlocks, the starts of
 // a story mission, a survival run and a timed event, the chapter boxes); each start ends where the game asks
 // Screen_QH for the battle. Then the refusals.
 using System;
@@ -43,7 +43,7 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J07_Item_shop_sells_for_money_and_the_currency_shop_for_gold_on_the_server()
+	public void Item_shop_sells_for_money_and_the_currency_shop_for_gold_on_the_server()
 	{
 		var panel = Player(a => { a.Money = 5000; a.Gold = 30; a.Stamina = 50; });
 		var account = server.FindAccount(User);
@@ -86,7 +86,7 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J08_Item_slot_and_tank_bought_in_the_garage_unlock_on_the_server_and_in_the_save()
+	public void Item_slot_and_tank_bought_in_the_garage_unlock_on_the_server_and_in_the_save()
 	{
 		var panel = Player(a => { a.Money = 1500; a.Gold = 150; a.Stars.AddRange(Enumerable.Repeat(1, 20)); a.Tanks[9].Grade = 5; });
 		var account = server.FindAccount(User);
@@ -136,7 +136,7 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J09_Story_mission_start_equips_the_items_takes_a_stamina_point_and_asks_for_the_battle()
+	public void Story_mission_start_equips_the_items_takes_a_stamina_point_and_asks_for_the_battle()
 	{
 		var panel = Player(a => { a.Stars.Add(3); a.Items[0] = 2; a.Tanks[9].Bars[0] = 0; });
 		var account = server.FindAccount(User);
@@ -162,7 +162,7 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J10_Survival_start_charges_the_day_s_fuel_cost_and_asks_for_the_survival_battle()
+	public void Survival_start_charges_the_day_s_fuel_cost_and_asks_for_the_survival_battle()
 	{
 		var panel = Player(a => { a.SurviveNum = 1; a.SurviveDay = (long)(server.Now - DateTime.UnixEpoch).TotalMilliseconds; });
 		var account = server.FindAccount(User);
@@ -193,7 +193,7 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J11_Open_oil_event_counts_down_on_the_main_menu_and_its_start_asks_for_the_oil_raid()
+	public void Open_oil_event_counts_down_on_the_main_menu_and_its_start_asks_for_the_oil_raid()
 	{
 		ClockAt(11, 0);
 		var panel = Player(a => { });
@@ -228,7 +228,7 @@ public class ShopTests : ServerTest
 	}
 
 	[Fact]
-	public void J12_Chapter_boxes_open_at_their_stars_and_their_rewards_go_into_the_save_and_the_server()
+	public void Chapter_boxes_open_at_their_stars_and_their_rewards_go_into_the_save_and_the_server()
 	{
 		var panel = Player(a => a.Stars.AddRange(Enumerable.Repeat(3, 20)));
 		var account = server.FindAccount(User);

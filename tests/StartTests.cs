@@ -1,4 +1,4 @@
-// J01 start, J02 loading screen, J03 save data.
+// The start, the loading screen, save data.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,7 +6,7 @@ using Xunit;
 public class StartTests : GameTest
 {
 	[Fact]
-	public void J01_Logo_reports_a_stale_save_resets_it_and_hands_over_to_the_menu()
+	public void Logo_reports_a_stale_save_resets_it_and_hands_over_to_the_menu()
 	{
 		var old = new GameDataManager();
 		old.Load();
@@ -34,7 +34,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void J01_Logo_buttons_go_now_reset_and_open_the_web_page()
+	public void Logo_buttons_go_now_reset_and_open_the_web_page()
 	{
 		// A save of this version is kept at the start; only the reset button clears it.
 		var current = new GameDataManager();
@@ -68,7 +68,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void J02_Loading_fills_the_bar_and_opens_the_scene_one_second_after_full()
+	public void Loading_fills_the_bar_and_opens_the_scene_one_second_after_full()
 	{
 		var keep = new GameObject("Screen_QH") { tag = "Screen_QH" }.AddComponent<Screen_QH>();
 		EngineHost.RegisterScene("Load", () => LoadScene.Build());
@@ -90,7 +90,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void J03_Save_data_round_trips_through_the_file_and_starts_fresh_without_one()
+	public void Save_data_round_trips_through_the_file_and_starts_fresh_without_one()
 	{
 		var fresh = Stored();
 		Assert.True(fresh.First_Game);
@@ -110,7 +110,7 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void J03_Ranking_sorts_by_kills_then_deaths_and_puts_cleared_rows_last()
+	public void Ranking_sorts_by_kills_then_deaths_and_puts_cleared_rows_last()
 	{
 		var data = new GameData();
 		data.DELETE();

@@ -1,4 +1,4 @@
-// Libraries and small tools (J40-J44): each runs on the engine stand-in as its scene or its caller holds it.
+// Libraries and small tools: each runs on the engine stand-in as its scene or its caller holds it.
 using System.Linq;
 using Ralmerex.Logger;
 using Ralmerex.Performance;
@@ -18,7 +18,7 @@ public class ToolTests : GameTest
 	static AnimationCurve Flat(float value) { return new AnimationCurve(new Keyframe(0, value, 0, 0)); }
 
 	[Fact]
-	public void J40_Root_plays_move_turn_approach_in_order_and_calls_once()
+	public void Root_plays_move_turn_approach_in_order_and_calls_once()
 	{
 		new GameObject("Scheduler").AddComponent<Scheduler>();
 		var tank = new GameObject("Tank");
@@ -156,7 +156,7 @@ public class ToolTests : GameTest
 	}
 
 	[Fact]
-	public void J41_Log_shows_info_and_above_on_the_console_and_sends_every_line_to_the_remote_log()
+	public void Log_shows_info_and_above_on_the_console_and_sends_every_line_to_the_remote_log()
 	{
 		int port;
 		using (var udp = Listener(out port))
@@ -201,7 +201,7 @@ public class ToolTests : GameTest
 	}
 
 	[Fact]
-	public void J42_Stat_sheet_is_read_through_ODBC_into_one_record_per_tank()
+	public void Stat_sheet_is_read_through_ODBC_into_one_record_per_tank()
 	{
 		var load = new GameObject("EX_Load").AddComponent<EX_Load>();
 		load.EX_sj = EngineHost.Prefab("EX_SHUJU").AddComponent<EX_ShuJu>();
@@ -226,7 +226,7 @@ public class ToolTests : GameTest
 	}
 
 	[Fact]
-	public void J43_Items_are_equipped_by_id_attached_to_their_points_and_moved_through_slots()
+	public void Items_are_equipped_by_id_attached_to_their_points_and_moved_through_slots()
 	{
 		var db = new GameObject("Items").AddComponent<InvDatabase>();
 		var sword = new InvBaseItem { id = 1, slot = InvBaseItem.Slot.Weapon, minItemLevel = 5, maxItemLevel = 5, attachment = EngineHost.Prefab("Sword") };
@@ -279,7 +279,7 @@ public class ToolTests : GameTest
 	}
 
 	[Fact]
-	public void J44_Old_intro_menu_fades_in_slides_and_loads_level1_once_when_started()
+	public void Old_intro_menu_fades_in_slides_and_loads_level1_once_when_started()
 	{
 		var data = new GameObject("GameDataManager") { tag = "GameDataManager" };
 		data.AddComponent<GameDataManager>();
