@@ -13,7 +13,6 @@ public static class BattleScene
 	{
 		Carried();
 		int mission = GameDataManager.Instance.gameData.Data_Challenge_MinMission;
-		var C = typeof(BattlePrefabs);
 
 		// Main first: its Start sets what the others read (save, layout, goals).
 		var main = Obj("Main", "Main").AddComponent<Main>();
@@ -361,7 +360,7 @@ public static class BattleScene
 				: null;
 			if (c == null) continue;
 			c.transform.parent = script.transform;
-			f.SetValue(script, t == typeof(GameObject) ? (object)c.gameObject : c);
+			f.SetValue(script, t == typeof(GameObject) ? c.gameObject : c);
 		}
 	}
 

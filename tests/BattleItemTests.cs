@@ -186,7 +186,7 @@ public class BattleItemTests : BattleTest
 	public void A_bomb_that_ends_a_frame_just_above_the_ground_still_blasts()
 	{
 		StartBattle(1);
-		var bomb = (HongZha_Bullet5)Object.Instantiate(TX_Manage.Instance.TX_HongZha_KT.HZ_bullet5, new Vector3(30, 0.14f, 19), Quaternion.identity);
+		var bomb = Object.Instantiate(TX_Manage.Instance.TX_HongZha_KT.HZ_bullet5, new Vector3(30, 0.14f, 19), Quaternion.identity);
 		bomb.speed = 0;
 		EngineHost.Step();
 		Assert.True(bomb);

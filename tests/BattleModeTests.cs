@@ -54,7 +54,7 @@ public class BattleModeTests : BattleTest
 	{
 		var main = StartBattle(1);
 		Assert.True(EngineHost.RunUntil(() => main.m_EnemyList_Red.Count > 0, 40f));
-		var marker = (Boss_Begin)Object.Instantiate(Challenge.Instance.BB, NewBornManage.Instance.BOSS_OPEN.position, Quaternion.identity);
+		var marker = Object.Instantiate(Challenge.Instance.BB, NewBornManage.Instance.BOSS_OPEN.position, Quaternion.identity);
 		EngineHost.Step(2);
 		Assert.DoesNotContain(main.m_EnemyList_Red.Cast<Tank>(), e => e);
 		main.Main_Player_Tank0.transform.position = marker.transform.position;
@@ -231,7 +231,7 @@ public class BattleModeTests : BattleTest
 
 	static GameObject Spawn(GameObject prefab, Vector3 at)
 	{
-		return (GameObject)Object.Instantiate(prefab, at, prefab.transform.rotation);
+		return Object.Instantiate(prefab, at, prefab.transform.rotation);
 	}
 
 	static float Tint(GameObject go) { return go.GetComponent<MeshRenderer>().material.GetColor("_TintColor").a; }
@@ -261,7 +261,7 @@ public class BattleModeTests : BattleTest
 		Check("PS_Fire002c lights up", 0.4f, () => fire2.PS_fire002_light.enabled && fire2.PS_fire002c.All(p => p.enableEmission));
 		Spawn(EffectPrefabs.PS_HZ(), at);
 		Check("PS_HZ leaves its trail", 0.3f, () => GameObject.Find("HZ_Trail(Clone)"));
-		var jd = (GameObject)Object.Instantiate(EffectPrefabs.PS_JD(), at, Quaternion.Euler(new Vector3(0, 270, 0)));
+		var jd = Object.Instantiate(EffectPrefabs.PS_JD(), at, Quaternion.Euler(new Vector3(0, 270, 0)));
 		Check("PS_JD throws the shell sideways", 0.1f, () => Mathf.Abs(jd.GetComponent<ParticleSystem>().startRotation - Mathf.PI) < 0.01f);
 		var light = Spawn(EffectPrefabs.PS_Light(), at).GetComponent<Light>();
 		Check("PS_Light fades", 0.2f, () => light.intensity <= 0);
@@ -316,7 +316,7 @@ public class BattleModeTests : BattleTest
 		Check("Item_Message rises away", 3, () => !icon);
 		var hd = EffectPrefabs.Tank_HD3();
 		hd.HD3_Tank = tank;
-		hd = (Tank_HD3)Object.Instantiate(hd, tank.transform.position, Quaternion.identity);
+		hd = Object.Instantiate(hd, tank.transform.position, Quaternion.identity);
 		Check("Tank_HD3 closes over the tank", 1, () => hd.transform.parent == tank.transform && hd.PS1.gameObject.activeSelf && hd.PS3.gameObject.activeSelf);
 		Check("Tank_HD3 sinks and ends", 4.5f, () => !hd);
 		var tu = Spawn(EffectPrefabs.Tu1(), at);
@@ -330,7 +330,7 @@ public class BattleModeTests : BattleTest
 		Check("XZ1 and XuanZhuan turn", 1, () => Mathf.Abs(xz1.transform.eulerAngles.y - 50) < 3 && Mathf.Abs(xz.transform.eulerAngles.y - 90) < 4);
 		var ufo = Spawn(EffectPrefabs.UFO(), at);
 		Check("UFO glides", 1, () => ufo.transform.position.z < at.z - 0.2f);
-		var by = (GameObject)Object.Instantiate(EffectPrefabs.Build_Yan(), at, Quaternion.Euler(new Vector3(0, 45, 0)));
+		var by = Object.Instantiate(EffectPrefabs.Build_Yan(), at, Quaternion.Euler(new Vector3(0, 45, 0)));
 		Check("Build_Yan smoke stays upright", 0.1f, () => by.transform.eulerAngles == Vector3.zero);
 		var ying = Spawn(EffectPrefabs.Build_Ying(), at);
 		Check("Build_Ying lies on the ground", 0.1f, () => ying.transform.position.y == -0.2f && ying.transform.localScale.x == 2);
@@ -345,7 +345,7 @@ public class BattleModeTests : BattleTest
 		var mg = Spawn(EffectPrefabs.MG(), Vector3.zero);
 		Check("MG fire runs out and speeds up", 0.5f, () => mg.transform.localPosition.z > 4 && mg.GetComponent<ParticleSystem>().startSpeed == 8);
 		tank.tank_life = tank.tank_life_0 / 4;
-		var hp = Spawn(EffectPrefabs.HuaPing(tank as Player1), at).GetComponent<HuaPing>();
+		var hp = Spawn(EffectPrefabs.HuaPing(tank), at).GetComponent<HuaPing>();
 		Check("HuaPing smokes as the tank is hurt", 3, () => hp.HuaPing2.emissionRate > 2 && Do(() => tank.tank_life = tank.tank_life_0));
 		var shadow = Spawn(EffectPrefabs.Ying(), at);
 		shadow.transform.parent = tank.transform;
@@ -386,7 +386,7 @@ public class BattleModeTests : BattleTest
 
 		var patrol = EffectPrefabs.Patrol();
 		for (int i = 0; i < 10; i++) patrol.Patrol_Transform[i] = BattlePrefabs.Child(main.gameObject, "Marker" + i, 20 + i, 0, 20).transform;
-		patrol = (Patrol)Object.Instantiate(patrol, patrol.Patrol_Transform[0].position, Quaternion.identity);
+		patrol = Object.Instantiate(patrol, patrol.Patrol_Transform[0].position, Quaternion.identity);
 		int farthest = 0;
 		Assert.True(EngineHost.RunUntil(() => (farthest = Mathf.Max(farthest, patrol.Patrol_ZT)) == 9, 3f));
 		Assert.True(EngineHost.RunUntil(() => patrol.transform.position == patrol.Patrol_MB_Pos[0], 3f));

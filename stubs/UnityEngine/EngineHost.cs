@@ -441,7 +441,7 @@ namespace UnityEngine
 		}
 		static void Deliver(Collider self, Collider other, string message)
 		{
-			object arg = message == "OnCollisionEnter" ? (object)new Collision(other) : other;
+			object arg = message == "OnCollisionEnter" ? new Collision(other) : other;
 			var targets = new List<GameObject> { self.gameObject };
 			var body = self.attachedRigidbody;
 			if (body != null && body.gameObject != self.gameObject) targets.Add(body.gameObject);
