@@ -296,6 +296,12 @@ public class ModeTests : BattleTest
 		server.Clock = new DateTime(now.Year, now.Month, now.Day, hour - 8, 0, 0, DateTimeKind.Utc) - now;
 		NewPlayer(server);
 		Assert.True(Net(() => MessageManager.Instance.Acticity_Kind == (hour < 15 ? "石油" : "黄金"), 5f));
+		OpenRob();
+	}
+
+	/// <summary>Opens the event panel on the main menu and starts the rob; returns once its battle runs.</summary>
+	static void OpenRob()
+	{
 		NewUI_MainMenu.Instance.MainMenu_HuoDongButton.SendMessage("OnClick");
 		EngineHost.Step();
 		NewUI_MainMenu.Instance.MainMenu_Acticity_QR.SendMessage("OnClick");
@@ -384,10 +390,7 @@ public class ModeTests : BattleTest
 				if (run == 2)
 				{
 					Assert.True(EngineHost.RunUntil(() => EngineHost.LoadedScenes.Last() == "NewPanel" && NewUI_MainMenu.Instance, 40f));
-					NewUI_MainMenu.Instance.MainMenu_HuoDongButton.SendMessage("OnClick");
-					EngineHost.Step();
-					NewUI_MainMenu.Instance.MainMenu_Acticity_QR.SendMessage("OnClick");
-					Assert.True(Net(() => CreateResourceEnemyRule._instance && Main.Instance && Main.Instance.Main_Camera, 30f));
+					OpenRob();
 				}
 				Assert.Equal(2, account.Event);
 				PauseGame.Instance.gameObject.SendMessage("OnClick");
