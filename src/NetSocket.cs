@@ -164,7 +164,6 @@ public class NetSocket
 			return;
 		}
 		readed = readLengthCount;
-		readLengthCount = 0;
 		
 		if (readed == 4) 
 		{
