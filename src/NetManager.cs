@@ -104,6 +104,8 @@ public class NetManager : MonoBehaviour
 		NetProtocol re_np = new NetProtocol();
 		re_np.readHeader (dis);
 		re_np.content.read(dis);
+		re_np.setNetListener(MessageManager.Instance);
+		receiveHttps.Enqueue(re_np);
 	}
 	
     

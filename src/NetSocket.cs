@@ -50,6 +50,9 @@ public class NetSocket
 	{
 		try 
 		{
+			TcpClient tcpClient = new TcpClient ();
+			tcpClient.BeginConnect (NetConfig.LOGONIP, NetConfig.LOGONPOST, new AsyncCallback (CallBackConnect), tcpClient).AsyncWaitHandle.WaitOne (NetConfig.HTTPTIMEOUT);
+			socket = tcpClient.Client;
 			ReceiveLength ();
 			NetManager.sureNeting = false;
 		} 

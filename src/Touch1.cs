@@ -71,7 +71,7 @@ public class Touch1 : MonoBehaviour {
                             // that it is placed on the 0.1 rim along the finger's direction.
                             if (Vector2.Distance(new Vector2(pos1.x, pos1.y), new Vector2(Input.touches[j].position.x / Screen.width - m_1.x, (Input.touches[j].position.y / Screen.height - m_1.y) * Main.Instance.Main_BL)) <= 0.1f)
                             {
-                                rx1 = ZS1(0.01f - ZS1(Input.touches[j].position.x / Screen.width - m_1.y) * ZS1(Input.touches[j].position.y / Screen.height - m_1.y));
+                                rx1 = ZS1(0.01f - ZS1(Input.touches[j].position.y / Screen.height - m_1.y) * ZS1(Input.touches[j].position.y / Screen.height - m_1.y));
                                 if (rx1 != 0)
                                 {
                                     // rx1 is the half-width allowed at this height, sqrt(|0.01 -
@@ -83,9 +83,7 @@ public class Touch1 : MonoBehaviour {
                             }
                             else
                             {
-                                // Each JS call returns the x, y stored by the previous call and
-                                // then refreshes them, so the two calls here can return different
-                                // values.
+                                // Each JS call returns the finger's point on the 0.1 rim.
                                 transform.position = new Vector3(m_1.x + JS(Input.touches[j].position.x, Input.touches[j].position.y).x, m_1.y + JS(Input.touches[j].position.x, Input.touches[j].position.y).y / Main.Instance.Main_BL, transform.position.z);
                             }
 
@@ -275,11 +273,10 @@ public class Touch1 : MonoBehaviour {
 	/// <summary>
 	/// Projects the touch offset onto the 0.1 circle, using y = ±sqrt(0.01 / (1 + (tx/ty)²)) and x
 	/// = tx*y/ty. An offset of (0.3, 0.4) gives r2 = 0.01 / 1.5625 = 0.0064, so y = 0.08 and x =
-	/// 0.06. When ty is zero the stored x, y are left unchanged.
+	/// 0.06. When ty is zero the stored x, y are left unchanged and returned.
 	/// </summary>
 	Vector2 JS(float touch_x1, float touch_y1)
     {
-        Vector2 a=new Vector2(x,y);
         float touch_x = touch_x1 / Screen.width-m_1.x;
         float touch_y = touch_y1 / Screen.height - m_1.y;
         if (touch_y != 0)
@@ -297,7 +294,7 @@ public class Touch1 : MonoBehaviour {
             }
             x = touch_x * y / touch_y;
         }
-        return a;
+        return new Vector2(x, y);
     }
 	void Update ()
     {

@@ -70,7 +70,7 @@ public class Touch2 : MonoBehaviour {
                     // 0.1 rim.
                     if (Vector2.Distance(new Vector2(pos1.x, pos1.y), new Vector2(Input.touches[j].position.x / Screen.width - m_2.x, (Input.touches[j].position.y / Screen.height - m_2.y) * Main.Instance.Main_BL)) <= 0.1f)
                     {
-                        rx2 = ZS2(0.01f - ZS2(Input.touches[j].position.x / Screen.width - m_2.y) * ZS2(Input.touches[j].position.y / Screen.height - m_2.y));
+                        rx2 = ZS2(0.01f - ZS2(Input.touches[j].position.y / Screen.height - m_2.y) * ZS2(Input.touches[j].position.y / Screen.height - m_2.y));
                         if (rx2 != 0)
                         {
                             // Half-width comes from sqrt(|0.01 - d*d|). For example, d = 0.08
@@ -81,7 +81,7 @@ public class Touch2 : MonoBehaviour {
                     }
                     else
                     {
-                        // Each JS call yields the values computed by the call before it.
+                        // Each JS call yields the finger's point on the 0.1 rim.
                         transform.position = new Vector3(m_2.x + JS(Input.touches[j].position.x, Input.touches[j].position.y).x, m_2.y + JS(Input.touches[j].position.x, Input.touches[j].position.y).y / Main.Instance.Main_BL, transform.position.z);
                     }
 
@@ -254,12 +254,10 @@ public class Touch2 : MonoBehaviour {
     }
     /// <summary>
     /// Places the touch direction on the 0.1 circle. An offset of (0.3, 0.4) maps to (0.06, 0.08).
-    /// It returns the previous call's result, and leaves the stored values unchanged when ty is
-    /// zero.
+    /// It leaves the stored values unchanged, and returns them, when ty is zero.
     /// </summary>
     Vector2 JS(float touch_x1, float touch_y1)
     {
-        Vector2 a = new Vector2(x, y);
         float touch_x = touch_x1 / Screen.width-m_2.x;
         float touch_y = touch_y1 / Screen.height - m_2.y;
         if (touch_y != 0)
@@ -276,7 +274,7 @@ public class Touch2 : MonoBehaviour {
             }
             x = touch_x * y / touch_y;
         }
-        return a;
+        return new Vector2(x, y);
     }
 	void Update ()
     {

@@ -323,6 +323,40 @@ public class LoginTests : ServerTest
 	}
 
 	[Fact]
+	public void A_reply_on_the_log_on_socket_reaches_the_menu_and_a_closed_socket_shows_the_failure_prompt()
+	{
+		OpenMenu();
+		var port = new TcpListener(IPAddress.Loopback, 0);
+		port.Start();
+		int logon = NetConfig.LOGONPOST;
+		NetConfig.LOGONPOST = ((IPEndPoint)port.LocalEndpoint).Port;
+		try
+		{
+			new NetSocket();
+			var accept = port.AcceptTcpClientAsync();
+			Assert.True(accept.Wait(5000));
+			using (var peer = accept.Result)
+			{
+				var np = new NetProtocol(NetConfig.MODULE_USER, NetConfig.USER_LOGON, 0);
+				np.content.writeInt(2);
+				var frame = NetHttp.createNPBytes(np);
+				// The length prefix comes in two pieces.
+				peer.GetStream().Write(frame, 0, 2);
+				Thread.Sleep(100);
+				peer.GetStream().Write(frame, 2, frame.Length - 2);
+				Assert.True(WaitFor(() => Net_Login.Instance.logon_Error.text == "登录失败！该用户不存在！"));
+			}
+			Assert.True(WaitFor(() => Net_wait.Instance.Net_Close_gameobject.activeSelf));
+		}
+		finally
+		{
+			NetConfig.LOGONPOST = logon;
+			port.Stop();
+		}
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	[Fact]
 	public void Lists_lost_after_a_relogin_leave_the_event_clock_quiet()
 	{
 		Register("tanker12");

@@ -167,14 +167,17 @@ public class ToolTests : GameTest
 			try
 			{
 				Log.d("net", "frame sent");
+				Log.d("net", "save \"7\" to C:\\tank\nagain");
 				Log.w("net", "link lost");
 			}
 			finally { Log.remoteLog = null; }
 
 			var debug = Received(udp);
+			var quoted = Received(udp);
 			var warn = Received(udp);
 			Assert.StartsWith("{\"LEVEL\":\"DEBUG\",", debug);
 			Assert.Contains("\"MESSAGE\":\"frame sent\"", debug);
+			Assert.Equal("save \"7\" to C:\\tank\nagain", System.Text.Json.JsonDocument.Parse(quoted).RootElement.GetProperty("MESSAGE").GetString());
 			Assert.StartsWith("{\"LEVEL\":\"WARN\",", warn);
 			Assert.Contains("\"MODULE\":\"Unity\",\"CLASS\":\"Logger.cs\",\"TAG\":\"net\",\"MESSAGE\":\"link lost\"", warn);
 		}
@@ -503,6 +506,20 @@ public class ToolTests : GameTest
 		EngineHost.SetTouches(new Touch(rightMoved, TouchPhase.Ended));
 		EngineHost.Step();
 		Assert.Equal(new Vector3(0.83f, 0.25f, 30), right.transform.position);
+
+		// A press 0.06 above home may go 0.08 (times the screen ratio) to the side; one beyond 0.1 sits on the rim.
+		foreach (var press in new[] { new[] { 0.05f, 0.06f, 0.045f, 0.06f }, new[] { 0.1f, 0.1f, 0.0707f, 0.1257f } })
+		{
+			EngineHost.SetTouches(new Touch(new Vector2((0.83f + press[0]) * Screen.width, (0.25f + press[1]) * Screen.height), TouchPhase.Began),
+				new Touch(new Vector2((0.17f + press[0]) * Screen.width, (0.25f + press[1]) * Screen.height), TouchPhase.Began));
+			EngineHost.Step();
+			Assert.True(Vector3.Distance(new Vector3(0.83f + press[2], 0.25f + press[3], 30), right.transform.position) < 1e-3f);
+			Assert.True(Vector3.Distance(new Vector3(0.17f + press[2], 0.25f + press[3], 30), left.transform.position) < 1e-3f);
+			EngineHost.SetTouches(new Touch(Vector2.zero, TouchPhase.Ended), new Touch(Vector2.zero, TouchPhase.Ended));
+			EngineHost.Step();
+			EngineHost.SetTouches();
+			EngineHost.Step();
+		}
 		Assert.Empty(EngineHost.Exceptions);
 	}
 }

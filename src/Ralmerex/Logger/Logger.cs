@@ -278,8 +278,8 @@ namespace Ralmerex.Logger
 			json += "\"TIME\":\"" + System.DateTime.Now.ToString() + "\",";
 			json += "\"MODULE\":\"" + moduleName + "\",";
 			json += "\"CLASS\":\"" + className + "\",";
-			json += "\"TAG\":\"" + tag + "\",";
-			json += "\"MESSAGE\":\"" + msg + "\",";
+			json += "\"TAG\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(tag) + "\",";
+			json += "\"MESSAGE\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(msg) + "\",";
 			json += "\"LINE\":\"" + line;
 			json += "\"}";
 			
